@@ -1,0 +1,281 @@
+// Stand-in for the Unity engine (UnityEngine): time, application, screen, input, device info, log,
+// resources, ray casts, web requests (handed to the GameServer stand-in) and yield instructions.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+	public sealed class Time
+	{
+		internal static double timeValue;
+		internal static float deltaValue;
+		internal static int frames;
+
+		// Fixed step of 1/30 s, scaled by timeScale.
+		public static float deltaTime { get { return deltaValue; } }
+		public static float time { get { return (float)timeValue; } }
+		public static int frameCount { get { return frames; } }
+		public static float timeScale { get; set; } = 1f;
+	}
+
+	public sealed class Application
+	{
+		internal static readonly List<string> openedUrls = new List<string>();
+		internal static int loadedIndex = -1;
+		internal static string loadedName = "";
+
+		// URLs passed to OpenURL, in order.
+		public static List<string> OpenedUrls { get { return openedUrls; } }
+
+		public static int loadedLevel { get { return loadedIndex; } }
+		public static string loadedLevelName { get { return loadedName; } }
+
+		public static void LoadLevel(int index) { Engine.RequestLoad(index, null, null); }
+		public static void LoadLevel(string name) { Engine.RequestLoad(-1, name, null); }
+		public static AsyncOperation LoadLevelAsync(int index)
+		{
+			AsyncOperation op = new AsyncOperation();
+			Engine.RequestLoad(index, null, op);
+			return op;
+		}
+		public static AsyncOperation LoadLevelAsync(string name)
+		{
+			AsyncOperation op = new AsyncOperation();
+			Engine.RequestLoad(-1, name, op);
+			return op;
+		}
+
+		public static void OpenURL(string url)
+		{
+			openedUrls.Add(url);
+			Engine.Print("open url " + url);
+		}
+
+		public static void Quit()
+		{
+			Engine.QuitRequested = true;
+			Engine.Print("quit");
+		}
+
+		// Writes a blank file: under persistentDataPath when the name is relative.
+		public static void CaptureScreenshot(string filename)
+		{
+			string path = Path.IsPathRooted(filename) ? filename : Path.Combine(persistentDataPath, filename);
+			File.WriteAllBytes(path, new byte[0]);
+		}
+
+		public static string dataPath
+		{
+			get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); }
+		}
+
+		// GAME_SAVE_DIR when set, else <current dir>/save; created on use.
+		public static string persistentDataPath
+		{
+			get
+			{
+				string dir = Environment.GetEnvironmentVariable("GAME_SAVE_DIR");
+				if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Directory.GetCurrentDirectory(), "save");
+				Directory.CreateDirectory(dir);
+				return dir;
+			}
+		}
+
+		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+		public static int targetFrameRate { get; set; } = -1;
+	}
+
+	public sealed class Screen
+	{
+		public static int width { get { return 1280; } }
+		public static int height { get { return 720; } }
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+	}
+
+	public sealed class SystemInfo
+	{
+		public static string deviceModel { get { return "Host " + Environment.MachineName; } }
+		public static string graphicsDeviceName { get { return "Blank display of " + Environment.MachineName; } }
+		public static string graphicsDeviceVendor { get { return "Blank vendor of " + Environment.MachineName; } }
+	}
+
+	// Keys and mouse buttons are pressed by the host or a test with SetKey / SetMouseButton; no touches.
+	public sealed class Input
+	{
+		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+		static HashSet<KeyCode> downNext = new HashSet<KeyCode>(), upNext = new HashSet<KeyCode>();
+		static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+
+		public static bool GetKey(KeyCode key) { return held.Contains(key); }
+		public static bool GetKey(string name) { return held.Contains(KeyByName(name)); }
+		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+		public static bool GetKeyDown(string name) { return down.Contains(KeyByName(name)); }
+		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
+		public static bool GetMouseButton(int button) { return held.Contains(KeyCode.Mouse0 + button); }
+		public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
+
+		public static Vector3 mousePosition { get; set; }
+		public static Touch[] touches { get { return new Touch[0]; } }
+		public static int touchCount { get { return 0; } }
+		public static Vector3 acceleration { get { return Vector3.zero; } }
+
+		// Stand-in helpers: press or release a key; it counts as down / up during the next frame.
+		public static void SetKey(KeyCode key, bool pressed)
+		{
+			if (pressed && held.Add(key)) downNext.Add(key);
+			if (!pressed && held.Remove(key)) upNext.Add(key);
+		}
+		public static void SetMouseButton(int button, bool pressed) { SetKey(KeyCode.Mouse0 + button, pressed); }
+
+		internal static void NextFrame()
+		{
+			down = downNext; up = upNext;
+			downNext = new HashSet<KeyCode>(); upNext = new HashSet<KeyCode>();
+		}
+
+		internal static void Reset()
+		{
+			held.Clear(); downNext.Clear(); upNext.Clear(); down.Clear(); up.Clear();
+			mousePosition = Vector3.zero;
+		}
+
+		static KeyCode KeyByName(string name)
+		{
+			string n = name.ToLowerInvariant();
+			switch (n)
+			{
+				case "space": return KeyCode.Space;
+				case "left": return KeyCode.LeftArrow;
+				case "right": return KeyCode.RightArrow;
+				case "up": return KeyCode.UpArrow;
+				case "down": return KeyCode.DownArrow;
+				case "return": case "enter": return KeyCode.Return;
+				case "escape": return KeyCode.Escape;
+				case "tab": return KeyCode.Tab;
+				case "backspace": return KeyCode.Backspace;
+			}
+			if (n.Length == 1 && n[0] >= 'a' && n[0] <= 'z') return KeyCode.A + (n[0] - 'a');
+			if (n.Length == 1 && n[0] >= '0' && n[0] <= '9') return KeyCode.Alpha0 + (n[0] - '0');
+			throw new ArgumentException("Input Key named: " + name + " is unknown");
+		}
+	}
+
+	public sealed class Debug
+	{
+		public static void Log(object message) { Engine.Print("[log] " + (message == null ? "Null" : message.ToString())); }
+		public static void LogWarning(object message) { Log(message); }
+		public static void LogError(object message) { Log(message); }
+	}
+
+	public sealed class Resources
+	{
+		// A TextAsset for a file Resources/<path>.*; a registered prefab; else a blank placeholder
+		// (AudioClip for "snd/..." paths or when one is asked for, otherwise Texture2D).
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			GameObject prefab;
+			if (systemTypeInstance.IsAssignableFrom(typeof(GameObject)) && Engine.prefabs.TryGetValue(path, out prefab))
+				return prefab;
+			if (systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+			{
+				string file = FindFile(path);
+				if (file != null)
+				{
+					TextAsset t = new TextAsset(File.ReadAllText(file, Encoding.UTF8));
+					t.name = Path.GetFileName(path);
+					return t;
+				}
+			}
+			Object o = null;
+			if (systemTypeInstance == typeof(AudioClip) || (path.StartsWith("snd/") && systemTypeInstance.IsAssignableFrom(typeof(AudioClip))))
+				o = new AudioClip();
+			else if (systemTypeInstance.IsAssignableFrom(typeof(Texture2D)))
+				o = new Texture2D(1, 1);
+			if (o != null) o.name = Path.GetFileName(path);
+			return o;
+		}
+
+		static string FindFile(string path)
+		{
+			string full = Path.Combine(Engine.ResourcesDir, path);
+			string dir = Path.GetDirectoryName(full);
+			if (!Directory.Exists(dir)) return null;
+			string[] files = Directory.GetFiles(dir, Path.GetFileName(full) + ".*");
+			Array.Sort(files, StringComparer.Ordinal);
+			return files.Length > 0 ? files[0] : null;
+		}
+	}
+
+	public sealed class Physics
+	{
+		// Nearest collider box (axis-aligned) that the ray meets within maxDistance.
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		{
+			return Engine.Raycast(ray, out hitInfo, maxDistance);
+		}
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+		{
+			return Engine.Raycast(ray, out hitInfo, float.PositiveInfinity);
+		}
+	}
+
+	public class YieldInstruction { }
+
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal readonly float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	public class AsyncOperation : YieldInstruction
+	{
+		public bool isDone { get; internal set; }
+		public float progress { get; internal set; }
+	}
+
+	public sealed class Coroutine : YieldInstruction
+	{
+		internal readonly Engine.Routine routine;
+		internal Coroutine(Engine.Routine routine) { this.routine = routine; }
+	}
+
+	public sealed class WWWForm
+	{
+		internal readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+
+		public void AddField(string fieldName, string value) { fields[fieldName] = value; }
+		public void AddField(string fieldName, int i) { fields[fieldName] = i.ToString(); }
+	}
+
+	// The request goes to GameServer.Handle(url, fields) (fields null without a form) when made;
+	// a null answer means no server (error "not reachable"). Done after the next frame.
+	public sealed class WWW : IDisposable
+	{
+		readonly string answer;
+		readonly int frame;
+
+		public WWW(string url) : this(url, null) { }
+		public WWW(string url, WWWForm form)
+		{
+			this.url = url;
+			frame = Time.frames;
+			answer = global::GameServer.Handle(url, form != null ? form.fields : null);
+		}
+
+		public string url { get; private set; }
+		public bool isDone { get { return Time.frames > frame; } }
+		public float progress { get { return isDone ? 1f : 0f; } }
+		public string text { get { return answer ?? ""; } }
+		public byte[] bytes { get { return Encoding.UTF8.GetBytes(text); } }
+		public string error { get { return answer == null ? "not reachable" : null; } }
+
+		public void LoadImageIntoTexture(Texture2D tex) { }
+		public void Dispose() { }
+	}
+}
