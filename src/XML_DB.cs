@@ -156,6 +156,16 @@ public class XML_DB : MonoBehaviour {
 
 	public static string g_msg = "none";
 
+	// Indices into g_lis_BaseValue_S.
+	public enum G_BV_Def { RANK_MAXSCORE_SELALL = 79, RANK_DayScore_SELALL = 80, RANK_DayScore_SELONEWin = 81, GS_Start = 115, GS_Track = 121, GS_Car = 122, GS_Catalog = 123, GS_GameOver = 129 }
+
+	public const int g_n_Multi_Base = 10;	// game modes from here on are multiplayer
+
+	public static KeyCode g_nRock_L_Key_LEFT	=	KeyCode.LeftArrow;
+	public static KeyCode g_nRock_L_Key_RIGHT	=	KeyCode.RightArrow;
+	public static KeyCode g_nRock_L_Key_UP		=	KeyCode.UpArrow;
+	public static KeyCode g_nRock_L_Key_DOWN	=	KeyCode.DownArrow;
+
 	void Start()
 	{
 		UnityAnalytics.StartSDK("YOUR_UNITY_ANALYTICS_PROJECT_ID");
@@ -450,6 +460,8 @@ public class XML_DB : MonoBehaviour {
 		if ( ES2.Exists("ACarHDQ.DAT?tag=S7") == true )
 		{
 			g_Rec_Name = ES2.Load<string>( "ACarHDQ.DAT?tag=S7" );
+			if ( g_Rec_Name.Length < 3 )
+				g_Rec_Name = "Player";
 		}
 
 		if ( ES2.Exists("ACarHDQ.DAT?tag=S8") == true )

@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using iGUI;
+
+// The start: plays the part of the engine's scenes and the GUI asset's editor. It registers the levels,
+// fills the iGUI fields of every iGUICode_* component and binds typed commands to their handlers.
+public static partial class Host
+{
+    // One iGUI element the host made for a field of an iGUICode_* component.
+    class Entry
+    {
+        public iGUIElement element;
+        public Component owner;
+        public FieldInfo field;
+        public float opacity;
+    }
+
+    static readonly List<Entry> entries = new List<Entry>();
+
+    // True after the `quit` command.
+    public static bool QuitRequested { get; private set; }
+
+    static partial void RegisterWorldLevel();
+    static partial void RegisterRaceLevels();
+    static partial void AddNetObjects();
+    static partial void BuildWorldMenu(GameObject root);
+
+    // Fresh world: level table, GUI filling, then level 0.
+    public static void Boot()
+    {
+        foreach (Entry e in entries)
+        {
+            if (e.field.IsStatic) e.field.SetValue(null, null);
+        }
+        entries.Clear();
+        QuitRequested = false;
+        Engine.Reset();
+        Engine.RegisterScene(0, "Welcome", BuildLevel0);
+        RegisterWorldLevel();
+        RegisterRaceLevels();
+        Engine.BeforeAwake = FillGUI;
+        Application.LoadLevel(0);
+    }
+
+    // The network objects (PhotonCore, PhotonWork): other level builders call this.
+    public static void AddNet()
+    {
+        AddNetObjects();
+    }
+
+    static void Say(string line)
+    {
+        if (!Engine.Quiet) Console.WriteLine(line);
+    }
+
+    // After each frame, prints the opacity changes of live elements (the fades a player would see).
+    static void RunFrames(int n)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            Engine.Frame();
+            foreach (Entry e in entries)
+            {
+                if (!Live(e) || e.element.opacity == e.opacity) continue;
+                e.opacity = e.element.opacity;
+                Say(e.element.variableName + " opacity " + e.opacity.ToString("0.##", CultureInfo.InvariantCulture));
+            }
+        }
+    }
+
+    // Fills every null iGUI field (instance and static, base types too) of an iGUICode_* component.
+    static void FillGUI(Component c)
+    {
+        Type type = c.GetType();
+        if (!type.Name.StartsWith("iGUICode_")) return;
+        const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public
+            | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+        {
+            foreach (FieldInfo f in t.GetFields(all))
+            {
+                if (!typeof(iGUIElement).IsAssignableFrom(f.FieldType) || f.FieldType.IsAbstract) continue;
+                if (f.GetValue(f.IsStatic ? null : c) != null)
+                {
+                    // A static element outlives its first owner: the newest instance owns it.
+                    Entry old = f.IsStatic ? entries.Find(x => x.field == f) : null;
+                    if (old != null && !Live(old)) old.owner = c;
+                    continue;
+                }
+                iGUIElement element = (iGUIElement)Activator.CreateInstance(f.FieldType);
+                element.variableName = f.Name;
+                f.SetValue(f.IsStatic ? null : c, element);
+                entries.Add(new Entry { element = element, owner = c, field = f, opacity = element.opacity });
+            }
+        }
+    }
+
+    static bool Live(Entry e)
+    {
+        return e.owner != null;
+    }
+
+    // The live element named so, preferring one a click can reach; null when there is none.
+    public static iGUIElement Element(string name)
+    {
+        Entry found = Find(name);
+        return found == null ? null : found.element;
+    }
+
+    static Entry Find(string name)
+    {
+        Entry any = null;
+        foreach (Entry e in entries)
+        {
+            if (e.element.variableName != name || !Live(e)) continue;
+            if (e.element.enabled && !e.element.passive) return e;
+            if (any == null) any = e;
+        }
+        return any;
+    }
+
+    public static string Click(string name) { return Handle(name, "ClickDown", "ClickUp", "Click"); }
+    public static string Down(string name) { return Handle(name, "ClickDown"); }
+    public static string Up(string name) { return Handle(name, "ClickUp"); }
+
+    // Sets a drop-down's selected index or a slider's value, then calls its change handlers.
+    public static string Value(string name, int value)
+    {
+        Entry e = Reachable(name, out string miss);
+        if (e == null) return miss;
+        if (e.element is iGUIDropDownList list) list.selectedIndex = value;
+        else if (e.element is iGUIIntHorizontalSlider slider) slider.value = value;
+        else return name + " takes no value";
+        Call(e, "ValueChange", "DragEnd");
+        return "";
+    }
+
+    public static string Text(string name, string text)
+    {
+        Entry e = Reachable(name, out string miss);
+        if (e == null) return miss;
+        if (!(e.element is iGUITextfield field)) return name + " takes no text";
+        field.value = text;
+        return "";
+    }
+
+    public static void Frames(int n)
+    {
+        RunFrames(n);
+    }
+
+    // The enabled roots and containers by name, and the text of enabled labels and buttons.
+    public static string Show()
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (Entry e in entries)
+        {
+            if (!Live(e) || !e.element.enabled) continue;
+            if (e.element is iGUIRoot || e.element is iGUIContainer)
+                sb.AppendLine(e.element.variableName);
+            else if ((e.element is iGUILabel || e.element is iGUIButton) && !string.IsNullOrEmpty(e.element.label.text))
+                sb.AppendLine(e.element.variableName + ": " + e.element.label.text);
+        }
+        return sb.ToString();
+    }
+
+    static Entry Reachable(string name, out string miss)
+    {
+        Entry e = Find(name);
+        miss = null;
+        if (e == null) miss = "click did not reach " + name + ": no such element";
+        else if (!e.element.enabled) miss = "click did not reach " + name + ": disabled";
+        else if (e.element.passive) miss = "click did not reach " + name + ": passive";
+        return miss == null ? e : null;
+    }
+
+    static string Handle(string name, params string[] events)
+    {
+        Entry e = Reachable(name, out string miss);
+        if (e == null) return miss;
+        Call(e, events);
+        return "";
+    }
+
+    // Calls the owner's <field>_<event> handlers that exist, in the order given.
+    static void Call(Entry e, params string[] events)
+    {
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        foreach (string ev in events)
+        {
+            MethodInfo m = e.owner.GetType().GetMethod(e.field.Name + "_" + ev, flags);
+            if (m != null) m.Invoke(e.owner, new object[] { e.element });
+        }
+    }
+
+    // One typed command; returns what it prints.
+    public static string Execute(string command)
+    {
+        string line = command.Trim();
+        if (line.Length == 0) return "";
+        string[] words = line.Split((char[])null, 3, StringSplitOptions.RemoveEmptyEntries);
+        string verb = words[0];
+        string arg = words.Length > 1 ? words[1] : null;
+        try
+        {
+            switch (verb)
+            {
+                case "click": return arg == null ? Usage(verb) : Click(arg);
+                case "down": return arg == null ? Usage(verb) : Down(arg);
+                case "up": return arg == null ? Usage(verb) : Up(arg);
+                case "value":
+                    if (words.Length < 3 || !int.TryParse(words[2], out int v)) return Usage(verb);
+                    return Value(arg, v);
+                case "text": return words.Length < 3 ? Usage(verb) : Text(arg, words[2]);
+                case "frames":
+                    if (!int.TryParse(arg, out int n)) return Usage(verb);
+                    Frames(n);
+                    return "";
+                case "pause":
+                    if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float s)) return Usage(verb);
+                    Engine.Pause(s);
+                    return "";
+                case "show": return Show();
+                case "level":
+                    if (arg == null) return Usage(verb);
+                    if (int.TryParse(arg, out int index)) Application.LoadLevel(index);
+                    else Application.LoadLevel(arg);
+                    Frames(1);
+                    return "";
+                case "quit":
+                    QuitRequested = true;
+                    return "";
+                default:
+                    return "unknown command: " + verb;
+            }
+        }
+        catch (TargetInvocationException ex)
+        {
+            return verb + " failed: " + ex.InnerException;
+        }
+    }
+
+    static string Usage(string verb)
+    {
+        switch (verb)
+        {
+            case "value": return "usage: value NAME N";
+            case "text": return "usage: text NAME TEXT";
+            case "frames": return "usage: frames N";
+            case "pause": return "usage: pause SECONDS";
+            case "level": return "usage: level N|NAME";
+            default: return "usage: " + verb + " NAME";
+        }
+    }
+}
