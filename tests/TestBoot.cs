@@ -1,15 +1,30 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
-// Boots the game through the host with a fresh, empty save folder.
+// Boots the game through the host with a fresh, empty save folder. Every Boot is a new run of the
+// program: the static fields of the game and of the service stand-ins get back the values they had
+// before the first Boot (a process keeps statics, a new run of the program doesn't).
 public static class TestBoot
 {
+    static Dictionary<FieldInfo, object> firstValues;
+
     public static void Boot()
     {
         string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("GAME_SAVE_DIR", dir);
+        Environment.SetEnvironmentVariable("GAME_FB_USER", null);
+        NewRun();
+    }
+
+    // Boots again on the same save folder, as a second start of the program.
+    public static void NewRun()
+    {
+        RestoreStatics();
         Engine.Quiet = true;
         Host.Boot();
     }
@@ -20,5 +35,32 @@ public static class TestBoot
         Boot();
         Engine.RegisterScene(-1, "TestLevel", build);
         Host.Execute("level TestLevel");
+    }
+
+    static void RestoreStatics()
+    {
+        const BindingFlags statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        if (firstValues == null)
+        {
+            firstValues = new Dictionary<FieldInfo, object>();
+            foreach (Assembly a in new[] { typeof(XML_DB).Assembly, typeof(ES2).Assembly })
+                foreach (Type t in a.GetTypes())
+                {
+                    if (t.IsGenericTypeDefinition || t.Namespace == "UnityEngine" || t.Namespace == "iGUI") continue;
+                    foreach (FieldInfo f in t.GetFields(statics))
+                        if (!f.IsLiteral && !f.IsInitOnly) firstValues[f] = Copy(f.GetValue(null));
+                }
+        }
+        foreach (KeyValuePair<FieldInfo, object> f in firstValues)
+            f.Key.SetValue(null, Copy(f.Value));
+    }
+
+    // Collections are copied, so that what a run adds to them is not kept in the first values.
+    static object Copy(object value)
+    {
+        if (value is Array array) return array.Clone();
+        if (value is ICollection && value.GetType().IsGenericType)
+            return Activator.CreateInstance(value.GetType(), value);
+        return value;
     }
 }
