@@ -13,6 +13,6 @@ public static partial class Host
         }
         GameObject work = new GameObject("PhotonWork");
         work.AddComponent<PhotonView>();
-        // PhotonWork joins once it builds.
+        work.AddComponent<PhotonWork>();
     }
 }

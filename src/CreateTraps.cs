@@ -20,7 +20,7 @@ public class CreateTraps : MonoBehaviour
     /// </summary>
     static public int   g_n_Player_Rech_Block = 0;
 
-    static public int g_Net_nCreateType = 0;
+    static public int g_Net_nCreateType = -1;
     static public bool g_Net_b_ReqCreate = false;
     static public string g_Net_str_Traps = string.Empty;
 

@@ -20,6 +20,7 @@ public static class NetCoreWork
         public int nRank = -1;
         public int nScore;
         public GameObject g_obj;
+        public CarAI_CKIT g_scp_RCar2;
     }
 
     // One chat line; g_lis_ChatMsg[0] is the newest.
@@ -220,18 +221,33 @@ public static class NetCoreWork
     // A room message: gate 0 to everyone (me too), any other gate to the others.
     public static void Send(int nGate, string sA, string sB, string sC, string sD)
     {
-
+        if (XML_DB.g_GV_GameMode == 25)
+        {
+            PhotonWork.Send(nGate, sA, sB, sC, sD);
+        }
     }
 
     // A trap for every player, me too.
     public static void Send2O_Traps(int nType, Vector3 v3Pos, Quaternion quaRot)
     {
-
+        if (XML_DB.g_GV_GameMode == 25)
+        {
+            PhotonWork.Send2O_Traps(nType, v3Pos, quaRot);
+        }
+        else
+        {
+            CreateTraps.g_Net_nCreateType = nType;
+            CreateTraps.g_Net_v3_Pos = v3Pos;
+            CreateTraps.g_Net_qua_Rot = quaRot;
+        }
     }
 
     // My weapon shot, replayed on my car by the others.
     public static void Send2O_WeaponShot(int nType, Vector3 v3Pos, Quaternion quaRot, int nP0, int nP1, int nP2)
     {
-
+        if (XML_DB.g_GV_GameMode == 25)
+        {
+            PhotonWork.Send2O_WeaponShot(nType, v3Pos, quaRot, nP0, nP1, nP2);
+        }
     }
 }

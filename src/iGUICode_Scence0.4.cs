@@ -268,7 +268,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
         // switches it on returns without adjusting anything.
         if (this.g_b_Monitor_Speed_Start == false)
         {
-            if (this.g_scpt_PlayerAI.g_Race_nLastSetBlock > this.gDat_Battle.lis_WayPoint.Count / 2)
+            if (this.g_scpt_PlayerAI.g_Race_nLastSetBlock > gDat_Battle.lis_WayPoint.Count / 2)
             {
                 this.g_b_Monitor_Speed_Start = true;
             }
@@ -301,7 +301,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
         {
             for (int i = 1; i < g_nTotalCar; i++)
             {
-                this.g_scpt_PlayerAI.g_f_CPU_Car_Speed_T2 = f_Spd;
+                g_list_scp_Player[i].g_f_CPU_Car_Speed_T2 = f_Spd;
             }
         }
 
@@ -338,7 +338,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
             // The label is hidden in the same frame the capture is requested. Unity writes the
             // screenshot at the end of the frame, so the label stays out of the image.
             this.label23.setEnabled(false);
-            Application.CaptureScreenshot(this.screenshotFilename);
+            Application.CaptureScreenshot(screenshotFilename);
             // -- sync capture screen
             g_n_Start_Screen_Capture = 999;
         }
@@ -362,8 +362,8 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 
 
         if (this.g_nFB_Share_Status == 1 &&
-           this.cdo_fb_work.g_n_imagepost != 1 &&
-            this.cdo_fb_work.g_n_imagepostfail != 10)
+           cdo_fb_work.g_n_imagepost != 1 &&
+            cdo_fb_work.g_n_imagepostfail != 10)
         {
             g_nWaitDot++;
             int nCount;
@@ -376,7 +376,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
             }
 
 
-            if (this.cdo_fb_work.g_n_loginFail == 1)
+            if (cdo_fb_work.g_n_loginFail == 1)
             {
                 this.button16.label.text = XML_Get_ITEM_Text("button16", 8);
 
@@ -386,7 +386,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
         }
 
         if (this.g_nFB_Share_Status == 1 &&
-          this.cdo_fb_work.g_n_imagepostfail == 10)
+          cdo_fb_work.g_n_imagepostfail == 10)
         {
             g_nWaitDot++;
             int nCount;
@@ -400,18 +400,18 @@ public partial class iGUICode_Scence0 : MonoBehaviour
         }
 
         if (this.g_nFB_Share_Status == 1 &&
-          this.cdo_fb_work.g_n_imagepostfail == 1)
+          cdo_fb_work.g_n_imagepostfail == 1)
         {
             // Setting 10 before the retry makes each failure signal cause exactly one new post.
             // While the value stays 10, the branch above shows the retry count.
-            this.cdo_fb_work.g_n_imagepostfail = 10;
+            cdo_fb_work.g_n_imagepostfail = 10;
             Publish_Image_On_Facebook();
             g_n_FB_Fail_Post_Count++;
             this.button16.label.text = XML_Get_ITEM_Text("button16", 7) + " ( " + g_n_FB_Fail_Post_Count.ToString() + " )";
         }
 
         if (this.g_nFB_Share_Status == 1 &&
-          this.cdo_fb_work.g_n_imagepost == 1)
+          cdo_fb_work.g_n_imagepost == 1)
         {
             this.button16.passive = true;
             this.button16.setEnabled(false);
@@ -419,7 +419,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
             g_n_FB_Fail_Post_Count = 0;
             g_nFB_Share_Status = 2;
             // Setting 2 makes the share counters below go up only once per successful post.
-            this.cdo_fb_work.g_n_imagepost = 2;
+            cdo_fb_work.g_n_imagepost = 2;
             g_n_Start_Screen_Capture = 0;
             XML_DB.g_nRec_FBShare++;
             XML_DB.g_obs_Now_nFBShare++;
@@ -489,7 +489,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
             Update_Image_PosMap();
             string[] s;
             int n;
-            n = this.gDat_Battle.g_s_nSceneID;
+            n = gDat_Battle.g_s_nSceneID;
             if (XML_DB.g_GV_GameMode == 2)
             {
                 // The prize string is "distance_award". Example: "500_20" gives distance 500 and

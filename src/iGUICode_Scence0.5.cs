@@ -1,4 +1,5 @@
 using NetCore;
+using iGUI;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -335,8 +336,6 @@ void Result_Mode()
 					button4.setEnabled(false);
 				}
 			
-		 	// The stored best is read before it is overwritten, so label5 shows the previous best,
-		 	// not the new score.
 		 	int tmp_index_score = XML_DB.lis_SceneData[ gDat_Battle.g_s_nSceneID ].nScore3;
 				// Score grows with track length and falls by 50 per second; e.g. length 100 and 60
 				// s gives 2400 - 3000 = -600, so it can go negative.
@@ -344,7 +343,7 @@ void Result_Mode()
 				if(tmp_index_score<script.g_nScore)
 					XML_DB.lis_SceneData[ gDat_Battle.g_s_nSceneID ].nScore3 = script.g_nScore ;	
 		
-			label5.label.text = (tmp_index_score).ToString();
+			label5.label.text = XML_DB.lis_SceneData[ gDat_Battle.g_s_nSceneID ].nScore3.ToString();
 			label6.label.text = script.g_nScore.ToString();
 			label7.label.text = g_strPlayer_Time;
 	     

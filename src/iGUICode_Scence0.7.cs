@@ -158,6 +158,12 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 		XML_DB.g_nRec_Item_Missile_AMM_S=g_scpt_PlayerAI.g_nItem_Missile_AMM_S;
 		XML_DB.Q_DataSave();
 	}
+
+	// Pays a race prize into the money; the callers save.
+	void Get_Award(int _Amount)
+	{
+		XML_DB.g_obs_nMoney += _Amount;
+	}
 	
 	void Check_Admob_Click()
 	{

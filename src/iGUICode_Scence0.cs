@@ -333,6 +333,13 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 
 	float g_f_Pic_tiring_angle;
 	bool g_bBrake;
+	// Keyboard driving as read by Sim_Keyboard (0 or 1; steer -1, 0 or 1), for the player's car;
+	// g_b_EDU_Mode true skips it.
+	public int g_n_Gas;
+	public int g_n_Break;
+	public int g_n_Steer;
+	bool g_b_EDU_Mode = false;
+	bool g_bKey_Space;
 
 	string g_strLabel4content;
 

@@ -510,7 +510,7 @@ public partial class iGUICode_World : MonoBehaviour
             g_n_Go2_MultiMode = 0;
             XML_DB.g_GV_GameMode = 15;
             iGUICode_pelsalia.root2.setEnabled(true);
-            this.root1.setEnabled(false);
+            root1.setEnabled(false);
             iGUICode_pelsalia.g_str_Menu_Cur = "10";
             NetCoreWork.Reset();
         }
@@ -521,7 +521,7 @@ public partial class iGUICode_World : MonoBehaviour
             g_n_Go2_MultiMode = 0;
             XML_DB.g_GV_GameMode = 20;
             iGUICode_pelsalia.root2.setEnabled(true);
-            this.root1.setEnabled(false);
+            root1.setEnabled(false);
             iGUICode_pelsalia.g_str_Menu_Cur = "10";
             NetCoreWork.Reset();
         }
@@ -538,7 +538,7 @@ public partial class iGUICode_World : MonoBehaviour
             g_n_Go2_MultiMode = 0;
             XML_DB.g_GV_GameMode = 25;
             iGUICode_pelsalia.root2.setEnabled(true);
-            this.root1.setEnabled(false);
+            root1.setEnabled(false);
             iGUICode_pelsalia.g_str_Menu_Cur = "10";
             NetCoreWork.Reset();
         }

@@ -356,6 +356,11 @@ public partial class iGUICode_World:MonoBehaviour
 		}	
 	}
 	
+	// The menu's moves and fades are started by Menu_OnOff itself; nothing more per frame.
+	void Menu_Anim()
+	{
+	}
+	
 	public void image293_Click(iGUIImage caller)
 	{
 		XML_DB.SndEffect_Play(0);		

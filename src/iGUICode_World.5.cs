@@ -430,6 +430,7 @@ public partial class iGUICode_World : MonoBehaviour {
             XML_DB.g_nRec_Daily_Scene = 0;
             XML_DB.g_nRec_Daily_TimeStart = _Start_Of_theDate;
             XML_DB.g_nRec_Daily_Score_Multi = 0;
+            XML_DB.g_nRec_Daily_Score_Online = 0;
             XML_DB.g_nRec_GIFT_Daily = 0;
             XML_DB.Q_DataSave();
 

@@ -386,8 +386,6 @@ public partial class iGUICode_World : MonoBehaviour
 
 
     //china mobile slot show
-    int g_CMobile_nStage = 0;
-    float g_CMobile_fTime = 0.0f;
     void ChinaMobile_SlotShow()
     {
         if (!container17.enabled)
@@ -624,6 +622,26 @@ public partial class iGUICode_World : MonoBehaviour
 
     }
 
+    // Every listed container off; Menu_OnOff then turns on the ones the new state shows.
+    void CloseAll_Containers()
+    {
+        for (int i = 0; i < g_lis_igui_container.Count; i++)
+        {
+            g_lis_igui_container[i].setEnabled(false);
+        }
+    }
+
+    // Keeps g_b_Internet to whether any network is reachable now.
+    void Check_Connection_EnB()
+    {
+        g_b_Internet = Application.internetReachability != NetworkReachability.NotReachable;
+    }
+
+    // Touch and mouse presses are read by the handlers and Menu_OnOff; nothing more per frame.
+    void Touch_MouseClick()
+    {
+    }
+
     IEnumerator PostOtherT3(int _nUID, string _Name, int _nScenes, int _nCars, int _nCoins, int _Adv, int _FB)
 	{
         image203.setEnabled(false);
@@ -748,7 +766,7 @@ public partial class iGUICode_World : MonoBehaviour
             long UTCTick = System.DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
             long nowTick = UTCTick + XML_DB.g_nSysTimeDelta;
             long remain = 60 * 60 * 24 - (nowTick % (60 * 60 * 24));
-            int h = (int)remain / (60 * 60) - 8;
+            int h = ((int)remain / (60 * 60) + 16) % 24;
             int rm = (int)remain % (60 * 60);
             int m = rm / 60;
             int s = rm % 60;

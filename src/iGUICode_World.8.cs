@@ -899,21 +899,21 @@ private void Fight_Now()
 		
 		image203.setEnabled(false);
 		
+		print(textfield1.value.Length);
+		
+		// A name is accepted only if it has 3 to 12 characters; otherwise nothing is kept, saved or
+		// posted.
+		if(textfield1.value.Length < 3)
+		{
+			return;
+		}
+		
+		if(textfield1.value.Length > 12)
+		{
+			return;
+		}
+		
 		XML_DB.g_Rec_Name = textfield1.value;
-		
-		print(XML_DB.g_Rec_Name.Length);
-		
-		// A name is accepted only if it has 3 to 12 characters; otherwise nothing is saved or
-		// posted. The field value is still copied into g_Rec_Name before the check.
-		if(XML_DB.g_Rec_Name.Length < 3)
-		{
-			return;
-		}
-		
-		if(XML_DB.g_Rec_Name.Length > 12)
-		{
-			return;
-		}
 		
 		XML_DB.Q_DataSave();
 		
@@ -1045,8 +1045,7 @@ private void Fight_Now()
 		this.dropDownList1.selectedIndex--;
 		if (this.dropDownList1.selectedIndex < 0)
 		{
-			 // Wrapping down from below zero lands on 17, but wrapping up (button48) resets once
-			 // the index reaches 17, so index 17 is reachable only by stepping backward from 0.
+			 // Wrapping down from below zero lands on the last row, 17.
 			 this.dropDownList1.selectedIndex = 17;	
 		}
 
@@ -1061,9 +1060,8 @@ private void Fight_Now()
 		
 		this.button47.setEnabled(true);
 		this.dropDownList1.selectedIndex++;
-		// The upper wrap uses >= 17 while button47 wraps down to 17; the two bounds differ, so
-		// forward stepping cycles 0..16 and backward stepping cycles 17,0..16 downward.
-		if (this.dropDownList1.selectedIndex >= 17)
+		// Stepping past the last row, 17, wraps to 0.
+		if (this.dropDownList1.selectedIndex > 17)
 		{
 			 this.dropDownList1.selectedIndex = 0;	
 		}

@@ -772,6 +772,11 @@ public partial class iGUICode_World : MonoBehaviour {
             XML_DB.OpenGameURL(nType, g_n_PlatformID);
     }
 
+    // The promo slots are asked for when clicked (OpenGameURLLocal); nothing more per frame.
+    void GPIC_Update()
+    {
+    }
+
     public void image79_Click(iGUI.iGUIImage caller) {
         OpenGameURLLocal(3);
     }

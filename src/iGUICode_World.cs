@@ -35,6 +35,10 @@ public partial class iGUICode_World : MonoBehaviour {
     bool g_bCheck_FBNew								= true;
 
     int g_n_Rank_Input_Type							= -1;
+    // Rank input types for RankInputShow, and the nLock value of an unlocked track or car.
+    const int RANK_BUY_CAR							= 2;
+    const int RANK_ADD_COIN							= 3;
+    const int UNLOCK								= 0;
 
     /// <summary>
     /// This starts out true, so the game-init request is pending when the screen loads.

@@ -1647,6 +1647,9 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// </summary>
 	int g_n_InterAdv_Stage;
 	int g_n_InterAdv_Chartboost_Stage;
+	// Interstitial stages: 1 = an ad may be shown, 2 = one was shown too recently.
+	const int INTS_ADMOB = 1;
+	const int INTS_ALREADY_FINISH = 2;
 	
 	/// <summary>
 	/// No initializer, so this starts at 0 like the other int fields.
@@ -1727,6 +1730,13 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// replaces the initializer written here when the object is loaded.
 	/// </summary>
 	public int g_n_PlatformID = 0;
+	// Platform ids (XML_DB.g_nSel_PlatformID): store links and billing exist for 0, 2 and 4.
+	const int SELPID_Google = 0;
+	const int SELPID_China = 1;
+	const int SELPID_iOS = 2;
+	const int SELPID_WP = 3;
+	const int SELPID_Amazon = 4;
+	const int SELPID_Samsung = 5;
 	public int g_n_NetVersion = 0;
 	
 	/// <summary>

@@ -11,30 +11,6 @@ public partial class iGUICode_World : MonoBehaviour
 	// CONTAINERS
 	
 	// IGUIELEMENTS
-	[HideInInspector]
-	public iGUI.iGUIIntHorizontalSlider intHorizontalSlider2;
-	[HideInInspector]
-	public iGUI.iGUIImage image287;
-	[HideInInspector]
-	public iGUI.iGUIImage image286;
-	[HideInInspector]
-	public iGUI.iGUIImage image143;
-	[HideInInspector]
-	public iGUI.iGUIImage image142;
-	[HideInInspector]
-	public iGUI.iGUILabel label185;
-	[HideInInspector]
-	public iGUI.iGUILabel label118;
-	[HideInInspector]
-	public iGUI.iGUIButton button136;
-	[HideInInspector]
-	public iGUI.iGUIButton button135;
-	[HideInInspector]
-	public iGUI.iGUIContainer container37;
-	[HideInInspector]
-	public iGUI.iGUIContainer container10;
-	[HideInInspector]
-	public iGUI.iGUIContainer container2;
 	
 	
 	
@@ -44,8 +20,6 @@ public partial class iGUICode_World : MonoBehaviour
 	//Called by iGUIEventSystem
 	//Called by "Select Arrow" Image
 	//_Dir : (-1)-Left, (1)-Right
-	int g_n_WeaponDeal_Sel_One = 0;
-	int g_n_WeaponDeal_Sel_Two = 0;
 
 	/// <summary>
 	/// Moves the cursor of the current weapon slot one step left or right and clamps it to [0,
@@ -761,6 +735,20 @@ public partial class iGUICode_World : MonoBehaviour
 		button136.setEnabled( false );
 		
 		label185.label.text = XML_Get_ITEM_Text("label185", 3); // Check Cloud data. pleace wait
+	}
+
+	// No cloud store is reachable from this build: backup and restore end in the
+	// "communication failed" text after one frame.
+	System.Collections.IEnumerator Cloud_Backup()
+	{
+		yield return null;
+		label185.label.text = XML_Get_ITEM_Text("label185", 7);
+	}
+
+	System.Collections.IEnumerator Cloud_Restore()
+	{
+		yield return null;
+		label185.label.text = XML_Get_ITEM_Text("label185", 7);
 	}
 
 	void GPGS_Cloud_Save_Load()

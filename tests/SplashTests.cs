@@ -19,7 +19,7 @@ public class SplashTests
         Assert.Equal(555, PreviewLabs.PlayerPrefs.GetInt("WordGUIStatus"));
         Assert.Equal(10, GlobalParam.g_nWorldGUIStage);
         Assert.Equal(1, Application.loadedLevel);
-        Assert.Null(Host.Element("image1"));
+        Assert.Null(GameObject.Find("iGUI_Welcome"));
         Assert.NotNull(GameObject.Find("GlobalParam"));
     }
 

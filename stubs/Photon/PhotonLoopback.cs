@@ -25,7 +25,7 @@ public static class PhotonLoopback
     static PhotonHandler handler;
     static int localState;          // 0 offline, 1 connecting, 2 connected
     static RoomState localRoom;
-    static PhotonPlayer localPlayer = new PhotonPlayer(true, -1, string.Empty);
+    static PhotonPlayer localPlayer = new PhotonPlayer(-1, string.Empty);
 
     // Drops every room, peer and pending message; this client is offline again.
     public static void Reset()
@@ -35,7 +35,7 @@ public static class PhotonLoopback
         incoming.Clear();
         localState = 0;
         localRoom = null;
-        localPlayer = new PhotonPlayer(true, -1, string.Empty);
+        localPlayer = new PhotonPlayer(-1, string.Empty);
         handler = null;
     }
 
@@ -189,7 +189,7 @@ public static class PhotonLoopback
     {
         RoomState r = Find(name);
         if (peer.room != null || r == null || !r.open || r.players.Count >= r.maxPlayers) return false;
-        PhotonPlayer player = new PhotonPlayer(false, r.nextActor++, peer.name);
+        PhotonPlayer player = new PhotonPlayer(r.nextActor++, peer.name);
         peer.player = player;
         peer.room = r.name;
         r.players.Add(player);
@@ -203,7 +203,7 @@ public static class PhotonLoopback
         RoomState r = Find(peer.room);
         PhotonPlayer player = peer.player;
         peer.room = null;
-        peer.player = new PhotonPlayer(false, -1, peer.name);
+        peer.player = new PhotonPlayer(-1, peer.name);
         if (r == null) return;
         bool wasMaster = r.players.Count > 0 && r.players[0] == player;
         r.players.Remove(player);
@@ -278,7 +278,7 @@ public class LoopbackPeer
     internal LoopbackPeer(string name)
     {
         this.name = name;
-        player = new PhotonPlayer(false, -1, name);
+        player = new PhotonPlayer(-1, name);
     }
 
     public int ID { get { return player.ID; } }

@@ -35,18 +35,11 @@ public class PhotonPlayer
 {
     public int ID;
     public string name;
-    public readonly bool isLocal;
 
-    public PhotonPlayer(bool isLocal, int id, string name)
+    public PhotonPlayer(int id, string name)
     {
-        this.isLocal = isLocal;
         ID = id;
         this.name = name;
-    }
-
-    public bool isMasterClient
-    {
-        get { return PhotonLoopback.IsMaster(this); }
     }
 
     public override string ToString()

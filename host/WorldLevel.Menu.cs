@@ -1,0 +1,62 @@
+using UnityEngine;
+
+// Level 1's menu part, as the scene held it: the world GUI with MainCoreUI, one showroom car per row of
+// xml/tlb_cars tagged S[78]+index (with carSkin, Shoot_Missile and Shoot_Gun parts), the lights, the
+// music source and the two other GUI screens.
+public static partial class Host
+{
+    static partial void BuildWorldMenu(GameObject root)
+    {
+        GameObject gui = new GameObject("iGUI_World");
+        iGUICode_World world = gui.AddComponent<iGUICode_World>();
+        gui.AddComponent<MainCoreUI>();
+
+        GameObject music = new GameObject("bgmMusic");
+        world.bgmMusic = music.AddComponent<AudioSource>();
+
+        string carTag = GameBaseText(78);
+        int cars = CountRecords("xml/tlb_cars");
+        for (int i = 0; i < cars; i++)
+        {
+            GameObject car = new GameObject(carTag + i);
+            car.tag = carTag + i;
+            car.AddComponent<Renderer>();
+            AddPart<carSkin>(car, "carSkin");
+            AddPart<Shoot_Missile>(car, "Shoot_Missile");
+            AddPart<Shoot_Gun>(car, "Shoot_Gun");
+        }
+
+        // Off until the menu's first game-init pass turns every "Light" on.
+        GameObject light = new GameObject("Directional Light");
+        light.tag = "Light";
+        light.AddComponent<Light>().enabled = false;
+
+        new GameObject("iGUI_ggs").AddComponent<iGUICode_ggs>();
+        // The lobby screen is hidden until the menu hands over to multiplayer (Go2MultiMode).
+        new GameObject("iGUI_pelsalia").AddComponent<iGUICode_pelsalia>();
+        iGUICode_pelsalia.root2.setEnabled(false);
+        iGUICode_pelsalia.container1.setEnabled(false);
+        iGUICode_pelsalia.container3.setEnabled(false);
+    }
+
+    static void AddPart<T>(GameObject car, string name) where T : Component
+    {
+        GameObject part = new GameObject(name);
+        part.transform.parent = car.transform;
+        part.AddComponent<Renderer>();
+        part.AddComponent<T>();
+    }
+
+    // String n of the bundled base values (GameBase.bytes, tag TBT, '#'-separated), as XML_DB reads them.
+    static string GameBaseText(int n)
+    {
+        return ES2.Load<string>("GameBase.bytes?tag=TBT&savelocation=resources").Split('#')[n];
+    }
+
+    static int CountRecords(string table)
+    {
+        int n = 0;
+        new XMLInStream(Resources.Load(table).ToString()).List("RECORD", delegate(XMLInStream row) { n++; });
+        return n;
+    }
+}

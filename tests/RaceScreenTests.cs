@@ -1,0 +1,487 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using iGUI;
+using UnityEngine;
+using Xunit;
+
+// Issues 11 and 12 (and slips 4 and 8 of issue 14): the race screen iGUICode_Scence0 in race levels
+// built by the host.
+public class RaceScreenTests
+{
+    // The world menu (level 1) past its start steps: the game data loaded, the first save made.
+    static void Data()
+    {
+        Host.Execute("level 1");
+        Host.Frames(30);
+    }
+
+    // A new run of the program on the same save folder, with its data loaded.
+    static void NewRun()
+    {
+        TestBoot.NewRun();
+        Data();
+    }
+
+    // Boots with a fresh save, picks the mode and track as the menu does, and starts that race level
+    // (its first frame: texts, cars).
+    static iGUICode_Scence0 Race(int mode, int track, Action before = null)
+    {
+        TestBoot.Boot();
+        Data();
+        XML_DB.g_GV_GameMode = mode;
+        XML_DB.g_nTrackSel = track;
+        if (before != null) before();
+        Host.Execute("level " + XML_DB.g_lis_Scene[track].strLoadScene);
+        Host.Frames(1);
+        return iGUICode_Scence0.getInstance();
+    }
+
+    // Past the countdown's GO (5 s).
+    static void Go()
+    {
+        Host.Frames(160);
+    }
+
+    static List<CarAI_CKIT> Cars()
+    {
+        return Engine.Behaviours().OfType<CarAI_CKIT>().ToList();
+    }
+
+    static CarAI_CKIT Player()
+    {
+        return Cars().Single(c => c.g_bPlayerControl);
+    }
+
+    static iGUIElement E(string name)
+    {
+        return Host.Element(name);
+    }
+
+    static string Text(string name)
+    {
+        return E(name).label.text;
+    }
+
+    // The player's car is far ahead of the others and stops: the result comes on the next 10th frame.
+    static void Finish()
+    {
+        Player().g_Race_fAccDistance = 100000;
+        Player().g_bRun = false;
+        Host.Frames(10);
+    }
+
+    [Fact]
+    public void Setup_PlayerCarWithSavedPartsAndItems_TrackCars_LapsByMode_Texts()
+    {
+        int battles = 0;
+        Race(1, 2, () =>
+        {
+            XML_DB.lis_CarData[0].nL_Engine = 2;
+            XML_DB.g_nRec_Item_Speed = 7;
+            battles = XML_DB.g_n_BattleCount;
+        });
+
+        Assert.Equal(5, Cars().Count);
+        CarAI_CKIT player = Player();
+        Assert.Equal(2, player.g_nRace_TotalCircle);
+        Assert.Equal(2, player.g_n_CS1_Engine);
+        Assert.Equal(7, player.g_nItem_Speed);
+        Assert.All(Cars().Where(c => c != player), c => Assert.Equal(1000, c.g_nItem_Speed));
+        Assert.Equal("7", Text("button10"));
+        Assert.Equal("Track : 3", Text("label62"));
+        Assert.Equal(battles + 1, XML_DB.g_n_BattleCount);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Countdown_3_2_1_Go_CarsHeldUntilGo_ThenTrapsAndMusic()
+    {
+        iGUICode_Scence0 screen = Race(1, 0, () => XML_DB.g_nSet_SW_Music = 1);
+        Vector3 start = Player().transform.position;
+
+        Host.Frames(55);
+        Assert.False(E("image11").enabled);
+        Host.Frames(10);
+        Assert.Equal("CoutDown_3", ((iGUIImage)E("image11")).image.name);
+        Host.Frames(30);
+        Assert.Equal("CoutDown_2", ((iGUIImage)E("image11")).image.name);
+        Host.Frames(30);
+        Assert.Equal("CoutDown_1", ((iGUIImage)E("image11")).image.name);
+        Host.Frames(20);
+        Assert.False(CreateTraps.g_b_Allow);
+        Assert.False(E("image12").enabled);
+        Assert.Equal(start, Player().transform.position);
+
+        Host.Frames(15);
+        Assert.True(E("image12").enabled);
+        Assert.True(CreateTraps.g_b_Allow);
+        Assert.True(screen.bgmMusic.isPlaying);
+        Host.Frames(15);
+        Assert.True(Vector3.Distance(start, Player().transform.position) > 1);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Drive_ArrowKeysAndLeftRightButtonsSteer_BrakeButtonSlows()
+    {
+        Race(1, 0);
+        Go();
+        float lane = Player().g_f_AutoSlip_DrivingRange;
+        Input.SetKey(KeyCode.LeftArrow, true);
+        Host.Frames(15);
+        Input.SetKey(KeyCode.LeftArrow, false);
+        Assert.True(Player().g_f_AutoSlip_DrivingRange < lane - 0.5f, "left arrow");
+
+        lane = Player().g_f_AutoSlip_DrivingRange;
+        Host.Execute("down button2");
+        Host.Frames(15);
+        Host.Execute("up button2");
+        Assert.True(Player().g_f_AutoSlip_DrivingRange > lane + 0.5f, "right button");
+
+        Host.Frames(30);
+        float speed = Player().rigidbody.velocity.magnitude;
+        Host.Execute("down button9");
+        Host.Frames(20);
+        Assert.True(Player().rigidbody.velocity.magnitude < speed - 1, "brake button");
+        Host.Execute("up button9");
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Hud_LapSpeedTimeRank_WhileRacing()
+    {
+        Race(1, 0);
+        Go();
+        Host.Frames(30);
+
+        Assert.Equal("1  /  1", Text("label1"));
+        Assert.Matches(@"^[1-9]\d* km/h$", Text("label4"));
+        Assert.Matches(@"^0:0[1-9]:\d\d$", Text("label3"));
+        Assert.Matches(@"^[1-4]$", Text("label2"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Theory]
+    [InlineData(2, @"^\d+ / 1000$")]
+    [InlineData(3, @"^-?\d+ / 800M$")]
+    public void Hud_LifeInMode2_DistanceInMode3(int mode, string distance)
+    {
+        Race(mode, 0);
+        Go();
+        Player().g_nLife = 321;
+        Host.Frames(30);
+
+        Assert.Matches(distance, Text("label2"));
+        Assert.Equal(mode == 2 ? 100 : 6, Player().g_nRace_TotalCircle);
+        if (mode == 2) Assert.Equal(321, ((iGUIProgressBar)E("progressBar1")).value);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Hud_Rank1_SpeedsUpTheComputerCars_NotThePlayer()
+    {
+        Race(1, 0);
+        Go();
+        Player().g_Race_nLastSetBlock = gDat_Battle.lis_WayPoint.Count / 2 + 1;
+        Player().g_Race_fAccDistance = 100000;
+        Host.Frames(25);
+
+        Assert.Equal("1", Text("label2"));
+        Assert.All(Cars().Where(c => !c.g_bPlayerControl), c => Assert.Equal(1.5f, c.g_f_CPU_Car_Speed_T2));
+        Assert.Equal(1.0f, Player().g_f_CPU_Car_Speed_T2);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Result_Mode1_Rank1_PrizeBestRankNextTrackUnlocked_Saved()
+    {
+        Race(1, 0);
+        Go();
+        int money = XML_DB.g_obs_nMoney;
+        Finish();
+
+        Assert.True(E("container2").enabled);
+        Assert.False(E("container1").enabled);
+        Assert.Equal("1", Text("label6"));
+        Assert.Equal("500", Text("label8"));
+        Assert.True(E("label22").enabled && E("button5").enabled);
+        Assert.Equal(money + 500, (int)XML_DB.g_obs_nMoney);
+        Assert.Empty(Engine.Errors);
+
+        NewRun();
+        Assert.Equal(money + 500, (int)XML_DB.g_obs_nMoney);
+        Assert.Equal(1, XML_DB.lis_SceneData[0].nRank);
+        Assert.Equal(0, XML_DB.lis_SceneData[1].nLock);
+    }
+
+    [Fact]
+    public void Result_Mode2_ScoreAndBest_PrizeWhileAlive()
+    {
+        Race(2, 0);
+        Go();
+        int money = XML_DB.g_obs_nMoney;
+        Player().g_Race_fAccDistance = 100000;
+        Host.Frames(10);
+
+        Assert.True(E("container2").enabled);
+        int score = int.Parse(Text("label6"));
+        Assert.InRange(score, 800, 1000);
+        Assert.Equal(score.ToString(), Text("label5"));
+        Assert.Equal(money + 50, (int)XML_DB.g_obs_nMoney);
+        Assert.Empty(Engine.Errors);
+
+        NewRun();
+        Assert.Equal(score, XML_DB.lis_SceneData[0].nScore2);
+    }
+
+    [Fact]
+    public void Result_Mode3_Won_ShowsNewBestScore_Prize()
+    {
+        Race(3, 0);
+        Go();
+        int money = XML_DB.g_obs_nMoney;
+        Player().g_Race_fAccDistance = 100000;
+        Host.Frames(10);
+
+        Assert.True(E("container2").enabled);
+        int score = int.Parse(Text("label6"));
+        Assert.True(score > 0);
+        Assert.Equal(score.ToString(), Text("label5"));
+        Assert.Equal(score, XML_DB.lis_SceneData[0].nScore3);
+        Assert.Equal("40", Text("label8"));
+        Assert.Equal(money + 40, (int)XML_DB.g_obs_nMoney);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Theory]
+    [InlineData("button3", "World", 0)]
+    [InlineData("button4", "Race_01", 0)]
+    [InlineData("button5", "Race_02", 1)]
+    public void ResultButtons_MenuRestartNext(string button, string level, int track)
+    {
+        iGUICode_Scence0 screen = Race(1, 0);
+        Go();
+        Finish();
+
+        Assert.Equal("", Host.Execute("click " + button));
+        Host.Frames(2);
+
+        Assert.Equal(level, Application.loadedLevelName);
+        Assert.Equal(track, XML_DB.g_nTrackSel);
+        if (button == "button3") Assert.Equal(1, XML_DB.g_n_WordGUIStatus);
+        else Assert.NotSame(screen, iGUICode_Scence0.getInstance());
+    }
+
+    [Fact]
+    public void FireItems_EachUsesOneAndShowsCount_RearViewMissileFromTrack17_EmptyOpensShop()
+    {
+        Race(1, 16);
+        Go();
+        Host.Execute("click image44");
+
+        foreach (string button in new[] { "button10", "button11", "button12", "button13" })
+        {
+            int count = int.Parse(Text(button));
+            Assert.Equal("", Host.Execute("down " + button));
+            Assert.Equal((count - 1).ToString(), Text(button));
+        }
+        Assert.Equal(int.Parse(Text("button13")), Player().g_nItem_Mine);
+        Assert.Equal(int.Parse(Text("button13")), (int)XML_DB.g_nRec_Item_Mine);
+        GameObject missile = GameObject.FindGameObjectsWithTag("Missile").Single();
+        Assert.True(Vector3.Dot(missile.rigidbody.velocity, Player().transform.forward) < 0);
+
+        Player().g_nItem_Mine = 0;
+        Host.Execute("down button13");
+        Assert.True(E("container7").enabled);
+        Assert.Equal(1.5f, E("image38").scale);
+        Assert.Equal(0.001f, Time.timeScale);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Shop_AdAway10s_AddsFifth_TooShortSaysSo_IapStaysUnpaid_CloseResumes()
+    {
+        Race(1, 0, () => XML_DB.g_b_Hide_Game_IAP = true);
+        Go();
+        int speed = XML_DB.g_nRec_Item_Speed;
+        int shown = cdo_adv_work.InterstitialsShown;
+        Player().g_nItem_Speed = 0;
+        Host.Execute("down button10");
+        Assert.Contains("(+" + XML_DB.g_lis_BaseValue_I[13].nValue / 5 + ")", Text("label25"));
+
+        Host.Execute("click image35");
+        Assert.Equal(shown + 1, cdo_adv_work.InterstitialsShown);
+        Engine.Pause(3);
+        Host.Frames(10);
+        Assert.Equal("Video too short.\nPlease try again.", Text("label60"));
+        Assert.Equal(0, Player().g_nItem_Speed);
+
+        Host.Execute("click image35");
+        Engine.Pause(12);
+        Host.Frames(10);
+        Assert.Equal(XML_DB.g_lis_BaseValue_I[13].nValue / 5, Player().g_nItem_Speed);
+        Assert.True(E("container8").enabled);
+
+        Host.Execute("down button30");
+        Host.Execute("down button31");
+        Assert.False(E("container7").enabled);
+        Assert.Equal(1f, Time.timeScale);
+
+        XML_DB.g_b_Hide_Game_IAP = false;
+        int bought = cdo_iap_work.Purchases.Count;
+        int mines = Player().g_nItem_Mine;
+        Host.Execute("down button29");
+        Host.Execute("click image38");
+        Host.Frames(20);
+        Assert.Equal(bought + 1, cdo_iap_work.Purchases.Count);
+        Assert.Equal(mines, Player().g_nItem_Mine);
+        Host.Execute("down button19");
+        Assert.False(E("container7").enabled);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Options_ViewsControlAntiSlipSensitivityAxis_ChangeCarAndAreSaved_NotWhilePaused()
+    {
+        Race(1, 0);
+        Host.Frames(30);
+
+        Host.Execute("click image3");
+        Assert.Equal(1, XML_DB.g_nSet_View);
+        Host.Execute("click image44");
+        Assert.Equal(11, XML_DB.g_nSet_View);
+        Host.Execute("click image37");
+        Assert.Equal(1, Player().g_PlayerControlType);
+        Host.Execute("click image29");
+        Assert.Equal(0, Player().g_n_AnitSlipOut);
+        Host.Execute("click button20");
+        Assert.Equal(1.25f, Player().g_f_Sensitive);
+        Host.Execute("click button22");
+        Assert.Equal(1, Player().g_nSet_Accelero_Axis_Swap);
+
+        Host.Execute("click image5");
+        Host.Execute("click image3");
+        Host.Execute("click image37");
+        Assert.Equal(11, XML_DB.g_nSet_View);
+        Assert.Equal(1, XML_DB.g_nSet_Ctrl);
+        Assert.Empty(Engine.Errors);
+
+        NewRun();
+        Assert.Equal(11, XML_DB.g_nSet_View);
+        Assert.Equal(1, XML_DB.g_nSet_Ctrl);
+        Assert.Equal(0, XML_DB.g_nAntiSO);
+        Assert.Equal(3, XML_DB.g_nRec_Sensitive);
+        Assert.Equal(1, XML_DB.g_nSet_Accelero_Axis_Swap);
+    }
+
+    [Fact]
+    public void Pause_StopsTime_ResumeContinues_RestartReloads_QuitSavesItemsToMenu()
+    {
+        iGUICode_Scence0 screen = Race(1, 0);
+        Go();
+
+        Host.Execute("click image5");
+        Assert.True(E("container3").enabled);
+        Assert.Equal(0.001f, Time.timeScale);
+        Assert.Equal("Rank race", Text("label29"));
+        Host.Execute("click button6");
+        Assert.False(E("container3").enabled);
+        Assert.Equal(1f, Time.timeScale);
+
+        Host.Execute("click image5");
+        Host.Execute("click button14");
+        Host.Frames(2);
+        Assert.NotSame(screen, iGUICode_Scence0.getInstance());
+        Assert.Equal("Race_01", Application.loadedLevelName);
+        Assert.Equal(4, Cars().Count);
+
+        Go();
+        Player().g_nItem_Mine = 9;
+        Host.Execute("click image5");
+        Host.Execute("click button15");
+        Host.Frames(2);
+        Assert.Equal("World", Application.loadedLevelName);
+        Assert.Equal(1, XML_DB.g_n_WordGUIStatus);
+        NewRun();
+        Assert.Equal(9, (int)XML_DB.g_nRec_Item_Mine);
+    }
+
+    [Fact]
+    public void Share_SignedIn_CapturesThenPosts_CountsShare_NotSignedIn_PostsNothing()
+    {
+        Race(1, 0);
+        Go();
+        Finish();
+        int posts = cdo_fb_work.Posts.Count;
+        Host.Execute("click button16");
+        Host.Frames(80);
+        Assert.False(E("image33").enabled);
+        Assert.Equal("Share", Text("button16"));
+
+        Environment.SetEnvironmentVariable("GAME_FB_USER", "1234");
+        int shares = XML_DB.g_nRec_FBShare;
+        Host.Execute("click button16");
+        Host.Frames(80);
+        Assert.True(E("image33").enabled);
+        Assert.Equal("Post photo", Text("button16"));
+        Assert.Equal(posts, cdo_fb_work.Posts.Count);
+        Host.Execute("click button16");
+        Host.Frames(2);
+        Assert.Equal(posts + 1, cdo_fb_work.Posts.Count);
+        Assert.Equal(shares + 1, (int)XML_DB.g_nRec_FBShare);
+        Assert.Empty(Engine.Errors);
+        Environment.SetEnvironmentVariable("GAME_FB_USER", null);
+    }
+
+    [Fact]
+    public void Online_ShotSentToOthers_HostLeaving_ShowsServerDown_PlayedCountBack_QuitToMenu()
+    {
+        TestBoot.Boot();
+        PhotonLoopback.Reset();
+        NetCoreWork.g_str_PlayerID = string.Empty;
+        Data();
+        XML_DB.g_GV_GameMode = 25;
+        NetCoreWork.Reset();
+        LoopbackPeer cat = PhotonLoopback.AddPeer("Cat");
+        cat.CreateRoom("Cat's room");
+        PhotonCore.Init();
+        Host.Frames(1);
+        PhotonCore.JoinRoom("Cat's room");
+        Host.Frames(1);
+        string me = NetCoreWork.g_str_PlayerID;
+        Say(cat, "011", me, "", "1");
+        Say(cat, "021", "_" + cat.ID + "_", "Cat", "0_1");
+        Host.Frames(1);
+        NetCoreWork.g_n_Stage = 2;
+        Say(cat, "035", "_" + cat.ID + "_", "0", "0_1_0_0_0_0_0_0_1_1_0_0_0_0_0_1_1");
+        NetCoreWork.Send2All_Car_Set();
+        Host.Frames(1);
+        Say(cat, "038");
+        Host.Frames(40);
+        Assert.Equal("Race_01", Application.loadedLevelName);
+        Host.Frames(2);
+        int played = XML_DB.g_n_Online_Total;
+        Assert.Equal(2, Cars().Count);
+
+        Host.Execute("down button11");
+        Host.Frames(1);
+        Assert.Single(cat.received, r => r.method == "NetMsg_WeaponShot");
+
+        cat.LeaveRoom();
+        Host.Frames(2);
+        Assert.True(E("container6").enabled);
+        Assert.Equal(played - 1, XML_DB.g_n_Online_Total);
+        Host.Execute("click button21");
+        Host.Frames(11);
+        Assert.Equal("World", Application.loadedLevelName);
+        Assert.Empty(Engine.Errors);
+        NewRun();
+        Assert.Equal(played - 1, XML_DB.g_n_Online_Total);
+    }
+
+    static void Say(LoopbackPeer peer, string a, string b = "", string c = "", string d = "")
+    {
+        peer.RPC("NetMsg2", PhotonTargets.All, "_" + peer.ID + "_", a, b, c, d);
+    }
+}

@@ -1,0 +1,184 @@
+using System;
+using iGUI;
+using UnityEngine;
+using Xunit;
+
+// Issue 6: the world level boots to the main menu; its buttons open their screens and come back.
+public class WorldMenuTests
+{
+    static iGUICode_World World { get { return iGUICode_World.getInstance(); } }
+
+    // A fresh save folder, the splash and the world menu's start-up frames.
+    static void FirstRun()
+    {
+        TestBoot.Boot();
+        Host.Frames(200);
+    }
+
+    // A second run of the program on a save whose daily reward is already taken: the main menu.
+    static void MainMenu()
+    {
+        FirstRun();
+        XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
+        XML_DB.Q_DataSave();
+        TestBoot.NewRun();
+        Host.Frames(200);
+        Assert.Equal("1", World.g_str_Menu_Cur);
+    }
+
+    static void Click(string name)
+    {
+        Assert.Equal("", Host.Click(name));
+        Host.Frames(1);
+    }
+
+    static void AssertMainMenu()
+    {
+        Assert.Equal("1", World.g_str_Menu_Cur);
+        Assert.True(World.container2.enabled);
+        Assert.False(World.container2.passive);
+    }
+
+    [Fact]
+    public void Boot_WithSave_ShowsMainMenu_WithSavedMoneyAndItemCounts()
+    {
+        FirstRun();
+        XML_DB.g_obs_nMoney = 12345;
+        XML_DB.g_nRec_Item_Speed = 7;
+        XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
+        XML_DB.Q_DataSave();
+
+        TestBoot.NewRun();
+        Host.Frames(200);
+
+        AssertMainMenu();
+        Assert.False(World.container1.enabled);
+        Assert.False(World.container25.enabled);
+        Assert.False(World.container30.enabled);
+        Assert.Equal(12345.ToString("c0"), World.label113.label.text);
+        Assert.Equal(12345.ToString("c0"), World.label55.label.text);
+        Click("button4");
+        Assert.Equal("7", World.label8.label.text);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void FirstRun_OpensLanguagePicker_ClosingSavesChoice_AndGoesToMainMenu()
+    {
+        FirstRun();
+
+        Assert.Equal("17", World.g_str_Menu_Cur);
+        Assert.True(World.container25.enabled);
+        Assert.True(World.container2.enabled && World.container2.passive);
+
+        Click("image283");
+        Assert.Equal("", Host.Click("button61"));
+
+        Assert.Equal("1", World.g_str_Menu_Cur);
+        Assert.False(World.container25.enabled);
+        Assert.Equal("GER", ES2.Load<string>("ACarHDQ.DAT?tag=S3"));
+        Host.Frames(1);
+        Assert.True(World.container2.enabled);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Theory]
+    [InlineData("button5", "9", "container15", "button30")]
+    [InlineData("button4", "10", "container9", "button33")]
+    [InlineData("button145", "8", "container6", "button11")]
+    [InlineData("button144", "7", "container6", "button11")]
+    [InlineData("image295", "4", "container7", "image328")]
+    [InlineData("image296", "5", "container20", "button42")]
+    [InlineData("button153", "12", "container3", "button19")]
+    [InlineData("button154", "13", "container5", "button21")]
+    [InlineData("button8", "16", "container21", "button40")]
+    [InlineData("image293", "2", "container26", "button64")]
+    public void MainMenuButton_OpensItsScreen_AndBackReturns(string open, string state, string screen, string back)
+    {
+        MainMenu();
+        iGUIContainer container = (iGUIContainer)typeof(iGUICode_World).GetField(screen).GetValue(World);
+
+        Click(open);
+        Assert.Equal(state, World.g_str_Menu_Cur);
+        Assert.True(container.enabled);
+
+        Click(back);
+        AssertMainMenu();
+        Assert.False(container.enabled);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Language_FromSettings_ClosesBackToSettings()
+    {
+        MainMenu();
+        Click("image295");
+        Click("image343");
+        Assert.Equal("15", World.g_str_Menu_Cur);
+        Assert.True(World.container25.enabled);
+
+        Click("button61");
+
+        Assert.Equal("4", World.g_str_Menu_Cur);
+        Assert.True(World.container7.enabled);
+        Assert.False(World.container25.enabled);
+    }
+
+    [Fact]
+    public void Help_TipsButtonTogglesPages()
+    {
+        MainMenu();
+        Click("button153");
+        Click("button20");
+        Assert.True(World.container23.enabled);
+        Assert.False(World.label62.enabled);
+        Click("button20");
+        Assert.False(World.container23.enabled);
+        Assert.True(World.label62.enabled);
+    }
+
+    [Fact]
+    public void Garage_LockedCar_CannotLeave()
+    {
+        MainMenu();
+        Click("button5");
+        Click("image143");
+        Assert.Equal(1, XML_DB.g_nCarSel);
+        Assert.False(World.button30.enabled);
+
+        World.button30_ClickUp(World.button30);
+        Host.Frames(1);
+
+        Assert.Equal("9", World.g_str_Menu_Cur);
+        Assert.True(World.container15.enabled);
+    }
+
+    [Theory]
+    [InlineData("button63")]
+    [InlineData("image74")]
+    public void QuitButtons_EndTheProgram(string button)
+    {
+        MainMenu();
+        Assert.False(Engine.QuitRequested);
+        Host.Click(button);
+        Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void StoreLinks_OpenThisPlatformsUrl_AndNothingForAnUnknownPlatform()
+    {
+        MainMenu();
+        Application.OpenedUrls.Clear();
+        Host.Click("button148");
+        Host.Click("image38");
+        Assert.Equal(2, Application.OpenedUrls.Count);
+        Assert.Contains("play.google.com", Application.OpenedUrls[0]);
+
+        XML_DB.g_nSel_PlatformID = 7;
+        World.g_n_PlatformID = 7;
+        Host.Click("button148");
+        Host.Click("button6");
+        Host.Click("image38");
+        Assert.Equal(2, Application.OpenedUrls.Count);
+    }
+}
