@@ -231,6 +231,7 @@ public static partial class Host
                     else Application.LoadLevel(arg);
                     Frames(1);
                     return "";
+                case "peer": return Peer(line);
                 case "quit":
                     QuitRequested = true;
                     return "";

@@ -10,7 +10,6 @@ public class MultiplayerCoreTests
     static void Boot()
     {
         TestBoot.Boot();
-        PhotonLoopback.Reset();
         PhotonCore.g_n_PhotonInit = 0;
         PhotonCore.g_str_Msg0 = string.Empty;
         NetCoreWork.g_str_PlayerID = string.Empty;

@@ -438,7 +438,6 @@ public class RaceScreenTests
     public void Online_ShotSentToOthers_HostLeaving_ShowsServerDown_PlayedCountBack_QuitToMenu()
     {
         TestBoot.Boot();
-        PhotonLoopback.Reset();
         NetCoreWork.g_str_PlayerID = string.Empty;
         Data();
         XML_DB.g_GV_GameMode = 25;

@@ -24,7 +24,6 @@ public class ServerTests
     // taken: the main menu, with the server's time known.
     static void MainMenu()
     {
-        GameServer.Reset();
         TestBoot.Boot();
         Host.Frames(200);
         XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
@@ -36,9 +35,7 @@ public class ServerTests
     // A new run of the program on the same save and server (a new process starts with these false).
     static void NextRun()
     {
-        typeof(XML_DB).GetField("g_b_InitXMLDone", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        XML_DB.g_b_ServerGameInit = false;
-        Host.Boot();
+        TestBoot.NewRun();
         Host.Frames(200);
     }
 

@@ -18,13 +18,16 @@ public static class TestBoot
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("GAME_SAVE_DIR", dir);
         Environment.SetEnvironmentVariable("GAME_FB_USER", null);
-        NewRun();
+        RestoreStatics(null);
+        Engine.Quiet = true;
+        Host.Boot();
     }
 
-    // Boots again on the same save folder, as a second start of the program.
+    // Boots again on the same save folder, as a second start of the program; the servers (the game's
+    // own and Photon's) are other machines and keep what they hold.
     public static void NewRun()
     {
-        RestoreStatics();
+        RestoreStatics(new[] { typeof(GameServer), typeof(PhotonLoopback) });
         Engine.Quiet = true;
         Host.Boot();
     }
@@ -37,7 +40,7 @@ public static class TestBoot
         Host.Execute("level TestLevel");
     }
 
-    static void RestoreStatics()
+    static void RestoreStatics(Type[] keep)
     {
         const BindingFlags statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         if (firstValues == null)
@@ -48,11 +51,25 @@ public static class TestBoot
                 {
                     if (t.IsGenericTypeDefinition || t.Namespace == "UnityEngine" || t.Namespace == "iGUI") continue;
                     foreach (FieldInfo f in t.GetFields(statics))
-                        if (!f.IsLiteral && !f.IsInitOnly) firstValues[f] = Copy(f.GetValue(null));
+                        if (!f.IsLiteral) firstValues[f] = Copy(f.GetValue(null));
                 }
         }
         foreach (KeyValuePair<FieldInfo, object> f in firstValues)
-            f.Key.SetValue(null, Copy(f.Value));
+        {
+            if (keep != null && Array.IndexOf(keep, f.Key.DeclaringType) >= 0) continue;
+            if (!f.Key.IsInitOnly) f.Key.SetValue(null, Copy(f.Value));
+            else if (f.Key.GetValue(null) is Array array) Array.Copy((Array)f.Value, array, array.Length);
+            else if (f.Key.GetValue(null) is IList list)
+            {
+                list.Clear();
+                foreach (object item in (IList)f.Value) list.Add(item);
+            }
+            else if (f.Key.GetValue(null) is IDictionary map)
+            {
+                map.Clear();
+                foreach (DictionaryEntry item in (IDictionary)f.Value) map.Add(item.Key, item.Value);
+            }
+        }
     }
 
     // Collections are copied, so that what a run adds to them is not kept in the first values.

@@ -37,16 +37,6 @@ public static class GameServer
 	public static long ClockShift;
 	public static bool Offline;
 
-	// Test only: a fresh server with nobody on it.
-	public static void Reset()
-	{
-		players.Clear();
-		Posts.Clear();
-		latestVersion = "";
-		ClockShift = 0;
-		Offline = false;
-	}
-
 	// The server's clock: Unix seconds.
 	public static long Now { get { return DateTimeOffset.UtcNow.ToUnixTimeSeconds() + ClockShift; } }
 

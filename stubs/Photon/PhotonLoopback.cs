@@ -27,18 +27,6 @@ public static class PhotonLoopback
     static RoomState localRoom;
     static PhotonPlayer localPlayer = new PhotonPlayer(-1, string.Empty);
 
-    // Drops every room, peer and pending message; this client is offline again.
-    public static void Reset()
-    {
-        rooms.Clear();
-        allPeers.Clear();
-        incoming.Clear();
-        localState = 0;
-        localRoom = null;
-        localPlayer = new PhotonPlayer(-1, string.Empty);
-        handler = null;
-    }
-
     // A peer connected to the server, in the lobby.
     public static LoopbackPeer AddPeer(string name)
     {
