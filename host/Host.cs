@@ -124,8 +124,18 @@ public static partial class Host
     }
 
     public static string Click(string name) { return Handle(name, "ClickDown", "ClickUp", "Click"); }
-    public static string Down(string name) { return Handle(name, "ClickDown"); }
-    public static string Up(string name) { return Handle(name, "ClickUp"); }
+    public static string Down(string name) { Touch(name, true); return Handle(name, "ClickDown"); }
+    public static string Up(string name) { Touch(name, false); return Handle(name, "ClickUp"); }
+
+    // On an element that has a place on the screen, `down` also holds a finger there (touch origin bottom
+    // left) and `up` lifts it.
+    static void Touch(string name, bool pressed)
+    {
+        Entry e = Reachable(name, out string miss);
+        if (e == null || e.element.rect.width <= 0) return;
+        Rect r = e.element.rect;
+        Input.SetTouch(name.GetHashCode() & 0xffff, new Vector2(r.x + r.width / 2, Screen.height - (r.y + r.height / 2)), pressed);
+    }
 
     // Sets a drop-down's selected index or a slider's value, then calls its change handlers.
     public static string Value(string name, int value)
@@ -133,7 +143,8 @@ public static partial class Host
         Entry e = Reachable(name, out string miss);
         if (e == null) return miss;
         if (e.element is iGUIDropDownList list) list.selectedIndex = value;
-        else if (e.element is iGUIIntHorizontalSlider slider) slider.value = value;
+        // The scene's sliders run from 1 to their allowed end.
+        else if (e.element is iGUIIntHorizontalSlider slider) slider.value = Math.Max(1, Math.Min(value, slider.allowedMax));
         else return name + " takes no value";
         Call(e, "ValueChange", "DragEnd");
         return "";
@@ -224,6 +235,10 @@ public static partial class Host
                     if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float s)) return Usage(verb);
                     Engine.Pause(s);
                     return "";
+                case "swipe":
+                    if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float angle)) return Usage(verb);
+                    Engine.SendMessageToAll("OnSwipe", new SwipeInfo { angle = angle });
+                    return "";
                 case "show": return Show();
                 case "level":
                     if (arg == null) return Usage(verb);
@@ -253,6 +268,7 @@ public static partial class Host
             case "text": return "usage: text NAME TEXT";
             case "frames": return "usage: frames N";
             case "pause": return "usage: pause SECONDS";
+            case "swipe": return "usage: swipe ANGLE";
             case "level": return "usage: level N|NAME";
             default: return "usage: " + verb + " NAME";
         }

@@ -10,6 +10,8 @@ public static partial class Host
         GameObject gui = new GameObject("iGUI_World");
         iGUICode_World world = gui.AddComponent<iGUICode_World>();
         gui.AddComponent<MainCoreUI>();
+        // The new-version notice is hidden until a game init reports a newer version.
+        world.label57.setEnabled(false);
 
         GameObject music = new GameObject("bgmMusic");
         world.bgmMusic = music.AddComponent<AudioSource>();

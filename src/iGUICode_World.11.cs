@@ -562,13 +562,15 @@ public partial class iGUICode_World : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Applies _Amount to g_obs_nMoney, saves, and refreshes the money label. _buyT is not read,
-	/// and every path returns true, so callers always go on to set levels.
+	/// Takes _Amount from g_obs_nMoney (_buyT 1: half of it and I[10] ad points, as
+	/// CarDetail_check_money_amount allows), saves, and refreshes the money label. Every path
+	/// returns true, so callers always go on to set levels.
 	/// </summary>
 	bool CarDetail_Buying(int _buyT, int _Amount)
 	{
 		{
-			XML_DB.g_obs_nMoney += _Amount;
+			if( _buyT == 1 ) { _Amount /= 2; XML_DB.g_obs_Now_nAdvClick -= (int)XML_DB.g_lis_BaseValue_I[10].nValue; }
+			XML_DB.g_obs_nMoney -= _Amount;
 
 			// This save runs before the caller updates the part levels. The caller saves again to
 			// persist those levels.

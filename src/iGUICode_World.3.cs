@@ -656,12 +656,12 @@ public partial class iGUICode_World : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds the total set in setup_shop_item_detail_show to the balance, adds the pack quantity to
+    /// Takes the total set in setup_shop_item_detail_show from the balance, adds the pack quantity to
     /// the chosen item count, refreshes its label, saves, and redraws the coin labels.
     /// </summary>
     void Shop_Buy_Item()
     {
-        XML_DB.g_obs_nMoney += g_nBuy_Amount;
+        XML_DB.g_obs_nMoney -= g_nBuy_Amount;
 
         switch (g_nItemTypeSel)
         {
@@ -786,7 +786,7 @@ public partial class iGUICode_World : MonoBehaviour
     /// </summary>
     void Buy_Car()
     {
-        XML_DB.g_obs_nMoney += (int)XML_DB.g_lis_Car[XML_DB.g_nCarSel].Price;
+        XML_DB.g_obs_nMoney -= (int)XML_DB.g_lis_Car[XML_DB.g_nCarSel].Price;
         XML_DB.lis_CarData[XML_DB.g_nCarSel].nLock = UNLOCK;
 
         XML_DB.g_nRec_Daily_Cars++;

@@ -83,7 +83,8 @@ namespace UnityEngine
 			}
 		}
 
-		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+		// Stand-in: settable, so a test can take the device offline.
+		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static int targetFrameRate { get; set; } = -1;
 	}
@@ -118,8 +119,9 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
 
 		public static Vector3 mousePosition { get; set; }
-		public static Touch[] touches { get { return new Touch[0]; } }
-		public static int touchCount { get { return 0; } }
+		static readonly List<Touch> fingers = new List<Touch>();
+		public static Touch[] touches { get { return fingers.ToArray(); } }
+		public static int touchCount { get { return fingers.Count; } }
 		public static Vector3 acceleration { get { return Vector3.zero; } }
 
 		// Stand-in helpers: press or release a key; it counts as down / up during the next frame.
@@ -130,15 +132,24 @@ namespace UnityEngine
 		}
 		public static void SetMouseButton(int button, bool pressed) { SetKey(KeyCode.Mouse0 + button, pressed); }
 
+		// Stand-in helper: a finger held on the screen at position (pixels, origin bottom left) until lifted.
+		public static void SetTouch(int fingerId, Vector2 position, bool pressed)
+		{
+			fingers.RemoveAll(t => t.fingerId == fingerId);
+			if (pressed) fingers.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began });
+		}
+
 		internal static void NextFrame()
 		{
 			down = downNext; up = upNext;
+			for (int i = 0; i < fingers.Count; i++)
+				fingers[i] = new Touch { fingerId = fingers[i].fingerId, position = fingers[i].position, phase = TouchPhase.Stationary };
 			downNext = new HashSet<KeyCode>(); upNext = new HashSet<KeyCode>();
 		}
 
 		internal static void Reset()
 		{
-			held.Clear(); downNext.Clear(); upNext.Clear(); down.Clear(); up.Clear();
+			held.Clear(); downNext.Clear(); upNext.Clear(); down.Clear(); up.Clear(); fingers.Clear();
 			mousePosition = Vector3.zero;
 		}
 
