@@ -766,6 +766,7 @@ public partial class iGUICode_World : MonoBehaviour
             {
                 RankInputShow(25);
             }
+            g_str_Menu_Pre = g_str_Menu_Cur;   // shown here; Menu_OnOff must not reopen it once closed
             NetCoreWork.g_Result_Score_Got = 0;
         }
         if (NetCoreWork.g_n_Stage == 20 && NetCoreWork.g_Result_Score_Got == 0 && !container19.enabled)

@@ -71,6 +71,7 @@ namespace UnityEngine
 			Application.loadedName = "";
 			Application.openedUrls.Clear();
 			Application.targetFrameRate = -1;
+			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			Input.Reset();
 			Random.Reset();
 			QuitRequested = false;
