@@ -12,6 +12,9 @@ public static partial class Host
         gui.AddComponent<MainCoreUI>();
         // The new-version notice is hidden until a game init reports a newer version.
         world.label57.setEnabled(false);
+        // The item shop's quantity minus and plus, which the menu hit-tests with touches.
+        world.image93.rect = new Rect(10, 10, 20, 20);
+        world.image94.rect = new Rect(40, 10, 20, 20);
 
         GameObject music = new GameObject("bgmMusic");
         world.bgmMusic = music.AddComponent<AudioSource>();

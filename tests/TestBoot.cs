@@ -59,15 +59,15 @@ public static class TestBoot
             if (keep != null && Array.IndexOf(keep, f.Key.DeclaringType) >= 0) continue;
             if (!f.Key.IsInitOnly) f.Key.SetValue(null, Copy(f.Value));
             else if (f.Key.GetValue(null) is Array array) Array.Copy((Array)f.Value, array, array.Length);
-            else if (f.Key.GetValue(null) is IList list)
-            {
-                list.Clear();
-                foreach (object item in (IList)f.Value) list.Add(item);
-            }
             else if (f.Key.GetValue(null) is IDictionary map)
             {
                 map.Clear();
                 foreach (DictionaryEntry item in (IDictionary)f.Value) map.Add(item.Key, item.Value);
+            }
+            else if (f.Key.GetValue(null) is IEnumerable set && f.Value.GetType().IsGenericType)
+            {
+                set.GetType().GetMethod("Clear").Invoke(set, null);
+                foreach (object item in (IEnumerable)f.Value) set.GetType().GetMethod("Add").Invoke(set, new[] { item });
             }
         }
     }
@@ -76,7 +76,7 @@ public static class TestBoot
     static object Copy(object value)
     {
         if (value is Array array) return array.Clone();
-        if (value is ICollection && value.GetType().IsGenericType)
+        if (value is IEnumerable && value.GetType().Namespace == "System.Collections.Generic")
             return Activator.CreateInstance(value.GetType(), value);
         return value;
     }

@@ -27,6 +27,7 @@ public static class GameServer
 	}
 
 	static readonly List<Player> players = new List<Player>();
+	static readonly HashSet<string> orders = new HashSet<string>();
 	static string latestVersion = "";
 
 	// Every request with a form, in order (url, fields): what the game posted.
@@ -44,7 +45,8 @@ public static class GameServer
 	{
 		string[] S = ES2.Load<string>("GameBase.bytes?tag=TBT&savelocation=resources").Split('#');
 		int page = Array.IndexOf(S, url, 184, 9) - 184;
-		// Known pages: 0 score, 2 added coins, 3 purchase, 4 individual, 5 game init, 7 leaderboard.
+		// Known pages: 0 score, 2 added coins, 3 purchase (the billing wrapper's receipt check too), 4 individual,
+		// 5 game init, 7 leaderboard.
 		if (Offline || page < 0 || page == 1 || page == 6 || page == 8)
 			return null;
 		fields = fields != null ? new Dictionary<string, string>(fields) : new Dictionary<string, string>();
@@ -74,6 +76,9 @@ public static class GameServer
 		}
 		case 7:
 			return Ranking(F(132), F(133), F(130), F(135));
+		case 3:
+			// A purchase's receipt: verified once (S[240]); an order posted before gets the API error (S[243]).
+			return orders.Add(F(98)) ? S[240] : S[243];
 		default:
 			return "done";
 		}

@@ -1,7 +1,8 @@
 // Stand-in for the game's store wrapper (cdo_iap_work: Google billing, StoreKit, Amazon). Billing is
 // supported, but a purchase is only recorded and stays unpaid. The only way to pay one is a test's own
 // call to Complete_Purchase, which fills the order fields as the store did and, as the Google wrapper did,
-// the receipt check's answer (g_n_post_pass) or its failure (g_n_post_fail).
+// has the receipt checked by the game's server (its stand-in): the answer (g_n_post_pass), or no answer
+// (g_n_post_fail).
 using System;
 using System.Collections.Generic;
 
@@ -28,9 +29,8 @@ public static class cdo_iap_work
 		unpaid.Add(productId);
 	}
 
-	// Test only: pays the latest unpaid purchase under orderID. serverVerify is the receipt check's answer;
-	// null means the check could not be posted. False when nothing is unpaid.
-	public static bool Complete_Purchase(string orderID, string serverVerify)
+	// Test only: pays the latest unpaid purchase under orderID. False when nothing is unpaid.
+	public static bool Complete_Purchase(string orderID)
 	{
 		if (unpaid.Count == 0) return false;
 		g_itm_sku = unpaid[unpaid.Count - 1];
@@ -38,6 +38,8 @@ public static class cdo_iap_work
 		g_item_orderID = orderID;
 		g_item_purchaseTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString();
 		g_item_payload = string.Empty;
+		string[] S = ES2.Load<string>("GameBase.bytes?tag=TBT&savelocation=resources").Split('#');
+		string serverVerify = GameServer.Handle(S[187], new Dictionary<string, string> { { S[98], orderID }, { S[99], g_itm_sku } });
 		g_str_server_verify = serverVerify ?? string.Empty;
 		if (serverVerify != null) g_n_post_pass = 1;
 		else g_n_post_fail = 1;
