@@ -408,7 +408,7 @@ public class RaceScreenTests
     }
 
     [Fact]
-    public void Share_SignedIn_CapturesThenPosts_CountsShare_NotSignedIn_PostsNothing()
+    public void Share_SignedIn_CapturesThenPosts_CountsShare_NotSignedInOrOffline_PostsNothing()
     {
         Race(1, 0);
         Go();
@@ -420,6 +420,13 @@ public class RaceScreenTests
         Assert.Equal("Share", Text("button16"));
 
         Environment.SetEnvironmentVariable("GAME_FB_USER", "1234");
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Host.Execute("click button16");
+        Host.Frames(2);
+        Assert.Equal("Share", Text("button16"));
+        Assert.True(E("label23").enabled);
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+
         int shares = XML_DB.g_nRec_FBShare;
         Host.Execute("click button16");
         Host.Frames(80);
