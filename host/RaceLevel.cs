@@ -8,58 +8,27 @@ using UnityEngine;
 // The race screen (iGUICode_Scence0, which places the cars) is added by BuildRaceScreen.
 public static partial class Host
 {
-    // Prefab templates, by name.
-    static readonly Dictionary<string, GameObject> racePrefabs = new Dictionary<string, GameObject>();
-
     static partial void BuildRaceScreen(GameObject root);
 
     static partial void RegisterRaceLevels()
     {
         RegisterRacePrefabs();
-        foreach (string scene in RaceSceneNames())
+        foreach (string scene in Column("xml/tlb_scenes", "LoadScene"))
         {
             string name = scene;
-            if (name.Length > 0) Engine.RegisterScene(-1, name, () => BuildRaceLevel(name));
+            Engine.RegisterScene(-1, name, () => BuildRaceLevel(name));
         }
     }
 
-    // LoadScene names from the game's own table when it is loaded, else from the bundled file.
-    static List<string> RaceSceneNames()
+    // The distinct, non-empty values of one field over the rows of a bundled table.
+    static List<string> Column(string table, string field)
     {
         List<string> names = new List<string>();
-        if (XML_DB.g_lis_Scene != null && XML_DB.g_lis_Scene.Count > 0)
+        new XMLInStream(Resources.Load(table).ToString()).List("RECORD", delegate (XMLInStream record)
         {
-            foreach (XML_DB.clsScene s in XML_DB.g_lis_Scene)
-                if (!names.Contains(s.strLoadScene)) names.Add(s.strLoadScene);
-            return names;
-        }
-        TextAsset ta = Resources.Load("xml/tlb_scenes", typeof(TextAsset)) as TextAsset;
-        if (ta == null) return names;
-        new XMLInStream(ta.ToString()).List("RECORD", delegate (XMLInStream record)
-        {
-            string scene;
-            record.Content("LoadScene", out scene);
-            if (!names.Contains(scene)) names.Add(scene);
-        });
-        return names;
-    }
-
-    // Car names (PreFabName) from the game's own table when it is loaded, else from the bundled file.
-    static List<string> RaceCarNames()
-    {
-        List<string> names = new List<string>();
-        if (XML_DB.g_lis_Car != null && XML_DB.g_lis_Car.Count > 0)
-        {
-            foreach (XML_DB.clsCars c in XML_DB.g_lis_Car) if (!names.Contains(c.PreFabName)) names.Add(c.PreFabName);
-            return names;
-        }
-        TextAsset ta = Resources.Load("xml/tlb_cars", typeof(TextAsset)) as TextAsset;
-        if (ta == null) return names;
-        new XMLInStream(ta.ToString()).List("RECORD", delegate (XMLInStream record)
-        {
-            string car;
-            record.Content("PreFabName", out car);
-            if (car.Length > 0 && !names.Contains(car)) names.Add(car);
+            string value;
+            record.Content(field, out value);
+            if (value.Length > 0 && !names.Contains(value)) names.Add(value);
         });
         return names;
     }
@@ -94,14 +63,11 @@ public static partial class Host
 
     static void Prefab(string name, GameObject g)
     {
-        racePrefabs[name] = g;
         Engine.RegisterPrefab("PreFab/" + name, g);
     }
 
     static void RegisterRacePrefabs()
     {
-        racePrefabs.Clear();
-
         GameObject explo = Effect("Explosion");
         Prefab("Explosion", explo);
 
@@ -158,7 +124,7 @@ public static partial class Host
             Prefab("traps00" + i, trap);
         }
 
-        foreach (string car in RaceCarNames()) Prefab(car, CarPrefab(car, bll, mis, mine, heli));
+        foreach (string car in Column("xml/tlb_cars", "PreFabName")) Prefab(car, CarPrefab(car, bll, mis, mine, heli));
     }
 
     static GameObject CarPrefab(string name, GameObject bll, GameObject mis, GameObject mine, GameObject heli)
@@ -225,10 +191,10 @@ public static partial class Host
         List<gDat_Battle.clsWayPoint> wps = gDat_Battle.lis_WayPoint;
 
         CreateTraps traps = new GameObject("CreateTraps").AddComponent<CreateTraps>();
-        traps.g_go_traps000 = racePrefabs["traps000"];
-        traps.g_go_traps001 = racePrefabs["traps001"];
-        traps.g_go_traps002 = racePrefabs["traps002"];
-        traps.g_go_traps003 = racePrefabs["traps003"];
+        traps.g_go_traps000 = (GameObject)Resources.Load("PreFab/traps000");
+        traps.g_go_traps001 = (GameObject)Resources.Load("PreFab/traps001");
+        traps.g_go_traps002 = (GameObject)Resources.Load("PreFab/traps002");
+        traps.g_go_traps003 = (GameObject)Resources.Load("PreFab/traps003");
 
         // Triggers on the waypoints, high enough for the helicopters 20 above the road. Their boxes do
         // not turn with the road, so they are kept narrower than the gap between waypoints.

@@ -144,7 +144,6 @@ public class CarAI_CKIT : MonoBehaviour
 	private int g_nSteerInput = 0;
 	private bool g_bBrake = false;
 	private float g_fBoostTime = 0;
-	private float g_fStunTime = 0;
 	private int g_nAimWP = -1;
 	private int g_nSendCount = 0;
 
@@ -213,11 +212,8 @@ public class CarAI_CKIT : MonoBehaviour
 	/// </summary>
 	public void Update_Inside_Property()
 	{
-		float fBase = 150;
-		if (XML_DB.g_lis_Car != null && g_n_Car_Sel >= 0 && g_n_Car_Sel < XML_DB.g_lis_Car.Count)
-			fBase = (int)XML_DB.g_lis_Car[g_n_Car_Sel].Speed;
 		// Each engine level adds 5% and each gear level 2% to the top speed.
-		g_f_MaxSpeed = fBase * (1 + 0.05f * g_n_CS1_Engine + 0.02f * g_n_CS3_Gear);
+		g_f_MaxSpeed = (int)XML_DB.g_lis_Car[g_n_Car_Sel].Speed * (1 + 0.05f * g_n_CS1_Engine + 0.02f * g_n_CS3_Gear);
 
 		foreach (carSkin oS in GetComponentsInChildren<carSkin>())
 			oS.Skin_Change(g_n_Car_Sel, g_n_CS0_Color);
@@ -458,11 +454,6 @@ public class CarAI_CKIT : MonoBehaviour
 		{
 			fMotor = -1;
 		}
-		else if (g_fStunTime > 0)
-		{
-			g_fStunTime -= fDt;
-			fMotor = -1;
-		}
 		else if (g_bBrake || bKeyBrake)
 		{
 			fMotor = -1;
@@ -642,15 +633,9 @@ public class CarAI_CKIT : MonoBehaviour
 		{
 			g_faccRaceTime = g_fCircleTime;
 			if (g_nCircle >= g_nRace_TotalCircle)
-			{
 				g_bRun = false;
-				print(name + " finished " + g_nCircle + " laps in " + g_fCircleTime.ToString("0.00") + " s");
-			}
 			else
-			{
 				g_nCircle++;
-				print(name + " lap " + g_nCircle + " / " + g_nRace_TotalCircle);
-			}
 		}
 	}
 
@@ -663,32 +648,30 @@ public class CarAI_CKIT : MonoBehaviour
 		bullet scpBullet = goOther.GetComponent<bullet>();
 		if (scpBullet)
 		{
-			Body_Damage(scpBullet.g_nDestoryPower, 0.9f);
+			Body_Damage(scpBullet.g_nDestoryPower);
 			return;
 		}
 		Missile scpMissile = goOther.GetComponent<Missile>();
 		if (scpMissile)
 		{
 			if (scpMissile.g_nCarID != nLine)
-				Body_Damage(scpMissile.g_nDestoryPower, 0.5f);
+				Body_Damage(scpMissile.g_nDestoryPower);
 			return;
 		}
 		Mine scpMine = goOther.GetComponent<Mine>();
 		if (scpMine)
 		{
-			Body_Damage(scpMine.g_nDestoryPower, 0.3f);
+			Body_Damage(scpMine.g_nDestoryPower);
 			return;
 		}
 		if (goOther.name.Contains("traps"))
-			Body_Damage(g_nTrapPower, 0.4f);
+			Body_Damage(g_nTrapPower);
 	}
 
 	/// <summary>
-	/// A hit: the armour takes a share of the power, the car slows (less with better suspension).
-	/// When the body gives out the car stops for a second and is patched up; with no life left it
-	/// is out of the race.
+	/// A hit: the armour takes a share of the power; with no life left the car is out of the race.
 	/// </summary>
-	void Body_Damage(int nPower, float fSpeedKeep)
+	void Body_Damage(int nPower)
 	{
 		if (!g_bRun)
 			return;
@@ -697,21 +680,10 @@ public class CarAI_CKIT : MonoBehaviour
 			nDamage = 1;
 
 		g_nLife -= nDamage;
-		g_nBodyHealth -= nDamage;
-
-		if (rigidbody && !rigidbody.isKinematic)
-			rigidbody.velocity = rigidbody.velocity * Mathf.Min(1, fSpeedKeep + 0.05f * g_n_CS6_susp);
-
-		if (g_nBodyHealth <= 0)
-		{
-			g_nBodyHealth = g_nArmorDefend;
-			g_fStunTime = 1;
-		}
 		if (g_nLife <= 0)
 		{
 			g_nLife = 0;
 			g_bRun = false;
-			print(name + " is out of the race");
 		}
 	}
 }

@@ -65,10 +65,7 @@ public class Missile : MonoBehaviour
 	void Update()
 	{
 		if (g_bDoneJob)
-		{
-			Destroy(this.gameObject);
 			return;
-		}
 		g_f_Acc_Distance += rigidbody.velocity.magnitude * Time.deltaTime;
 		if (g_f_Acc_Distance > g_fRange)
 			Explode(transform.position, Quaternion.identity);

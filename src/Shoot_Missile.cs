@@ -35,7 +35,7 @@ public class Shoot_Missile : MonoBehaviour
 
 	public void Fire_Start(int nDir, int nType, int nKind, int nLevel)
 	{
-		if (!gobj_Missile || nKind < 0 || nKind > 2)
+		if (!gobj_Missile)
 			return;
 
 		Transform trCar = transform.root;

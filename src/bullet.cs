@@ -38,10 +38,7 @@ public class bullet : MonoBehaviour
 	void Update()
 	{
 		if (g_bDoneJob)
-		{
-			Destroy(this.gameObject);
 			return;
-		}
 		g_f_TimeHold += Time.deltaTime;
 		if (g_f_TimeHold > 2)
 			Destroy(this.gameObject);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The race camera. Once g_b_RunAllow is set (the countdown has begun) it follows its target car
 /// from the view in XML_DB.g_nSet_View: 0-2 behind the car (near, far, low), 10-12 the same in
-/// front of it looking back, 3 (the result) circling the car. It widens to 60 degrees while the car
+/// front of it looking back (any other view as 0). It widens to 60 degrees while the car
 /// boosts and narrows back to 45.
 /// </summary>
 public class camfollow : MonoBehaviour
@@ -12,8 +12,6 @@ public class camfollow : MonoBehaviour
 
 	static public float CamFOV = 45.0f;
 	static public bool g_b_RunAllow = false;
-
-	private float g_fOrbit = 0;
 
 	// Distance behind (or ahead of) the car and height, for views 0, 1 and 2.
 	private static readonly float[] g_fDistance = { 8, 14, 4 };
@@ -43,20 +41,11 @@ public class camfollow : MonoBehaviour
 		v3Fwd.y = 0;
 		v3Fwd.Normalize();
 		int nView = XML_DB.g_nSet_View;
-		Vector3 v3Want;
-		if (nView == 3)
-		{
-			g_fOrbit += 20 * Time.deltaTime;
-			v3Want = target.position + Quaternion.Euler(0, g_fOrbit, 0) * (-v3Fwd * 10) + Vector3.up * 4;
-		}
-		else
-		{
-			int n = nView % 10;
-			if (n < 0 || n > 2)
-				n = 0;
-			Vector3 v3Side = nView >= 10 ? v3Fwd : -v3Fwd;
-			v3Want = target.position + v3Side * g_fDistance[n] + Vector3.up * g_fHeight[n];
-		}
+		int n = nView % 10;
+		if (n < 0 || n > 2)
+			n = 0;
+		Vector3 v3Side = nView >= 10 ? v3Fwd : -v3Fwd;
+		Vector3 v3Want = target.position + v3Side * g_fDistance[n] + Vector3.up * g_fHeight[n];
 
 		transform.position = Vector3.Lerp(transform.position, v3Want, 0.3f);
 		transform.LookAt(target.position + Vector3.up, Vector3.up);

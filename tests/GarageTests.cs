@@ -1,32 +1,14 @@
-using System;
 using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestBoot;
 
 // Issue 7: the garage: browse and buy cars, car colours, part levels and weapons (jobs J17-J28).
 public class GarageTests
 {
-    static iGUICode_World World { get { return iGUICode_World.getInstance(); } }
     static int Money { get { return XML_DB.g_obs_nMoney; } }
     static int AdPoints { get { return XML_DB.g_obs_Now_nAdvClick; } }
     static XML_DB.clsCarData Car(int i) { return XML_DB.lis_CarData[i]; }
-
-    // A second run on a save whose daily reward is taken, so the main menu is up (no reward popup).
-    static void MainMenu()
-    {
-        TestBoot.Boot();
-        Host.Frames(200);
-        XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
-        XML_DB.Q_DataSave();
-        NewRun();
-    }
-
-    static void NewRun()
-    {
-        TestBoot.NewRun();
-        Host.Frames(200);
-        Assert.Equal("1", World.g_str_Menu_Cur);
-    }
 
     static void Garage()
     {
@@ -42,15 +24,9 @@ public class GarageTests
         Click("button74");
     }
 
-    static void Click(string name)
-    {
-        Assert.Equal("", Host.Click(name));
-        Host.Frames(1);
-    }
-
     static bool Shown(int car)
     {
-        return GameObject.FindWithTag(XML_DB.g_lis_BaseValue_S[78].sValue + car).GetComponent<Renderer>().enabled;
+        return GameObject.FindWithTag(S(78) + car).GetComponent<Renderer>().enabled;
     }
 
     // The app is away this many seconds after the ad was shown (host `pause`), then a frame runs.
@@ -108,7 +84,7 @@ public class GarageTests
         Click("button30");
         Assert.Equal("1", World.g_str_Menu_Cur);
 
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(45000, Money);
         Assert.Equal(0, Car(1).nLock);
         Assert.Equal(1, XML_DB.g_nCarSel);
@@ -178,7 +154,7 @@ public class GarageTests
 
     static string Skin(int car)
     {
-        GameObject o = GameObject.FindWithTag(XML_DB.g_lis_BaseValue_S[78].sValue + car);
+        GameObject o = GameObject.FindWithTag(S(78) + car);
         return o.GetComponentInChildren<carSkin>().renderer.material.mainTexture.name;
     }
 
@@ -197,7 +173,7 @@ public class GarageTests
         Assert.Equal(2, AdPoints);
         Assert.Equal(2, Car(0).nColor);
         Assert.False(World.button95.enabled);
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(2, Car(0).nColor);
         Assert.Equal(47000, Money);
         Assert.Equal("car_skin_0_2", Skin(0));
@@ -260,7 +236,7 @@ public class GarageTests
         Assert.Equal(1, Car(0).nL_Engine);
         Assert.Equal(1, Car(0).nB_Engine);
         Assert.False(World.button103.enabled);
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(49600, Money);
         Assert.Equal(1, Car(0).nL_Engine);
         Assert.Equal(1, Car(0).nB_Engine);
@@ -298,7 +274,7 @@ public class GarageTests
         Click("button84");
         Assert.Equal(1, Car(0).nL_Engine);
 
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(1, Car(0).nL_Engine);
     }
 
@@ -340,7 +316,7 @@ public class GarageTests
         Click("button126");
         Assert.Equal(0, Car(0).nWD_L_Gun);
 
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(49400, Money);
         Assert.Equal(0, Car(0).nWD_L_Gun);
         Assert.True(XML_DB.WeaponDetail_Buy_Check(0, 2, 0, 1));

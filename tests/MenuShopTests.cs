@@ -3,35 +3,16 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static TestBoot;
 
 // Issue 9: the world menu's settings, language, item shop, coin packs, free rewards and dialogs.
 public class MenuShopTests
 {
-    static iGUICode_World World { get { return iGUICode_World.getInstance(); } }
-    static string S(int n) { return XML_DB.g_lis_BaseValue_S[n].sValue; }
     static int I(int n) { return XML_DB.g_lis_BaseValue_I[n].nValue; }
-
-    // A second run on a save whose daily reward is taken: the main menu ("1").
-    static void MainMenu()
-    {
-        TestBoot.Boot();
-        Host.Frames(200);
-        XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
-        XML_DB.Q_DataSave();
-        NewRun();
-        Assert.Equal("1", World.g_str_Menu_Cur);
-    }
-
-    static void NewRun()
-    {
-        TestBoot.NewRun();
-        Host.Frames(200);
-    }
 
     static void Click(string name)
     {
-        Assert.Equal("", Host.Click(name));
-        Host.Frames(2);
+        TestBoot.Click(name, 2);
         Assert.Empty(Engine.Errors);
     }
 
@@ -72,7 +53,7 @@ public class MenuShopTests
         Assert.Equal(XML_DB.g_nSet_SW_Music == 1, World.bgmMusic.isPlaying);
 
         var shown = settings.ConvertAll(s => s.value());
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(shown, settings.ConvertAll(s => s.value()));
     }
 
@@ -82,6 +63,8 @@ public class MenuShopTests
         MainMenu();
         Click("image295");
         Click("image343");
+        Assert.Equal("15", World.g_str_Menu_Cur);
+        Assert.True(World.container25.enabled);
         string[] flags = ("image44 RUS image45 THAI image46 IND image47 BIG5 image50 GB image70 SPA image75 KOR image76 JAP "
             + "image281 TUR image282 FRE image284 NOR image43 ENG image283 GER").Split(' ');
         for (int i = 0; i < flags.Length; i += 2)
@@ -95,8 +78,10 @@ public class MenuShopTests
         Click("button61");
         Assert.True(iGUICode_ggs.g_bReq_LangUpdate);
         Assert.Equal("4", World.g_str_Menu_Cur);
+        Assert.True(World.container7.enabled);
+        Assert.False(World.container25.enabled);
 
-        NewRun();
+        NewRunToMenu();
         Assert.Equal("GER", XML_DB.g_str_Lang);
         Assert.Equal("Teilen", World.button57.label.text);
     }
@@ -129,7 +114,7 @@ public class MenuShopTests
         Assert.Equal((mines + 2).ToString(), World.label11.label.text);
         Assert.Equal((qty - 2) * price, (int)XML_DB.g_obs_nMoney);
 
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(mines + 2, (int)XML_DB.g_nRec_Item_Mine);
         Assert.Equal((qty - 2) * price, (int)XML_DB.g_obs_nMoney);
     }
@@ -155,7 +140,7 @@ public class MenuShopTests
         Assert.True(World.container19.enabled);
         Assert.Contains(GameServer.Posts, p => p.Key == S(187) && p.Value[S(98)] == "GPA.1");
 
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(money + times * I(n), (int)XML_DB.g_obs_nMoney);
         Assert.Equal(times * I(n), (int)XML_DB.g_nRec_Acc_MoneyAdd);
     }
@@ -178,10 +163,7 @@ public class MenuShopTests
     [Fact]
     public void CoinPack_DeviceWarnLevel2_BlocksScreenAndPurchase()
     {
-        MainMenu();
-        XML_DB.g_nRec_Device_Warn_Level = 2;
-        XML_DB.Q_DataSave();
-        NewRun();
+        MainMenu(() => XML_DB.g_nRec_Device_Warn_Level = 2);
         Click("button4");
         Click("button34");
         Assert.False(World.container21.enabled);
@@ -207,7 +189,7 @@ public class MenuShopTests
         Assert.Equal(money + added * I(11), (int)XML_DB.g_obs_nMoney);
         Assert.Equal(Text("label126", text), World.label126.label.text);
         Assert.Equal(added == 1, World.button146.passive);
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(money + added * I(11), (int)XML_DB.g_obs_nMoney);
         Assert.Equal(added == 1, World.button146.passive);
     }
@@ -226,7 +208,7 @@ public class MenuShopTests
         Assert.Equal(added == 1, World.container19.enabled);
         Assert.Equal(added == 0, World.container24.enabled);
         if (added == 0) Assert.Equal(Text("LB_T_115", 0), World.label115.label.text);
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(points + added, (int)XML_DB.g_obs_Now_nAdvClick);
     }
 
@@ -243,7 +225,7 @@ public class MenuShopTests
         Assert.Equal(added, cdo_fb_work.Posts.Count);
         Assert.Equal(shares + added, (int)XML_DB.g_obs_Now_nFBShare);
         Assert.Equal(added == 1, World.container19.enabled);
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(shares + added, (int)XML_DB.g_obs_Now_nFBShare);
     }
 
@@ -287,7 +269,7 @@ public class MenuShopTests
         Assert.Matches("^" + Regex.Escape(Text("label145", 0)) + "(23''59'[0-9]+|24''0'0) " + Regex.Escape(Text("label145", 1)) + "$",
             World.label145.label.text);
 
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(gun + got[3], (int)XML_DB.g_nRec_Item_Gun_G);
         Assert.False(World.container30.enabled);
         Assert.Equal("1", World.g_str_Menu_Cur);
@@ -296,10 +278,7 @@ public class MenuShopTests
     [Fact]
     public void UpgradeStatus_OpensBlockingDialog_WhoseButtonQuits()
     {
-        MainMenu();
-        XML_DB.g_str_Version_Status = "upgrade";
-        XML_DB.Q_DataSave();
-        NewRun();
+        MainMenu(() => XML_DB.g_str_Version_Status = "upgrade");
         Assert.True(World.container24.enabled);
         Assert.True(World.container2.passive);
         Assert.Equal(Text("LB_T_115", 1), World.label115.label.text);

@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestBoot;
 
 // Issue 5: online play through the game's PhotonCore, PhotonWork and NetCoreWork as level 1 holds
 // them, with other players as peers of the loopback Photon server.
@@ -10,9 +11,6 @@ public class MultiplayerCoreTests
     static void Boot()
     {
         TestBoot.Boot();
-        PhotonCore.g_n_PhotonInit = 0;
-        PhotonCore.g_str_Msg0 = string.Empty;
-        NetCoreWork.g_str_PlayerID = string.Empty;
         Host.Execute("level 1");
         XML_DB.g_GV_GameMode = 25;
         NetCoreWork.Reset();
@@ -38,19 +36,6 @@ public class MultiplayerCoreTests
         Say(bob, "021", "_2_", "Bob", "1_0");
         Host.Frames(1);
         return bob;
-    }
-
-    // A room message from a peer's game (PhotonWork.Send with gate 0).
-    static void Say(LoopbackPeer peer, string a, string b = "", string c = "", string d = "")
-    {
-        peer.RPC("NetMsg2", PhotonTargets.All, "_" + peer.ID + "_", a, b, c, d);
-    }
-
-    // The room messages a peer received from us, by code.
-    static LoopbackRpc[] Got(LoopbackPeer peer, string code)
-    {
-        return peer.received.Where(r => r.method == "NetMsg2" && r.senderID == PhotonNetwork.player.ID
-            && (string)r.args[1] == code).ToArray();
     }
 
     static int Count(string text, string part)
@@ -271,14 +256,7 @@ public class MultiplayerCoreTests
         Assert.True(NetCoreWork.g_lis_RoomMemeber[0].bUse);
 
         Boot();
-        LoopbackPeer cat = PhotonLoopback.AddPeer("Cat");
-        cat.CreateRoom("Cat's room");
-        PhotonCore.Init();
-        Host.Frames(1);
-        PhotonCore.JoinRoom("Cat's room");
-        Host.Frames(1);
-        Say(cat, "011", "_2_", "", "1");
-        Say(cat, "021", "_1_", "Cat", "0_1");
+        LoopbackPeer cat = JoinCatsRoom();
         Host.Frames(1);
         Assert.Equal(1, NetCoreWork.g_n_ChatRoomSeqID);
         cat.LeaveRoom();

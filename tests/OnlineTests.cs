@@ -2,6 +2,7 @@ using System.Linq;
 using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestBoot;
 
 // Issue 13: the online modes from the world menu through a race and back. The lobby screen holds
 // only statics, so its steps are made through PhotonCore, PhotonWork and NetCoreWork as it would
@@ -9,8 +10,6 @@ using Xunit;
 public class OnlineTests
 {
     const string BobEquip = "2_1_3_0_0_0_0_0_1_1_0_0_0_0_0_1_1";
-
-    static iGUICode_World World { get { return iGUICode_World.getInstance(); } }
 
     // The world menu past its start steps (language picked), its multiplayer buttons ("7") shown.
     static void Menu()
@@ -55,15 +54,9 @@ public class OnlineTests
         Host.Frames(40);
     }
 
-    static void Say(LoopbackPeer peer, string a, string b = "", string c = "", string d = "")
-    {
-        peer.RPC("NetMsg2", PhotonTargets.All, "_" + peer.ID + "_", a, b, c, d);
-    }
-
     static string[] Got(LoopbackPeer peer, string code, int arg)
     {
-        return peer.received.Where(r => r.method == "NetMsg2" && r.senderID == PhotonNetwork.player.ID && (string)r.args[1] == code)
-            .Select(r => (string)r.args[arg]).ToArray();
+        return TestBoot.Got(peer, code).Select(r => (string)r.args[arg]).ToArray();
     }
 
     static CarAI_CKIT Car(int seat)
@@ -134,14 +127,7 @@ public class OnlineTests
         Menu();
         Host.Click("button139");
         Host.Frames(1);
-        LoopbackPeer cat = PhotonLoopback.AddPeer("Cat");
-        cat.CreateRoom("Cat's room");
-        PhotonCore.Init();
-        Host.Frames(1);
-        PhotonCore.JoinRoom("Cat's room");
-        Host.Frames(1);
-        Say(cat, "011", NetCoreWork.g_str_PlayerID, "", "1");
-        Say(cat, "021", "_1_", "Cat", "0_1");
+        LoopbackPeer cat = JoinCatsRoom();
         Say(cat, "030", "0", "1");
         Host.Frames(1);
         NetCoreWork.g_n_Stage = 2;

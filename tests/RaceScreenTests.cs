@@ -4,6 +4,7 @@ using System.Linq;
 using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestBoot;
 
 // Issues 11 and 12 (and slips 4 and 8 of issue 14): the race screen iGUICode_Scence0 in race levels
 // built by the host.
@@ -69,6 +70,19 @@ public class RaceScreenTests
         Player().g_Race_fAccDistance = 100000;
         Player().g_bRun = false;
         Host.Frames(10);
+    }
+
+    // Modes 2 and 3 end on distance: the player's car passes it, still running; the result's score,
+    // and the money before it.
+    static int PastTheDistance(int mode, out int money)
+    {
+        Race(mode, 0);
+        Go();
+        money = XML_DB.g_obs_nMoney;
+        Player().g_Race_fAccDistance = 100000;
+        Host.Frames(10);
+        Assert.True(E("container2").enabled);
+        return int.Parse(Text("label6"));
     }
 
     [Fact]
@@ -178,6 +192,7 @@ public class RaceScreenTests
         Assert.Empty(Engine.Errors);
     }
 
+    // Issue 14 slip 4: the computer cars are sped up, not the player's car.
     [Fact]
     public void Hud_Rank1_SpeedsUpTheComputerCars_NotThePlayer()
     {
@@ -218,14 +233,7 @@ public class RaceScreenTests
     [Fact]
     public void Result_Mode2_ScoreAndBest_PrizeWhileAlive()
     {
-        Race(2, 0);
-        Go();
-        int money = XML_DB.g_obs_nMoney;
-        Player().g_Race_fAccDistance = 100000;
-        Host.Frames(10);
-
-        Assert.True(E("container2").enabled);
-        int score = int.Parse(Text("label6"));
+        int score = PastTheDistance(2, out int money);
         Assert.InRange(score, 800, 1000);
         Assert.Equal(score.ToString(), Text("label5"));
         Assert.Equal(money + 50, (int)XML_DB.g_obs_nMoney);
@@ -235,17 +243,11 @@ public class RaceScreenTests
         Assert.Equal(score, XML_DB.lis_SceneData[0].nScore2);
     }
 
+    // Issue 14 slip 8: the best-score label (label5) shows this race's score when it beats the old best.
     [Fact]
     public void Result_Mode3_Won_ShowsNewBestScore_Prize()
     {
-        Race(3, 0);
-        Go();
-        int money = XML_DB.g_obs_nMoney;
-        Player().g_Race_fAccDistance = 100000;
-        Host.Frames(10);
-
-        Assert.True(E("container2").enabled);
-        int score = int.Parse(Text("label6"));
+        int score = PastTheDistance(3, out int money);
         Assert.True(score > 0);
         Assert.Equal(score.ToString(), Text("label5"));
         Assert.Equal(score, XML_DB.lis_SceneData[0].nScore3);
@@ -445,19 +447,10 @@ public class RaceScreenTests
     public void Online_ShotSentToOthers_HostLeaving_ShowsServerDown_PlayedCountBack_QuitToMenu()
     {
         TestBoot.Boot();
-        NetCoreWork.g_str_PlayerID = string.Empty;
         Data();
         XML_DB.g_GV_GameMode = 25;
         NetCoreWork.Reset();
-        LoopbackPeer cat = PhotonLoopback.AddPeer("Cat");
-        cat.CreateRoom("Cat's room");
-        PhotonCore.Init();
-        Host.Frames(1);
-        PhotonCore.JoinRoom("Cat's room");
-        Host.Frames(1);
-        string me = NetCoreWork.g_str_PlayerID;
-        Say(cat, "011", me, "", "1");
-        Say(cat, "021", "_" + cat.ID + "_", "Cat", "0_1");
+        LoopbackPeer cat = JoinCatsRoom();
         Host.Frames(1);
         NetCoreWork.g_n_Stage = 2;
         Say(cat, "035", "_" + cat.ID + "_", "0", "0_1_0_0_0_0_0_0_1_1_0_0_0_0_0_1_1");
@@ -484,10 +477,5 @@ public class RaceScreenTests
         Assert.Empty(Engine.Errors);
         NewRun();
         Assert.Equal(played - 1, XML_DB.g_n_Online_Total);
-    }
-
-    static void Say(LoopbackPeer peer, string a, string b = "", string c = "", string d = "")
-    {
-        peer.RPC("NetMsg2", PhotonTargets.All, "_" + peer.ID + "_", a, b, c, d);
     }
 }

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static TestBoot;
 
 // Issue 10: the world menu's game init, daily counters, leaderboards and score entry against the
 // game-server stand-in.
@@ -11,38 +11,9 @@ public class ServerTests
 {
     const string NN = "ACarHDQ.DAT?tag=NN";
 
-    static iGUICode_World World { get { return iGUICode_World.getInstance(); } }
-
-    static string S(int i) { return XML_DB.g_lis_BaseValue_S[i].sValue; }
-
-    static T Field<T>(string name)
-    {
-        return (T)typeof(iGUICode_World).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(World);
-    }
-
-    // A fresh server and save folder, a first run, then a run on that save with the daily reward
-    // taken: the main menu, with the server's time known.
-    static void MainMenu()
-    {
-        TestBoot.Boot();
-        Host.Frames(200);
-        XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
-        XML_DB.Q_DataSave();
-        NextRun();
-        Assert.Equal("1", World.g_str_Menu_Cur);
-    }
-
-    // A new run of the program on the same save and server (a new process starts with these false).
-    static void NextRun()
-    {
-        TestBoot.NewRun();
-        Host.Frames(200);
-    }
-
     static void Click(string name)
     {
-        Assert.Equal("", Host.Click(name));
-        Host.Frames(2);
+        TestBoot.Click(name, 2);
     }
 
     // Another device's race score, posted as the game posts it.
@@ -87,7 +58,7 @@ public class ServerTests
         GameServer.ClockShift = 5000;
         GameServer.Handle(S(189), new Dictionary<string, string> { { S(94), "other device" }, { S(136), "1.2.0" } });
 
-        NextRun();
+        NewRunToMenu();
 
         var mine = GameServer.Posts.Where(p => p.Key == S(189) && p.Value[S(94)] == XML_DB.g_strUDID).ToList();
         Assert.Single(mine);
@@ -115,7 +86,7 @@ public class ServerTests
         GameServer.Handle(S(189), new Dictionary<string, string> { { S(94), "other device" }, { S(136), "1.2.0" } });
         GameServer.Offline = true;
 
-        NextRun();
+        NewRunToMenu();
 
         Assert.Equal(delta, XML_DB.g_nSysTimeDelta);
         Assert.False(XML_DB.g_b_ServerGameInit);
@@ -134,11 +105,11 @@ public class ServerTests
         XML_DB.Q_DataSave();
         int dayStart = XML_DB.g_nRec_Daily_TimeStart;
 
-        NextRun();
+        NewRunToMenu();
         Assert.Equal(400, XML_DB.g_nRec_Daily_Score);
 
         GameServer.ClockShift = 86400;
-        NextRun();
+        NewRunToMenu();
 
         Assert.Equal(dayStart + 86400, XML_DB.g_nRec_Daily_TimeStart);
         Assert.Equal(new[] { 0, 0, 0 }, new[] { XML_DB.g_nRec_Daily_Score, XML_DB.g_nRec_Daily_Cars, XML_DB.g_nRec_GIFT_Daily });
@@ -199,7 +170,7 @@ public class ServerTests
         Assert.False(World.container19.enabled);
         Assert.Equal("8.1", World.g_str_Menu_Cur);
 
-        NextRun();
+        NewRunToMenu();
         Click("image296");
         Click("button45");
         Assert.Equal(new[] { "Ann 1200 rank_car0", "Bob 900 rank_car2" }, Rows());
@@ -234,36 +205,25 @@ public class ServerTests
         Assert.Empty(Engine.Errors);
     }
 
+    // Issue 14 slip 10: a rejected name is not kept (nor saved by the next save).
     [Theory]
     [InlineData("Al")]
     [InlineData("Abcdefghijklm")]
-    public void ScoreEntry_NameOutside3To12_PostsNothing(string name)
+    public void ScoreEntry_NameOutside3To12_PostsNothing_KeepsTheOldName(string name)
     {
         MainMenu();
         AfterRace(1200);
         GameServer.Posts.Clear();
+        string before = XML_DB.g_Rec_Name;
 
         Host.Text("textfield1", name);
         Click("button41");
         Host.Frames(40);
+        XML_DB.Q_DataSave();
 
         Assert.Empty(GameServer.Posts);
         Assert.True(World.container19.enabled);
         Assert.Equal(0, (int)XML_DB.g_nRec_UID);
-    }
-
-    // Issue 14 slip 10: a rejected name is not kept (nor saved by the next save).
-    [Fact]
-    public void ScoreEntry_RejectedName_KeepsTheOldName()
-    {
-        MainMenu();
-        AfterRace(1200);
-        string before = XML_DB.g_Rec_Name;
-
-        Host.Text("textfield1", "Al");
-        Click("button41");
-        XML_DB.Q_DataSave();
-
         Assert.Equal(before, XML_DB.g_Rec_Name);
         Assert.Equal(before, ES2.Load<string>("ACarHDQ.DAT?tag=S0"));
     }
@@ -275,7 +235,7 @@ public class ServerTests
         MainMenu();
         long now = GameServer.Now;
         GameServer.ClockShift = ((19 * 3600 + 1800) - now % 86400 + 86400) % 86400;  // 19:30 UTC = 03:30 GMT+8
-        NextRun();
+        NewRunToMenu();
         AfterRace(100);
 
         Assert.StartsWith(Field<string>("g_str_dailyTime_0") + "20 \" ", World.label51.label.text);
@@ -307,7 +267,7 @@ public class ServerTests
         XML_DB.Q_DataSave();
         GameServer.ClockShift = 86400;
 
-        NextRun();
+        NewRunToMenu();
 
         Assert.Equal(0, XML_DB.g_nRec_Daily_Score_Online);
         Assert.Equal(900, XML_DB.g_nRec_Acc_Score_Online);

@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using Xunit;
 
 // Boots the game through the host with a fresh, empty save folder. Every Boot is a new run of the
 // program: the static fields of the game and of the service stand-ins get back the values they had
@@ -38,6 +40,71 @@ public static class TestBoot
         Boot();
         Engine.RegisterScene(-1, "TestLevel", build);
         Host.Execute("level TestLevel");
+    }
+
+    public static iGUICode_World World { get { return iGUICode_World.getInstance(); } }
+
+    // A field of the world menu by name (public or not).
+    public static T Field<T>(string name)
+    {
+        return (T)typeof(iGUICode_World).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(World);
+    }
+
+    public static string S(int n) { return XML_DB.g_lis_BaseValue_S[n].sValue; }
+
+    // A second run on a save whose daily reward is taken (no reward popup), with what set changes
+    // saved in it too: the main menu ("1").
+    public static void MainMenu(Action set = null)
+    {
+        Boot();
+        Host.Frames(200);
+        XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
+        if (set != null) set();
+        XML_DB.Q_DataSave();
+        NewRunToMenu();
+    }
+
+    // A new run on the same save, past the world menu's start-up frames, back at the main menu.
+    public static void NewRunToMenu()
+    {
+        NewRun();
+        Host.Frames(200);
+        Assert.Equal("1", World.g_str_Menu_Cur);
+    }
+
+    // A click that reaches its element, then frames run.
+    public static void Click(string name, int frames = 1)
+    {
+        Assert.Equal("", Host.Click(name));
+        Host.Frames(frames);
+    }
+
+    // A room message from a peer's game (PhotonWork.Send with gate 0).
+    public static void Say(LoopbackPeer peer, string a, string b = "", string c = "", string d = "")
+    {
+        peer.RPC("NetMsg2", PhotonTargets.All, "_" + peer.ID + "_", a, b, c, d);
+    }
+
+    // The room messages a peer received from us, by code.
+    public static LoopbackRpc[] Got(LoopbackPeer peer, string code)
+    {
+        return peer.received.Where(r => r.method == "NetMsg2" && r.senderID == PhotonNetwork.player.ID
+            && (string)r.args[1] == code).ToArray();
+    }
+
+    // Cat's room (Cat hosts, seat 0), joined by this player, whom Cat seats in seat 1 (sent, not yet
+    // received: the caller runs the frame).
+    public static LoopbackPeer JoinCatsRoom()
+    {
+        LoopbackPeer cat = PhotonLoopback.AddPeer("Cat");
+        cat.CreateRoom("Cat's room");
+        PhotonCore.Init();
+        Host.Frames(1);
+        PhotonCore.JoinRoom("Cat's room");
+        Host.Frames(1);
+        Say(cat, "011", NetCoreWork.g_str_PlayerID, "", "1");
+        Say(cat, "021", "_1_", "Cat", "0_1");
+        return cat;
     }
 
     static void RestoreStatics(Type[] keep)

@@ -1,44 +1,17 @@
-using System;
 using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestBoot;
 
 // Issue 8: game modes, track select, buying and unlocking tracks, starting a race and coming back.
 public class TrackSelectTests
 {
-    static iGUICode_World World { get { return iGUICode_World.getInstance(); } }
-
-    // A second run of the program on a save whose daily reward is taken: the main menu, with this money.
-    static void MainMenu(int money)
-    {
-        TestBoot.Boot();
-        Host.Frames(200);
-        XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
-        XML_DB.g_obs_nMoney = money;
-        XML_DB.Q_DataSave();
-        NewRun();
-        Assert.Equal("1", World.g_str_Menu_Cur);
-    }
-
     // Main menu, single player, then the mode's button: track select.
     static void TrackSelect(string modeButton, int money)
     {
-        MainMenu(money);
+        MainMenu(() => XML_DB.g_obs_nMoney = money);
         Click("button145");
         Click(modeButton);
-    }
-
-    // A new run of the program on the same save, up to the world menu.
-    static void NewRun()
-    {
-        TestBoot.NewRun();
-        Host.Frames(200);
-    }
-
-    static void Click(string name)
-    {
-        Assert.Equal("", Host.Click(name));
-        Host.Frames(1);
     }
 
     static void Next(int times)
@@ -53,7 +26,7 @@ public class TrackSelectTests
     public void ChooseMode_ShowsItsPanel_IsSaved_BackReturnsToModes(string button, int mode, string panel, string state)
     {
         TrackSelect(button, 0);
-        iGUIContainer container = (iGUIContainer)typeof(iGUICode_World).GetField(panel).GetValue(World);
+        iGUIContainer container = Field<iGUIContainer>(panel);
 
         Assert.Equal(state, World.g_str_Menu_Cur);
         Assert.True(World.container11.enabled && container.enabled);
@@ -64,7 +37,7 @@ public class TrackSelectTests
         Assert.False(World.container11.enabled || container.enabled);
 
         Assert.Empty(Engine.Errors);
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(mode, XML_DB.g_GV_GameMode);
     }
 
@@ -119,10 +92,10 @@ public class TrackSelectTests
         TrackSelect(mode == 2 ? "button13" : "button14", 0);
         XML_DB.lis_SceneData[1].nScore2 = 777;
         XML_DB.lis_SceneData[1].nScore3 = 777;
-        Assert.Equal("0", ((iGUILabel)typeof(iGUICode_World).GetField(best).GetValue(World)).label.text);
-        Assert.EndsWith(text, ((iGUILabel)typeof(iGUICode_World).GetField(target).GetValue(World)).label.text);
+        Assert.Equal("0", Field<iGUILabel>(best).label.text);
+        Assert.EndsWith(text, Field<iGUILabel>(target).label.text);
         Next(1);
-        Assert.Equal("777", ((iGUILabel)typeof(iGUICode_World).GetField(best).GetValue(World)).label.text);
+        Assert.Equal("777", Field<iGUILabel>(best).label.text);
         Assert.Empty(Engine.Errors);
     }
 
@@ -143,7 +116,7 @@ public class TrackSelectTests
         Assert.True(World.container19.enabled);
         Assert.False(World.button16.passive);
         Assert.Empty(Engine.Errors);
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(0, XML_DB.lis_SceneData[1].nLock);
         Assert.Equal(moneyAfter, (int)XML_DB.g_obs_nMoney);
     }
@@ -165,10 +138,9 @@ public class TrackSelectTests
         Assert.False(World.container19.enabled);
     }
 
-    [Theory]
-    [InlineData(20, 0)]
-    [InlineData(5, 1)]
-    public void AdUnlock_WatchAd15sOrMore_OpensBuying(int away, int enB)
+    // (Shorter than 15 s away unlocks nothing: the same path for a car is in GarageTests.)
+    [Fact]
+    public void AdUnlock_WatchAd15sOrMore_OpensBuying()
     {
         TrackSelect("button12", 5000);
         Next(3);
@@ -178,12 +150,12 @@ public class TrackSelectTests
         Click("button17");
         Assert.True(World.container38.enabled);
         Click("button140");
-        Host.Execute("pause " + away);
+        Host.Execute("pause 20");
         Host.Frames(2);
 
-        Assert.Equal(enB, XML_DB.g_lis_Scene[3].EnB);
-        Assert.Equal(enB == 0, World.button68.enabled && !World.button68.passive);
-        Assert.Equal(enB == 1, World.button17.enabled);
+        Assert.Equal(0, XML_DB.g_lis_Scene[3].EnB);
+        Assert.True(World.button68.enabled && !World.button68.passive);
+        Assert.False(World.button17.enabled);
         Assert.Empty(Engine.Errors);
     }
 
@@ -216,7 +188,7 @@ public class TrackSelectTests
         Assert.False(World.container11.enabled);
         Assert.Contains("disabled", Host.Click("image179"));
         Assert.Empty(Engine.Errors);
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(0, XML_DB.lis_SceneData[0].nTrial);
         Assert.Equal(1, XML_DB.lis_SceneData[1].nTrial);
     }
@@ -238,12 +210,12 @@ public class TrackSelectTests
         Host.Execute("level 1");
         Host.Frames(200);
 
-        iGUIContainer container = (iGUIContainer)typeof(iGUICode_World).GetField(screen).GetValue(World);
+        iGUIContainer container = Field<iGUIContainer>(screen);
         Assert.Equal(state, World.g_str_Menu_Cur);
         Assert.True(container.enabled);
         Assert.Equal(0, XML_DB.g_n_tmp_Acc_Score_Battle_New);
         Assert.Empty(Engine.Errors);
-        NewRun();
+        NewRunToMenu();
         Assert.Equal(1000 + score, (int)XML_DB.g_nRec_Acc_Score);
         Assert.Equal(100 + score, (int)XML_DB.g_nRec_Daily_Score);
         Assert.Equal(0, XML_DB.g_n_tmp_Acc_Score_Battle_New);

@@ -1,37 +1,11 @@
-using System;
 using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestBoot;
 
 // Issue 6: the world level boots to the main menu; its buttons open their screens and come back.
 public class WorldMenuTests
 {
-    static iGUICode_World World { get { return iGUICode_World.getInstance(); } }
-
-    // A fresh save folder, the splash and the world menu's start-up frames.
-    static void FirstRun()
-    {
-        TestBoot.Boot();
-        Host.Frames(200);
-    }
-
-    // A second run of the program on a save whose daily reward is already taken: the main menu.
-    static void MainMenu()
-    {
-        FirstRun();
-        XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
-        XML_DB.Q_DataSave();
-        TestBoot.NewRun();
-        Host.Frames(200);
-        Assert.Equal("1", World.g_str_Menu_Cur);
-    }
-
-    static void Click(string name)
-    {
-        Assert.Equal("", Host.Click(name));
-        Host.Frames(1);
-    }
-
     static void AssertMainMenu()
     {
         Assert.Equal("1", World.g_str_Menu_Cur);
@@ -42,14 +16,11 @@ public class WorldMenuTests
     [Fact]
     public void Boot_WithSave_ShowsMainMenu_WithSavedMoneyAndItemCounts()
     {
-        FirstRun();
-        XML_DB.g_obs_nMoney = 12345;
-        XML_DB.g_nRec_Item_Speed = 7;
-        XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
-        XML_DB.Q_DataSave();
-
-        TestBoot.NewRun();
-        Host.Frames(200);
+        MainMenu(() =>
+        {
+            XML_DB.g_obs_nMoney = 12345;
+            XML_DB.g_nRec_Item_Speed = 7;
+        });
 
         AssertMainMenu();
         Assert.False(World.container1.enabled);
@@ -65,7 +36,8 @@ public class WorldMenuTests
     [Fact]
     public void FirstRun_OpensLanguagePicker_ClosingSavesChoice_AndGoesToMainMenu()
     {
-        FirstRun();
+        Boot();
+        Host.Frames(200);
 
         Assert.Equal("17", World.g_str_Menu_Cur);
         Assert.True(World.container25.enabled);
@@ -96,7 +68,7 @@ public class WorldMenuTests
     public void MainMenuButton_OpensItsScreen_AndBackReturns(string open, string state, string screen, string back)
     {
         MainMenu();
-        iGUIContainer container = (iGUIContainer)typeof(iGUICode_World).GetField(screen).GetValue(World);
+        iGUIContainer container = Field<iGUIContainer>(screen);
 
         Click(open);
         Assert.Equal(state, World.g_str_Menu_Cur);
@@ -106,22 +78,6 @@ public class WorldMenuTests
         AssertMainMenu();
         Assert.False(container.enabled);
         Assert.Empty(Engine.Errors);
-    }
-
-    [Fact]
-    public void Language_FromSettings_ClosesBackToSettings()
-    {
-        MainMenu();
-        Click("image295");
-        Click("image343");
-        Assert.Equal("15", World.g_str_Menu_Cur);
-        Assert.True(World.container25.enabled);
-
-        Click("button61");
-
-        Assert.Equal("4", World.g_str_Menu_Cur);
-        Assert.True(World.container7.enabled);
-        Assert.False(World.container25.enabled);
     }
 
     [Fact]

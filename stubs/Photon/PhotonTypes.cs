@@ -24,10 +24,9 @@ public enum PhotonTargets
     Others
 }
 
+// Only named as a callback's parameter type.
 public enum DisconnectCause
 {
-    ExceptionOnConnect,
-    DisconnectByServer
 }
 
 // A player in a room. ID is the actor number in the room (-1 while in no room).

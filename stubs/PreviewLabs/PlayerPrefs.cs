@@ -31,12 +31,11 @@ namespace PreviewLabs
 			File.WriteAllLines(FilePath, lines, Encoding.UTF8);
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue)
+		public static int GetInt(string key)
 		{
 			string v;
 			int n;
-			return Read().TryGetValue(key, out v) && int.TryParse(v, out n) ? n : defaultValue;
+			return Read().TryGetValue(key, out v) && int.TryParse(v, out n) ? n : 0;
 		}
 	}
 }

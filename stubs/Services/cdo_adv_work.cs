@@ -18,8 +18,7 @@ public static class cdo_adv_work
 	public static long g_l_time_app_resume;
 	public static float g_f_Time2ReloadInterAdv;
 
-	// What was shown: counts of banner and interstitial showings.
-	public static int BannersShown;
+	// What was shown: count of interstitial showings.
 	public static int InterstitialsShown;
 
 	static bool bannerVisible;
@@ -28,7 +27,6 @@ public static class cdo_adv_work
 	public static void Act_Show_Banner()
 	{
 		Listen();
-		if (!bannerVisible) BannersShown++;
 		bannerVisible = true;
 		g_n_BannerReceive = 1;
 	}

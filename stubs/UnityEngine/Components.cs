@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): renderer, material, rigidbody, colliders, light, audio,
 // camera, textures and text assets. No rendering or sound: they only keep their values.
-using System.Text;
-
 namespace UnityEngine
 {
 	public class Material : Object
@@ -27,14 +25,12 @@ namespace UnityEngine
 		public Material material
 		{
 			get { if (mat == null) mat = new Material(); return mat; }
-			set { mat = value; }
 		}
 	}
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1f;
 		public bool isKinematic;
 		internal Vector3 force;
 
@@ -44,7 +40,6 @@ namespace UnityEngine
 	// Plain box collider: an axis-aligned box of size (scaled by the transform) around position + center.
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public bool isTrigger;
 		public Vector3 size = Vector3.one;
 		public Vector3 center = Vector3.zero;
@@ -70,17 +65,12 @@ namespace UnityEngine
 	{
 		public float steerAngle;
 		public float motorTorque;
-		public float brakeTorque;
 	}
 
 	public class Collision
 	{
 		public GameObject gameObject { get; internal set; }
-		public Collider collider { get; internal set; }
-		public Rigidbody rigidbody { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 		public ContactPoint[] contacts { get; internal set; }
-		public Vector3 relativeVelocity { get; internal set; }
 	}
 
 	public class Light : Behaviour { }
@@ -92,7 +82,6 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public bool mute;
 		public float minDistance = 1f;
 		public float maxDistance = 500f;
 		public AudioRolloffMode rolloffMode = AudioRolloffMode.Logarithmic;
@@ -107,14 +96,14 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60f;
 
-		// First enabled camera tagged MainCamera on an active object of the scene.
+		// First enabled camera tagged MainCamera on an object of the scene.
 		public static Camera main
 		{
 			get
 			{
 				foreach (GameObject g in Engine.objects.ToArray())
 				{
-					if (!g.InScene || !g.activeInHierarchy || g.tag != "MainCamera") continue;
+					if (!g.InScene || g.tag != "MainCamera") continue;
 					foreach (Component c in g.components)
 					{
 						Camera cam = c as Camera;
@@ -126,21 +115,13 @@ namespace UnityEngine
 		}
 	}
 
-	public class Texture : Object
-	{
-		public int width { get; protected set; }
-		public int height { get; protected set; }
-	}
+	public class Texture : Object { }
 
-	// Blank texture: keeps its size; image data is accepted and dropped.
+	// Blank texture: no size or image data is kept.
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height)
-		{
-			this.width = width;
-			this.height = height;
-		}
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
+		public Texture2D(int width, int height) { }
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { }
 
 		public bool LoadImage(byte[] data) { return data != null; }
 	}
@@ -151,8 +132,6 @@ namespace UnityEngine
 
 		public TextAsset(string text) { content = text ?? ""; }
 
-		public string text { get { return content; } }
-		public byte[] bytes { get { return Encoding.UTF8.GetBytes(content); } }
 		public override string ToString() { return content; }
 	}
 }

@@ -30,7 +30,6 @@ namespace UnityEngine
 		public static readonly List<Exception> Errors = new List<Exception>();
 
 		public static event Action<float> ApplicationPaused;
-		public static event Action<string> LevelLoaded;
 		public static Action<Component> BeforeAwake;
 
 		public static string ResourcesDir { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
@@ -109,7 +108,7 @@ namespace UnityEngine
 			if (args == null) args = new object[0];
 			foreach (MonoBehaviour mb in Behaviours())
 			{
-				if (mb.destroyed || !mb.go.activeInHierarchy) continue;
+				if (mb.destroyed) continue;
 				MethodInfo m = FindMethod(mb.GetType(), method, args.Length);
 				if (m != null) Call(mb, m, args);
 			}
@@ -118,10 +117,10 @@ namespace UnityEngine
 		public static void Pause(float seconds)
 		{
 			foreach (MonoBehaviour mb in Behaviours())
-				if (!mb.destroyed && mb.awoken && mb.go.activeInHierarchy) Send(mb, "OnApplicationPause", true);
+				if (!mb.destroyed && mb.awoken) Send(mb, "OnApplicationPause", true);
 			if (ApplicationPaused != null) ApplicationPaused(seconds);
 			foreach (MonoBehaviour mb in Behaviours())
-				if (!mb.destroyed && mb.awoken && mb.go.activeInHierarchy) Send(mb, "OnApplicationPause", false);
+				if (!mb.destroyed && mb.awoken) Send(mb, "OnApplicationPause", false);
 		}
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
@@ -133,7 +132,6 @@ namespace UnityEngine
 			Time.frames++;
 			Time.deltaValue = Step * Time.timeScale;
 			Time.timeValue += Time.deltaValue;
-			Input.NextFrame();
 
 			List<MonoBehaviour> list = new List<MonoBehaviour>(Behaviours());
 			foreach (MonoBehaviour mb in list)
@@ -159,7 +157,7 @@ namespace UnityEngine
 
 		static bool Runnable(MonoBehaviour mb)
 		{
-			return !mb.destroyed && mb.awoken && mb.enabledValue && mb.go.activeInHierarchy && mb.go.InScene;
+			return !mb.destroyed && mb.awoken && mb.enabledValue && mb.go.InScene;
 		}
 
 		internal static void Print(string line)
@@ -222,7 +220,7 @@ namespace UnityEngine
 		internal static void Added(Component c)
 		{
 			if (BeforeAwake != null) BeforeAwake(c);
-			if (c.go.InScene && c.go.activeInHierarchy) Awaken(c);
+			if (c.go.InScene) Awaken(c);
 		}
 
 		static void Awaken(Component c)
@@ -231,41 +229,14 @@ namespace UnityEngine
 			if ((object)mb == null || mb.awoken || mb.destroyed) return;
 			mb.awoken = true;
 			Send(mb, "Awake");
-			if (!mb.destroyed && mb.enabledValue && mb.go.activeInHierarchy) Send(mb, "OnEnable");
+			if (!mb.destroyed && mb.enabledValue) Send(mb, "OnEnable");
 		}
 
 		internal static void EnabledChanged(Behaviour b)
 		{
 			MonoBehaviour mb = b as MonoBehaviour;
-			if ((object)mb == null || !mb.awoken || mb.destroyed || !mb.go.activeInHierarchy || !mb.go.InScene) return;
+			if ((object)mb == null || !mb.awoken || mb.destroyed || !mb.go.InScene) return;
 			Send(mb, mb.enabledValue ? "OnEnable" : "OnDisable");
-		}
-
-		internal static void SetActive(GameObject g, bool value)
-		{
-			bool was = g.activeInHierarchy;
-			g.activeSelfValue = value;
-			bool now = g.activeInHierarchy;
-			if (was == now || !g.InScene) return;
-			foreach (GameObject o in Tree(g))
-			{
-				if (o.activeInHierarchy != now) continue;
-				foreach (Component c in o.components.ToArray())
-				{
-					MonoBehaviour mb = c as MonoBehaviour;
-					if ((object)mb == null || mb.destroyed) continue;
-					if (now)
-					{
-						if (!mb.awoken) Awaken(mb);
-						else if (mb.enabledValue) Send(mb, "OnEnable");
-					}
-					else if (mb.awoken)
-					{
-						if (mb.enabledValue) Send(mb, "OnDisable");
-						foreach (Routine r in routines) if (r.owner == mb) r.done = true;
-					}
-				}
-			}
 		}
 
 		static List<GameObject> Tree(GameObject g)
@@ -316,7 +287,7 @@ namespace UnityEngine
 		{
 			MonoBehaviour mb = c as MonoBehaviour;
 			if ((object)mb == null || mb.destroyed || !mb.awoken) return;
-			if (mb.enabledValue && mb.go.activeInHierarchy) Send(mb, "OnDisable");
+			if (mb.enabledValue) Send(mb, "OnDisable");
 			Send(mb, "OnDestroy");
 		}
 
@@ -330,7 +301,7 @@ namespace UnityEngine
 
 		// ---- cloning ----
 
-		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation, bool place)
+		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject g = original as GameObject;
 			Component comp = original as Component;
@@ -339,16 +310,13 @@ namespace UnityEngine
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject clone = CloneTree(src, map);
 			clone.name = src.name + "(Clone)";
-			if (place)
-			{
-				clone.transform.localPos = position;
-				clone.transform.localRot = rotation;
-			}
+			clone.transform.localPos = position;
+			clone.transform.localRot = rotation;
 			foreach (KeyValuePair<Object, Object> kv in map)
 				if (kv.Key is Component && !(kv.Key is Transform)) CopyFields(kv.Key, kv.Value, map);
 			foreach (GameObject x in Tree(clone))
 				foreach (Component c in x.components.ToArray())
-					if (x.InScene && x.activeInHierarchy) Awaken(c);
+					if (x.InScene) Awaken(c);
 			return (object)g != null ? clone : map[comp];
 		}
 
@@ -357,7 +325,6 @@ namespace UnityEngine
 			GameObject n = new GameObject(src.name, false);
 			map[src] = n;
 			n.tag = src.tag;
-			n.activeSelfValue = src.activeSelfValue;
 			n.transform.localPos = src.transform.localPos;
 			n.transform.localRot = src.transform.localRot;
 			n.transform.localScaleValue = src.transform.localScaleValue;
@@ -458,7 +425,7 @@ namespace UnityEngine
 			foreach (Routine r in routines.ToArray())
 			{
 				if (r.done) continue;
-				if (r.owner.destroyed || !r.owner.go.activeInHierarchy) { r.done = true; continue; }
+				if (r.owner.destroyed) { r.done = true; continue; }
 				if (r.lastFrame >= Time.frames || !Ready(r)) continue;
 				Advance(r);
 			}
@@ -495,7 +462,6 @@ namespace UnityEngine
 			s.build();
 			if (op != null) { op.progress = 1f; op.isDone = true; }
 			Print("level " + s.index + " " + s.name + " loaded");
-			if (LevelLoaded != null) LevelLoaded(string.IsNullOrEmpty(s.name) ? s.index.ToString() : s.name);
 		}
 
 		// ---- plain physics ----
@@ -506,7 +472,7 @@ namespace UnityEngine
 			List<Collider> all = new List<Collider>();
 			foreach (GameObject g in objects.ToArray())
 			{
-				if (!g.InScene || !g.activeInHierarchy) continue;
+				if (!g.InScene) continue;
 				foreach (Component c in g.components)
 				{
 					Rigidbody rb = c as Rigidbody;
@@ -514,13 +480,13 @@ namespace UnityEngine
 					{
 						if (!rb.isKinematic)
 						{
-							rb.velocity += rb.force / (rb.mass > 0 ? rb.mass : 1f) * Step;
+							rb.velocity += rb.force * Step;
 							g.transform.position += rb.velocity * dt;
 						}
 						rb.force = Vector3.zero;
 					}
 					Collider col = c as Collider;
-					if ((object)col != null && col.enabled && !(col is WheelCollider)) all.Add(col);
+					if ((object)col != null && !(col is WheelCollider)) all.Add(col);
 				}
 			}
 
@@ -601,15 +567,10 @@ namespace UnityEngine
 			if (depth.x <= depth.y && depth.x <= depth.z) normal = new Vector3(d.x >= 0 ? 1 : -1, 0, 0);
 			else if (depth.y <= depth.z) normal = new Vector3(0, d.y >= 0 ? 1 : -1, 0);
 			else normal = new Vector3(0, 0, d.z >= 0 ? 1 : -1);
-			Rigidbody sr = self.attachedRigidbody, orb = other.attachedRigidbody;
-			Vector3 sv = (object)sr != null ? sr.velocity : Vector3.zero, ov = (object)orb != null ? orb.velocity : Vector3.zero;
 			return new Collision
 			{
 				gameObject = other.go,
-				collider = other,
-				rigidbody = orb,
-				relativeVelocity = sv - ov,
-				contacts = new ContactPoint[] { new ContactPoint { point = (lo + hi) / 2f, normal = normal, thisCollider = self, otherCollider = other } }
+				contacts = new ContactPoint[] { new ContactPoint { point = (lo + hi) / 2f, normal = normal } }
 			};
 		}
 
@@ -634,36 +595,32 @@ namespace UnityEngine
 			float best = maxDistance;
 			foreach (GameObject g in objects.ToArray())
 			{
-				if (!g.InScene || !g.activeInHierarchy) continue;
+				if (!g.InScene) continue;
 				foreach (Component c in g.components)
 				{
 					Collider col = c as Collider;
-					if ((object)col == null || !col.enabled || col is WheelCollider) continue;
+					if ((object)col == null || col is WheelCollider) continue;
 					Vector3 min, max;
 					Box(col, out min, out max);
 					float dist;
-					Vector3 normal;
-					if (RayBox(ray, min, max, out dist, out normal) && dist <= best)
+					if (RayBox(ray, min, max, out dist) && dist <= best)
 					{
 						best = dist;
 						any = true;
-						hit = new RaycastHit { point = ray.GetPoint(dist), normal = normal, distance = dist, collider = col };
+						hit = new RaycastHit { point = ray.GetPoint(dist) };
 					}
 				}
 			}
 			return any;
 		}
 
-		static bool RayBox(Ray ray, Vector3 min, Vector3 max, out float dist, out Vector3 normal)
+		static bool RayBox(Ray ray, Vector3 min, Vector3 max, out float dist)
 		{
 			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z };
 			float[] d = { ray.direction.x, ray.direction.y, ray.direction.z };
 			float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
 			float tmin = 0f, tmax = float.PositiveInfinity;
-			int axis = -1;
-			float sign = 0;
 			dist = 0;
-			normal = Vector3.zero;
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(d[i]) < 1e-9f)
@@ -672,19 +629,12 @@ namespace UnityEngine
 					continue;
 				}
 				float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
-				float s = -1;
-				if (t1 > t2) { float t = t1; t1 = t2; t2 = t; s = 1; }
-				if (t1 > tmin) { tmin = t1; axis = i; sign = s; }
+				if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
+				if (t1 > tmin) tmin = t1;
 				if (t2 < tmax) tmax = t2;
 				if (tmin > tmax) return false;
 			}
 			dist = tmin;
-			if (axis >= 0)
-			{
-				float[] n = { 0, 0, 0 };
-				n[axis] = sign;
-				normal = new Vector3(n[0], n[1], n[2]);
-			}
 			return true;
 		}
 	}

@@ -28,8 +28,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int GetInstanceID() { return id; }
-
 		internal static bool Alive(Object o) { return (object)o != null && !o.destroyed; }
 
 		public static implicit operator bool(Object o) { return Alive(o); }
@@ -50,11 +48,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			return Engine.Instantiate(original, position, rotation, true);
-		}
-		public static Object Instantiate(Object original)
-		{
-			return Engine.Instantiate(original, Vector3.zero, Quaternion.identity, false);
+			return Engine.Instantiate(original, position, rotation);
 		}
 
 		internal Object CloneMemberwise()
@@ -71,18 +65,12 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelfValue = true;
 		internal bool isPrefab;
 		internal bool dontDestroy;
 		string tagValue = "Untagged";
 		readonly Transform tr;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
-		public GameObject(string name, params Type[] components) : this(name, false)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 
 		internal GameObject(string name, bool prefab)
 		{
@@ -95,26 +83,15 @@ namespace UnityEngine
 		}
 
 		public string tag { get { return tagValue; } set { tagValue = value; } }
-		public bool CompareTag(string t) { return tagValue == t; }
 
 		public Transform transform { get { return tr; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Light light { get { return GetComponent<Light>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-
-		public bool activeSelf { get { return activeSelfValue; } }
-		public bool activeInHierarchy
-		{
-			get { return activeSelfValue && ((object)tr.parentT == null || tr.parentT.go.activeInHierarchy); }
-		}
 
 		// True when this object is part of the running scene (not a prefab template, not destroyed).
 		internal bool InScene { get { return !destroyed && !tr.root.go.isPrefab; } }
-
-		public void SetActive(bool value) { Engine.SetActive(this, value); }
 
 		public Component AddComponent(Type componentType)
 		{
@@ -133,12 +110,6 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> l = new List<Component>();
-			foreach (Component c in components) if (type.IsInstanceOfType(c)) l.Add(c);
-			return l.ToArray();
-		}
 		public T[] GetComponents<T>() where T : Component
 		{
 			List<T> l = new List<T>();
@@ -146,54 +117,50 @@ namespace UnityEngine
 			return l.ToArray();
 		}
 
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		public Component[] GetComponentsInChildren(Type type)
 		{
 			List<Component> l = new List<Component>();
-			CollectInChildren(this, type, includeInactive, l);
+			CollectInChildren(this, type, l);
 			return l.ToArray();
 		}
-		public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+		public T[] GetComponentsInChildren<T>() where T : Component
 		{
-			Component[] a = GetComponentsInChildren(typeof(T), includeInactive);
+			Component[] a = GetComponentsInChildren(typeof(T));
 			T[] r = new T[a.Length];
 			for (int i = 0; i < a.Length; i++) r[i] = (T)a[i];
 			return r;
 		}
 		public T GetComponentInChildren<T>() where T : Component
 		{
-			T[] a = GetComponentsInChildren<T>(false);
+			T[] a = GetComponentsInChildren<T>();
 			return a.Length > 0 ? a[0] : null;
 		}
 
-		static void CollectInChildren(GameObject g, Type type, bool includeInactive, List<Component> l)
+		static void CollectInChildren(GameObject g, Type type, List<Component> l)
 		{
-			if (!includeInactive && !g.activeInHierarchy) return;
 			foreach (Component c in g.components) if (type.IsInstanceOfType(c)) l.Add(c);
-			foreach (Transform ch in g.tr.children) CollectInChildren(ch.go, type, includeInactive, l);
+			foreach (Transform ch in g.tr.children) CollectInChildren(ch.go, type, l);
 		}
 
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject g in Engine.objects.ToArray())
-				if (g.InScene && g.activeInHierarchy && g.name == name) return g;
+				if (g.InScene && g.name == name) return g;
 			return null;
 		}
 
 		public static GameObject FindWithTag(string tag)
 		{
 			foreach (GameObject g in Engine.objects.ToArray())
-				if (g.InScene && g.activeInHierarchy && g.tagValue == tag) return g;
+				if (g.InScene && g.tagValue == tag) return g;
 			return null;
 		}
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> l = new List<GameObject>();
 			foreach (GameObject g in Engine.objects.ToArray())
-				if (g.InScene && g.activeInHierarchy && g.tagValue == tag) l.Add(g);
+				if (g.InScene && g.tagValue == tag) l.Add(g);
 			return l.ToArray();
 		}
 	}
@@ -204,20 +171,14 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return (object)go != null ? go.transform : null; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public T[] GetComponents<T>() where T : Component { return go.GetComponents<T>(); }
-		public Component[] GetComponentsInChildren(Type type) { return go.GetComponentsInChildren(type); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
 	}
 
@@ -256,9 +217,6 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
-		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
-		public Vector3 localScale { get { return localScaleValue; } set { localScaleValue = value; } }
-		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
 
 		internal Vector3 lossyScale
 		{
@@ -283,23 +241,14 @@ namespace UnityEngine
 			set { localRot = (object)parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public Vector3 forward
 		{
 			get { return rotation * Vector3.forward; }
 			set { rotation = Quaternion.LookRotation(value); }
 		}
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-			set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		}
-		public Vector3 up
-		{
-			get { return rotation * Vector3.up; }
-			set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
-		}
+		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Transform root
 		{
@@ -327,12 +276,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
-
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-
 		public Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 s = lossyScale;
@@ -346,20 +289,10 @@ namespace UnityEngine
 			return new Vector3(s.x != 0 ? v.x / s.x : 0, s.y != 0 ? v.y / s.y : 0, s.z != 0 ? v.z / s.z : 0);
 		}
 
-		public void Translate(Vector3 translation) { position += TransformDirection(translation); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
-		public void Rotate(Vector3 eulerAngles) { localRot = localRot * Quaternion.Euler(eulerAngles); }
-		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
-		public void Rotate(Vector3 axis, float angle) { localRot = localRot * Quaternion.AngleAxis(angle, axis); }
-
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{
 			Vector3 d = worldPosition - position;
 			if (d != Vector3.zero) rotation = Quaternion.LookRotation(d, worldUp);
 		}
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
 	}
 }

@@ -15,8 +15,6 @@ namespace UnityEngine
 
 		// Fixed step of 1/30 s, scaled by timeScale.
 		public static float deltaTime { get { return deltaValue; } }
-		public static float time { get { return (float)timeValue; } }
-		public static int frameCount { get { return frames; } }
 		public static float timeScale { get; set; } = 1f;
 	}
 
@@ -85,7 +83,6 @@ namespace UnityEngine
 
 		// Stand-in: settable, so a test can take the device offline.
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static int targetFrameRate { get; set; } = -1;
 	}
 
@@ -103,74 +100,41 @@ namespace UnityEngine
 		public static string graphicsDeviceVendor { get { return "Blank vendor of " + Environment.MachineName; } }
 	}
 
-	// Keys and mouse buttons are pressed by the host or a test with SetKey / SetMouseButton; no touches.
+	// Keys are held down by the host or a test with SetKey, fingers with SetTouch. No tilt.
 	public sealed class Input
 	{
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
-		static HashSet<KeyCode> downNext = new HashSet<KeyCode>(), upNext = new HashSet<KeyCode>();
-		static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
-		public static bool GetKey(string name) { return held.Contains(KeyByName(name)); }
-		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyDown(string name) { return down.Contains(KeyByName(name)); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
+		// The only key name the scripts use is "space".
+		public static bool GetKey(string name)
+		{
+			if (name != "space") throw new ArgumentException("Input Key named: " + name + " is unknown");
+			return held.Contains(KeyCode.Space);
+		}
 		public static bool GetMouseButton(int button) { return held.Contains(KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
 
-		public static Vector3 mousePosition { get; set; }
 		static readonly List<Touch> fingers = new List<Touch>();
 		public static Touch[] touches { get { return fingers.ToArray(); } }
-		public static int touchCount { get { return fingers.Count; } }
 		public static Vector3 acceleration { get { return Vector3.zero; } }
 
-		// Stand-in helpers: press or release a key; it counts as down / up during the next frame.
+		// Stand-in helper: press or release a key.
 		public static void SetKey(KeyCode key, bool pressed)
 		{
-			if (pressed && held.Add(key)) downNext.Add(key);
-			if (!pressed && held.Remove(key)) upNext.Add(key);
+			if (pressed) held.Add(key);
+			else held.Remove(key);
 		}
-		public static void SetMouseButton(int button, bool pressed) { SetKey(KeyCode.Mouse0 + button, pressed); }
 
 		// Stand-in helper: a finger held on the screen at position (pixels, origin bottom left) until lifted.
 		public static void SetTouch(int fingerId, Vector2 position, bool pressed)
 		{
 			fingers.RemoveAll(t => t.fingerId == fingerId);
-			if (pressed) fingers.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began });
-		}
-
-		internal static void NextFrame()
-		{
-			down = downNext; up = upNext;
-			for (int i = 0; i < fingers.Count; i++)
-				fingers[i] = new Touch { fingerId = fingers[i].fingerId, position = fingers[i].position, phase = TouchPhase.Stationary };
-			downNext = new HashSet<KeyCode>(); upNext = new HashSet<KeyCode>();
+			if (pressed) fingers.Add(new Touch { fingerId = fingerId, position = position });
 		}
 
 		internal static void Reset()
 		{
-			held.Clear(); downNext.Clear(); upNext.Clear(); down.Clear(); up.Clear(); fingers.Clear();
-			mousePosition = Vector3.zero;
-		}
-
-		static KeyCode KeyByName(string name)
-		{
-			string n = name.ToLowerInvariant();
-			switch (n)
-			{
-				case "space": return KeyCode.Space;
-				case "left": return KeyCode.LeftArrow;
-				case "right": return KeyCode.RightArrow;
-				case "up": return KeyCode.UpArrow;
-				case "down": return KeyCode.DownArrow;
-				case "return": case "enter": return KeyCode.Return;
-				case "escape": return KeyCode.Escape;
-				case "tab": return KeyCode.Tab;
-				case "backspace": return KeyCode.Backspace;
-			}
-			if (n.Length == 1 && n[0] >= 'a' && n[0] <= 'z') return KeyCode.A + (n[0] - 'a');
-			if (n.Length == 1 && n[0] >= '0' && n[0] <= '9') return KeyCode.Alpha0 + (n[0] - '0');
-			throw new ArgumentException("Input Key named: " + name + " is unknown");
+			held.Clear(); fingers.Clear();
 		}
 	}
 
@@ -186,7 +150,6 @@ namespace UnityEngine
 		// A TextAsset for a file Resources/<path>.*; a registered prefab; else a blank placeholder
 		// (AudioClip for "snd/..." paths or when one is asked for, otherwise Texture2D).
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 
 		public static Object Load(string path, Type systemTypeInstance)
 		{
@@ -230,10 +193,6 @@ namespace UnityEngine
 		{
 			return Engine.Raycast(ray, out hitInfo, maxDistance);
 		}
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
-		{
-			return Engine.Raycast(ray, out hitInfo, float.PositiveInfinity);
-		}
 	}
 
 	public class YieldInstruction { }
@@ -265,8 +224,8 @@ namespace UnityEngine
 	}
 
 	// The request goes to GameServer.Handle(url, fields) (fields null without a form) when made;
-	// a null answer means no server (error "not reachable"). Done after the next frame.
-	public sealed class WWW : IDisposable
+	// a null answer means no server (empty text). Done after the next frame.
+	public sealed class WWW
 	{
 		readonly string answer;
 		readonly int frame;
@@ -274,19 +233,13 @@ namespace UnityEngine
 		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
 			frame = Time.frames;
 			answer = global::GameServer.Handle(url, form != null ? form.fields : null);
 		}
 
-		public string url { get; private set; }
 		public bool isDone { get { return Time.frames > frame; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
 		public string text { get { return answer ?? ""; } }
-		public byte[] bytes { get { return Encoding.UTF8.GetBytes(text); } }
-		public string error { get { return answer == null ? "not reachable" : null; } }
 
 		public void LoadImageIntoTexture(Texture2D tex) { }
-		public void Dispose() { }
 	}
 }

@@ -7,7 +7,6 @@ public class JSONOutStream
 {
 	readonly StringBuilder sb = new StringBuilder("{");
 	bool first = true;
-	bool ended;
 
 	public JSONOutStream Content(string key, string value)
 	{
@@ -19,8 +18,6 @@ public class JSONOutStream
 
 	public void End()
 	{
-		if (ended) return;
-		ended = true;
 		sb.Append('}');
 	}
 

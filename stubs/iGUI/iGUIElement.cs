@@ -1,5 +1,5 @@
-// Stand-in for the iGUI asset's element base class (iGUI.iGUIElement). No drawing: an element keeps its
-// values. Tweens (fadeTo, scaleTo, positionTo, moveTo) set their final value at once.
+// Stand-in for the iGUI asset's element base class (iGUI.iGUIElement). No drawing: an element keeps the
+// values the scripts read back. Tweens (fadeTo, scaleTo, positionTo, moveTo) set their final value at once.
 // The host creates the elements of each iGUICode_* component and sets variableName to the field's name.
 using UnityEngine;
 
@@ -13,8 +13,6 @@ namespace iGUI
 		public float opacity = 1f;
 		public int layer;
 		public float scale = 1f;
-		public float rotation;
-		public float dynamicFontSize;
 		public Rect rect;
 		public GUIContent label = new GUIContent();
 		public GUIStyle style = new GUIStyle();
@@ -39,14 +37,13 @@ namespace iGUI
 			this.scale = scale;
 		}
 
+		// Rotation and font size only change the drawing: nothing to keep.
 		public void setRotation(float rotation)
 		{
-			this.rotation = rotation;
 		}
 
 		public void setDynamicFontSize(float size)
 		{
-			dynamicFontSize = size;
 		}
 
 		public void setPosition(Vector2 position)

@@ -1,5 +1,4 @@
 // Stand-in for the iGUI asset's image (iGUI.iGUIImage).
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace iGUI
@@ -8,18 +7,11 @@ namespace iGUI
 	{
 		public Texture image;
 		public ScaleMode scaleMode = ScaleMode.StretchToFill;
-		readonly Dictionary<string, iGUITextureAnimation> animations = new Dictionary<string, iGUITextureAnimation>();
 
-		// The image's texture animation of that name (one object per name).
+		// The image's texture animation of that name (it keeps no state).
 		public iGUITextureAnimation getTextureAnimation(string name)
 		{
-			iGUITextureAnimation animation;
-			if (!animations.TryGetValue(name, out animation))
-			{
-				animation = new iGUITextureAnimation();
-				animations[name] = animation;
-			}
-			return animation;
+			return new iGUITextureAnimation();
 		}
 	}
 }

@@ -3,17 +3,15 @@ namespace iGUI
 {
 	public class iGUIScrollView : iGUIElement
 	{
-		public float verticalScrollPosition;
-
 		// A new element of type T inside the view.
 		public T addElement<T>() where T : iGUIElement, new()
 		{
 			return new T();
 		}
 
+		// Scrolling only changes the drawing: nothing to keep.
 		public void setVerticalScrollPosition(float position)
 		{
-			verticalScrollPosition = position;
 		}
 	}
 }

@@ -4,11 +4,10 @@ namespace iGUI
 	public class iGUITextfield : iGUIElement
 	{
 		public string value = "";
-		public bool focused { get; private set; }
 
+		// Focus only matters to a keyboard on screen: nothing to keep.
 		public void focus()
 		{
-			focused = true;
 		}
 	}
 }

@@ -1,18 +1,15 @@
-// Stand-in for the iGUI asset's texture animation of an image (iGUI.iGUITextureAnimation): only its play state.
+// Stand-in for the iGUI asset's texture animation of an image (iGUI.iGUITextureAnimation). No drawing:
+// playing and stopping change nothing that is kept.
 namespace iGUI
 {
 	public class iGUITextureAnimation
 	{
-		public bool playing { get; private set; }
-
 		public void playFromStart()
 		{
-			playing = true;
 		}
 
 		public void stop()
 		{
-			playing = false;
 		}
 	}
 }
