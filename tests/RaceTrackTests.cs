@@ -129,6 +129,7 @@ public class RaceTrackTests
         gDat_Battle.g_s_nSceneID = XML_DB.g_lis_Scene.Count - 1;
         CreateTraps.g_b_Allow = true;
         Host.Frames(26 * 4);
+        Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Trap"));
         Assert.All(GameObject.FindGameObjectsWithTag("Trap"), t => Assert.Contains(t, gDat_Battle.g_lis_gameobj));
 
         CreateTraps.g_b_Allow = false;
@@ -194,11 +195,13 @@ public class RaceTrackTests
         Assert.False(back);
         Assert.NotNull(GameObject.Find("Explosion(Clone)"));
 
-        // Two helicopters that meet end each other.
+        // Two helicopters that meet end each other, with explosions.
+        for (GameObject e; (e = GameObject.Find("Explosion(Clone)")) != null; Host.Frames(1)) Object.Destroy(e);
         owner.Car_Touch_Ctrl(100, 0, 0, 0);
         owner.Car_Touch_Ctrl(100, 0, 0, 0);
         Host.Frames(2);
         Assert.Empty(GameObject.FindGameObjectsWithTag("Heli"));
+        Assert.NotNull(GameObject.Find("Explosion(Clone)"));
         Assert.Empty(Engine.Errors);
     }
 
