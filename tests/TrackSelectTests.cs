@@ -171,6 +171,7 @@ public class TrackSelectTests
 
         Assert.Equal("", Host.Click("button16"));
         Assert.True(loading.enabled);
+        Assert.Equal(90, World.progressBar1.value);
         Assert.Equal(0, cdo_adv_work.g_n_BannerReceive);
         Host.Frames(1);
 

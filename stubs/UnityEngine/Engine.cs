@@ -442,6 +442,8 @@ namespace UnityEngine
 				Debug.LogError("Level " + (name ?? index.ToString()) + " couldn't be loaded: not in the scene table");
 				return;
 			}
+			// An async load has its level read (progress 0.9) and switches to it at the end of the frame.
+			if (op != null) op.progress = 0.9f;
 			if (anyLevelLoaded) { pendingScene = s; pendingOp = op; }
 			else Load(s, op);
 		}
