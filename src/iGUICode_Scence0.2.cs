@@ -329,8 +329,9 @@ public partial class iGUICode_Scence0 : MonoBehaviour
             PopUpShopMenu(2);
         }
 
-        // button11 always shows the G gun count, whichever _DirType fired.
+        // button11 shows the G gun count and button23 the S gun count.
         button11.label.text = XML_DB.g_nRec_Item_Gun_G.ToString();
+        button23.label.text = XML_DB.g_nRec_Item_Gun_S.ToString();
 
     }
 

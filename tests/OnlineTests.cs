@@ -51,7 +51,9 @@ public class OnlineTests
         Say(bob, "035", "_2_", "2", BobEquip);
         Host.Frames(1);
         PhotonWork.Send(0, "038", "", "", "");
-        Host.Frames(40);
+        Host.Frames(25);
+        Assert.Equal("World", Application.loadedLevelName);
+        Host.Frames(15);
     }
 
     static string[] Got(LoopbackPeer peer, string code, int arg)

@@ -257,12 +257,13 @@ public class RaceScreenTests
     }
 
     [Theory]
-    [InlineData("button3", "World", 0)]
-    [InlineData("button4", "Race_01", 0)]
-    [InlineData("button5", "Race_02", 1)]
-    public void ResultButtons_MenuRestartNext(string button, string level, int track)
+    [InlineData("button3", "World", 0, 1)]
+    [InlineData("button4", "Race_01", 0, 1)]
+    [InlineData("button5", "Race_02", 1, 1)]
+    [InlineData("button5", "World", 0, 2)]
+    public void ResultButtons_MenuRestartNext_NextLockedGoesToMenu(string button, string level, int track, int mode)
     {
-        iGUICode_Scence0 screen = Race(1, 0);
+        iGUICode_Scence0 screen = Race(mode, 0);
         Go();
         Finish();
 
@@ -271,27 +272,37 @@ public class RaceScreenTests
 
         Assert.Equal(level, Application.loadedLevelName);
         Assert.Equal(track, XML_DB.g_nTrackSel);
-        if (button == "button3") Assert.Equal(1, XML_DB.g_n_WordGUIStatus);
+        if (level == "World") Assert.Equal(1, XML_DB.g_n_WordGUIStatus);
         else Assert.NotSame(screen, iGUICode_Scence0.getInstance());
     }
 
     [Fact]
     public void FireItems_EachUsesOneAndShowsCount_RearViewMissileFromTrack17_EmptyOpensShop()
     {
-        Race(1, 16);
+        Race(1, 16, () =>
+        {
+            XML_DB.lis_CarData[0].nWD_L_Launcher = 2;
+            XML_DB.g_nRec_Item_Gun_S = XML_DB.g_nRec_Item_Missile_SRAM_S = XML_DB.g_nRec_Item_Missile_LRCM_G = 3;
+            XML_DB.g_nRec_Item_Missile_LRCM_S = XML_DB.g_nRec_Item_Missile_AMM_G = XML_DB.g_nRec_Item_Missile_AMM_S = 3;
+        });
         Go();
         Host.Execute("click image44");
 
-        foreach (string button in new[] { "button10", "button11", "button12", "button13" })
+        int bullets = Engine.Behaviours().OfType<bullet>().Count();
+        foreach (string button in new[] { "button10", "button11", "button12", "button13", "button23", "button24", "button25", "button26", "button27", "button28" })
         {
             int count = int.Parse(Text(button));
             Assert.Equal("", Host.Execute("down " + button));
             Assert.Equal((count - 1).ToString(), Text(button));
         }
+        Assert.Equal(2, Player().g_nItem_Gun_S);
+        Assert.Equal(2, (int)XML_DB.g_nRec_Item_Gun_S);
+        Assert.Equal(bullets + 2, Engine.Behaviours().OfType<bullet>().Count());
         Assert.Equal(int.Parse(Text("button13")), Player().g_nItem_Mine);
         Assert.Equal(int.Parse(Text("button13")), (int)XML_DB.g_nRec_Item_Mine);
-        GameObject missile = GameObject.FindGameObjectsWithTag("Missile").Single();
-        Assert.True(Vector3.Dot(missile.rigidbody.velocity, Player().transform.forward) < 0);
+        GameObject[] missiles = GameObject.FindGameObjectsWithTag("Missile");
+        Assert.Equal(6, missiles.Length);
+        Assert.All(missiles, m => Assert.True(Vector3.Dot(m.rigidbody.velocity, Player().transform.forward) < 0));
 
         Player().g_nItem_Mine = 0;
         Host.Execute("down button13");
@@ -380,7 +391,7 @@ public class RaceScreenTests
     [Fact]
     public void Pause_StopsTime_ResumeContinues_RestartReloads_QuitSavesItemsToMenu()
     {
-        iGUICode_Scence0 screen = Race(1, 0);
+        iGUICode_Scence0 screen = Race(1, 0, () => XML_DB.g_nRec_Item_Missile_SRAM_G = 1);
         Go();
 
         Host.Execute("click image5");
@@ -391,12 +402,15 @@ public class RaceScreenTests
         Assert.False(E("container3").enabled);
         Assert.Equal(1f, Time.timeScale);
 
+        Host.Execute("down button12");
+        Assert.Single(GameObject.FindGameObjectsWithTag("Missile"));
         Host.Execute("click image5");
         Host.Execute("click button14");
         Host.Frames(2);
         Assert.NotSame(screen, iGUICode_Scence0.getInstance());
         Assert.Equal("Race_01", Application.loadedLevelName);
         Assert.Equal(4, Cars().Count);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("Missile"));
 
         Go();
         Player().g_nItem_Mine = 9;
