@@ -460,8 +460,6 @@ public class XML_DB : MonoBehaviour {
 		if ( ES2.Exists("ACarHDQ.DAT?tag=S7") == true )
 		{
 			g_Rec_Name = ES2.Load<string>( "ACarHDQ.DAT?tag=S7" );
-			if ( g_Rec_Name.Length < 3 )
-				g_Rec_Name = "Player";
 		}
 
 		if ( ES2.Exists("ACarHDQ.DAT?tag=S8") == true )

@@ -452,6 +452,10 @@ public partial class iGUICode_World : MonoBehaviour
 				image313.setEnabled(true);
 			
 				button17.setEnabled(false);
+				if(g_b_Hide_Add_Button == false)
+				{
+				button18.setEnabled(true);
+				}
 				
 				button16.setEnabled(true);
 				button16.passive=true;

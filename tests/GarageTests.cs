@@ -245,15 +245,16 @@ public class GarageTests
     [Fact]
     public void PartLevel_BuyWithCoinsAndAdPoints_ChargesHalfThePriceAndTheAdPoints()
     {
-        Detail(3);
+        Detail(7);
         Click("button92");
         Click("button101");
+        Assert.Contains("ADc: 5", World.button104.label.text);
         Assert.False(World.button104.passive);
 
         Click("button104");
 
         Assert.Equal(50000 - 400, Money);
-        Assert.Equal(3 - XML_DB.g_lis_BaseValue_I[10].nValue, AdPoints);
+        Assert.Equal(2, AdPoints);
         Assert.Equal(1, Car(0).nB_Turbo);
     }
 

@@ -240,14 +240,14 @@ public class MenuShopTests
         Assert.Equal("3", World.label132.label.text);
         Click("button76");
         Click("button77");
-        Assert.Equal(money + 2 * I(12), (int)XML_DB.g_obs_nMoney);
+        Assert.Equal(money + 2 * 20000, (int)XML_DB.g_obs_nMoney);
         Assert.Equal(1, (int)XML_DB.g_obs_Now_nFBShare);
         Assert.True(World.label136.enabled);
 
         Click("button76");
         Assert.Equal("0", World.label132.label.text);
         Click("button77");
-        Assert.Equal(money + 2 * I(12), (int)XML_DB.g_obs_nMoney);
+        Assert.Equal(money + 2 * 20000, (int)XML_DB.g_obs_nMoney);
         Assert.Equal(1, (int)XML_DB.g_obs_Now_nFBShare);
         Assert.False(World.label136.enabled);
     }

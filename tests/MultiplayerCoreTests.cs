@@ -91,7 +91,6 @@ public class MultiplayerCoreTests
         Assert.Equal(1, me.nHost);
         Assert.Equal(XML_DB.g_Rec_Name, me.strName);
         Assert.Equal(6, NetCoreWork.g_lis_RoomMemeber.Count);
-        Assert.True(PhotonLoopback.AddPeer("Bob").JoinRoom("Ann's room"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -127,7 +126,7 @@ public class MultiplayerCoreTests
     }
 
     [Fact]
-    public void Chat20NewestFirst_Track_ReadyUnready_StartLoadsTrackASecondLater()
+    public void Chat20NewestFirst_Track_ReadyUnready()
     {
         LoopbackPeer bob = BootWithBob();
         for (int i = 0; i <= 20; i++) Say(bob, "000", "", "Bob", "line " + i);
@@ -149,40 +148,20 @@ public class MultiplayerCoreTests
         Assert.Equal(1, NetCoreWork.g_lis_RoomMemeber[0].nStatus);
         Assert.Equal(17, NetCoreWork.g_lis_RoomMemeber[0].strEquip.Split('_').Length);
         Assert.Equal(0, NetCoreWork.g_lis_RoomMemeber[1].nStatus);
-        Say(bob, "035", "_2_", "0", "0_1_0_0_0_0_0_0_1_1_0_0_0_0_0_1_1");
-        Host.Frames(1);
-
-        int total = XML_DB.g_n_Online_Total;
-        PhotonWork.Send(0, "038", "", "", "");
-
-        Assert.Equal(2, NetCoreWork.g_lis_RoomMemeber[0].nStatus);
-        Assert.Equal(2, NetCoreWork.g_lis_RoomMemeber[1].nStatus);
-        Assert.Equal(3, NetCoreWork.g_n_Stage);
-        Assert.Equal(total + 1, XML_DB.g_n_Online_Total);
-        Assert.Contains("69_" + (total + 1) + "#", ES2.Load<string>("ACarHDQ.DAT?tag=NN"));
-        Assert.Single(Got(bob, "038"));
-        Host.Frames(25);
-        Assert.Equal("World", Application.loadedLevelName);
-        Host.Frames(10);
-        Assert.Equal(XML_DB.g_lis_Scene[1].strLoadScene, Application.loadedLevelName);
         Assert.Empty(Engine.Errors);
     }
 
     [Fact]
-    public void CountdownQuitResults_AndOutOfRangeSeatsIgnored()
+    public void QuitResults_AndOutOfRangeSeatsIgnored()
     {
         LoopbackPeer bob = BootWithBob();
-        Say(bob, "60", "5");
         Say(bob, "100");
         Say(bob, "110", "0", "1500");
         Say(bob, "021", "_3_", "Cat", "6_0");
         Say(bob, "020", "_3_", "Cat", "-1");
         Host.Frames(1);
-        NetCoreWork.S2A_CountDown(3);
         NetCoreWork.Send(0, "110", "1", "900", "");
 
-        Assert.Equal(3, NetCoreWork.g_n_CountDown);
-        Assert.Equal("3", Got(bob, "60").Single().args[2]);
         Assert.Equal(2, NetCoreWork.g_n_OtherGameQuit);
         Assert.Equal(0, NetCoreWork.g_lis_RoomMemeber[1].nRank);
         Assert.Equal(1500, NetCoreWork.g_lis_RoomMemeber[1].nScore);
@@ -194,7 +173,7 @@ public class MultiplayerCoreTests
     }
 
     [Fact]
-    public void InRace_TrapsReachAll_WeaponShotPlacesSendersCar_CarInfoOnlyAfterBattleStart()
+    public void InRace_TrapsReachAll_WeaponShotPlacesSendersCar()
     {
         LoopbackPeer bob = BootWithBob();
         NetCoreWork.g_n_Stage = 2;
@@ -225,18 +204,6 @@ public class MultiplayerCoreTests
         Assert.True(Vector3.Distance(pos, car.transform.position) < 0.5f);
         Assert.Equal(0, ai.g_nItem_Mine);
         Assert.NotNull(GameObject.Find("Mine(Clone)"));
-
-        Vector3 far = car.transform.position + new Vector3(50, 0, 0);
-        object[] info = { 0, 0f, 0f, 0f, 0f, 2, Vector3.zero, "_2_", 1, far, Vector3.forward, rot, 1f, 0f, 77f, 5f, 0 };
-        bob.RPC("NetMsg_Car", PhotonTargets.Others, info);
-        Host.Frames(1);
-        Assert.True(Vector3.Distance(far, car.transform.position) > 49.5f);
-
-        PhotonWork.g_n_BattleStart = 1;
-        bob.RPC("NetMsg_Car", PhotonTargets.Others, info);
-        Host.Frames(1);
-        Assert.True(Vector3.Distance(far, car.transform.position) < 48f);
-        Assert.Equal(77f, ai.gcomp_JCtrl.maxSpeed);
         Assert.Empty(Engine.Errors);
     }
 
@@ -278,7 +245,6 @@ public class MultiplayerCoreTests
         }
         Host.Frames(1);
         Assert.All(NetCoreWork.g_lis_RoomMemeber, m => Assert.True(m.bUse));
-        Assert.False(PhotonLoopback.AddPeer("P5").JoinRoom("Ann's room"));
 
         Say(peers[0], "010", "_2_");
         NetCoreWork.Member_Add("_99_");

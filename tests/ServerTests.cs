@@ -102,6 +102,7 @@ public class ServerTests
         XML_DB.g_nRec_Daily_Score = 400;
         XML_DB.g_nRec_Daily_Cars = 2;
         XML_DB.g_nRec_GIFT_Daily = 3;
+        XML_DB.g_nRec_Daily_Score_Online = 300;
         XML_DB.Q_DataSave();
         int dayStart = XML_DB.g_nRec_Daily_TimeStart;
 
@@ -112,7 +113,7 @@ public class ServerTests
         NewRunToMenu();
 
         Assert.Equal(dayStart + 86400, XML_DB.g_nRec_Daily_TimeStart);
-        Assert.Equal(new[] { 0, 0, 0 }, new[] { XML_DB.g_nRec_Daily_Score, XML_DB.g_nRec_Daily_Cars, XML_DB.g_nRec_GIFT_Daily });
+        Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { XML_DB.g_nRec_Daily_Score, XML_DB.g_nRec_Daily_Cars, XML_DB.g_nRec_GIFT_Daily, XML_DB.g_nRec_Daily_Score_Online });
         Assert.Equal(1000, (int)XML_DB.g_nRec_Acc_Score);
         Assert.Contains("#19_0#20_" + (dayStart + 86400) + "#", ES2.Load<string>(NN));
         XML_DB.g_nRec_Daily_Score = 9;
@@ -255,21 +256,5 @@ public class ServerTests
         Assert.Equal(18, XML_DB.g_nRec_rank_sel_type);
         Click("button48");
         Assert.Equal(0, World.dropDownList1.selectedIndex);
-    }
-
-    // Issue 14 slip 9: the daily reset zeroes the online "today" score as well.
-    [Fact]
-    public void DailyCounters_ServerDayChanges_ZeroesOnlineScore()
-    {
-        MainMenu();
-        XML_DB.g_nRec_Acc_Score_Online = 900;
-        XML_DB.g_nRec_Daily_Score_Online = 300;
-        XML_DB.Q_DataSave();
-        GameServer.ClockShift = 86400;
-
-        NewRunToMenu();
-
-        Assert.Equal(0, XML_DB.g_nRec_Daily_Score_Online);
-        Assert.Equal(900, XML_DB.g_nRec_Acc_Score_Online);
     }
 }

@@ -49,8 +49,10 @@ public class TrackSelectTests
         Assert.Equal("1", World.label58.label.text);
         Assert.Equal("500$", World.label23.label.text);
         Assert.Equal("01", World.label286.label.text);
+        Assert.False(World.button18.enabled);
 
         Next(2);
+        Assert.True(World.button18.enabled);
         Assert.Equal(2, XML_DB.g_nTrackSel);
         Assert.Equal("03", World.label286.label.text);
         Assert.EndsWith(" 3", World.label20.label.text);

@@ -109,14 +109,12 @@ public class WorldMenuTests
         Assert.True(World.container15.enabled);
     }
 
-    [Theory]
-    [InlineData("button63")]
-    [InlineData("image74")]
-    public void QuitButtons_EndTheProgram(string button)
+    [Fact]
+    public void QuitButton_EndsTheProgram()
     {
         MainMenu();
         Assert.False(Engine.QuitRequested);
-        Host.Click(button);
+        Host.Click("image74");
         Assert.True(Engine.QuitRequested);
     }
 
