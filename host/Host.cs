@@ -28,6 +28,7 @@ public static partial class Host
     static partial void RegisterRaceLevels();
     static partial void AddNetObjects();
     static partial void BuildWorldMenu(GameObject root);
+    static partial void PrintPeerMessages();
 
     // Fresh world: level table, GUI filling, then level 0.
     public static void Boot()
@@ -63,6 +64,7 @@ public static partial class Host
         for (int i = 0; i < n; i++)
         {
             Engine.Frame();
+            PrintPeerMessages();
             foreach (Entry e in entries)
             {
                 if (!Live(e) || e.element.opacity == e.opacity) continue;
@@ -104,7 +106,47 @@ public static partial class Host
         return e.owner != null;
     }
 
-    // The live element named so, preferring one a click can reach; null when there is none.
+    // The screens' element trees, as the scenes held them (host/*.Tree.cs): per iGUICode_* type, each
+    // element's container. An element that no line names sits in the screen's root (the first line's).
+    static readonly Dictionary<Type, Dictionary<string, string>> trees = new Dictionary<Type, Dictionary<string, string>>();
+
+    // Lines "PARENT: CHILD CHILD ..." for one screen.
+    static void Tree(Type screen, params string[] lines)
+    {
+        Dictionary<string, string> parents = new Dictionary<string, string>();
+        foreach (string line in lines)
+        {
+            string[] w = line.Split(new[] { ' ', ':' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parents.Count == 0) parents[""] = w[0];
+            for (int i = 1; i < w.Length; i++) parents[w[i]] = w[0];
+        }
+        trees[screen] = parents;
+    }
+
+    // The live element that holds e on its screen; null for a root or a screen with no tree.
+    static Entry Container(Entry e)
+    {
+        if (!trees.TryGetValue(e.owner.GetType(), out Dictionary<string, string> parents)) return null;
+        string name = e.field.Name;
+        if (name == parents[""]) return null;
+        if (!parents.TryGetValue(name, out string parent)) parent = parents[""];
+        return entries.Find(x => x.field.Name == parent && Live(x) && x.owner.GetType() == e.owner.GetType());
+    }
+
+    // Why e cannot be seen (or, with clicks, reached): its own flags, then each container's above it.
+    static string Hidden(Entry e, bool click)
+    {
+        for (Entry x = e; x != null; x = Container(x))
+        {
+            string who = x == e ? "" : x.element.variableName + " ";
+            if (!x.element.enabled) return who + (x == e ? "disabled" : "hidden");
+            if (click && x.element.passive) return who + "passive";
+        }
+        return null;
+    }
+
+    // The live element named so, preferring one a click can reach, then one that is seen; null when
+    // there is none.
     public static iGUIElement Element(string name)
     {
         Entry found = Find(name);
@@ -113,14 +155,15 @@ public static partial class Host
 
     static Entry Find(string name)
     {
-        Entry any = null;
+        Entry any = null, seen = null;
         foreach (Entry e in entries)
         {
             if (e.element.variableName != name || !Live(e)) continue;
-            if (e.element.enabled && !e.element.passive) return e;
+            if (Hidden(e, true) == null) return e;
+            if (seen == null && Hidden(e, false) == null) seen = e;
             if (any == null) any = e;
         }
-        return any;
+        return seen ?? any;
     }
 
     public static string Click(string name) { return Handle(name, "ClickDown", "ClickUp", "Click"); }
@@ -164,13 +207,13 @@ public static partial class Host
         RunFrames(n);
     }
 
-    // The enabled roots and containers by name, and the text of enabled labels and buttons.
+    // The visible roots and containers by name, and the text of visible labels and buttons.
     public static string Show()
     {
         StringBuilder sb = new StringBuilder();
         foreach (Entry e in entries)
         {
-            if (!Live(e) || !e.element.enabled) continue;
+            if (!Live(e) || Hidden(e, false) != null) continue;
             if (e.element is iGUIRoot || e.element is iGUIContainer)
                 sb.AppendLine(e.element.variableName);
             else if ((e.element is iGUILabel || e.element is iGUIButton) && !string.IsNullOrEmpty(e.element.label.text))
@@ -182,10 +225,8 @@ public static partial class Host
     static Entry Reachable(string name, out string miss)
     {
         Entry e = Find(name);
-        miss = null;
-        if (e == null) miss = "click did not reach " + name + ": no such element";
-        else if (!e.element.enabled) miss = "click did not reach " + name + ": disabled";
-        else if (e.element.passive) miss = "click did not reach " + name + ": passive";
+        string why = e == null ? "no such element" : Hidden(e, true);
+        miss = why == null ? null : "click did not reach " + name + ": " + why;
         return miss == null ? e : null;
     }
 
@@ -240,11 +281,9 @@ public static partial class Host
                     Engine.SendMessageToAll("OnSwipe", new SwipeInfo { angle = angle });
                     return "";
                 case "show": return Show();
-                case "level":
-                    if (arg == null) return Usage(verb);
-                    if (int.TryParse(arg, out int index)) Application.LoadLevel(index);
-                    else Application.LoadLevel(arg);
-                    Frames(1);
+                case "key":
+                    if (words.Length < 3 || (arg != "down" && arg != "up") || !Enum.TryParse(words[2], out KeyCode key)) return Usage(verb);
+                    Input.SetKey(key, arg == "down");
                     return "";
                 case "peer": return Peer(line);
                 case "quit":
@@ -258,6 +297,10 @@ public static partial class Host
         {
             return verb + " failed: " + ex.InnerException;
         }
+        finally
+        {
+            PrintPeerMessages();
+        }
     }
 
     static string Usage(string verb)
@@ -269,7 +312,7 @@ public static partial class Host
             case "frames": return "usage: frames N";
             case "pause": return "usage: pause SECONDS";
             case "swipe": return "usage: swipe ANGLE";
-            case "level": return "usage: level N|NAME";
+            case "key": return "usage: key down|up LeftArrow|RightArrow|UpArrow|DownArrow|Space";
             default: return "usage: " + verb + " NAME";
         }
     }

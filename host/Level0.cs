@@ -7,5 +7,6 @@ public static partial class Host
     {
         new GameObject("GlobalParam").AddComponent<GlobalParam>();
         new GameObject("iGUI_Welcome").AddComponent<iGUICode_Welcome>();
+        Tree(typeof(iGUICode_Welcome), "root1: container1", "container1: image1");
     }
 }

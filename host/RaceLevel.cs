@@ -4,7 +4,9 @@ using UnityEngine;
 // The race levels, one per LoadScene name of xml/tlb_scenes, and the prefabs the race instantiates.
 // A race level has the data object XML_DB, the track data gDat_Battle (which loads the waypoint file
 // xml/WP_<LoadScene>), the trap maker CreateTraps, a trigger "SB_<i>" on every waypoint, the spawn
-// points Pos0..Pos7 on the grid behind waypoint 0, the camera with camfollow and the network objects.
+// points Pos0..Pos7 on the grid behind waypoint 0, the camera with camfollow, a turning fan (Fan_Rot),
+// the editor's waypoint markers with the road's edges (for the race screen's waypoint export) and the
+// network objects.
 // The race screen (iGUICode_Scence0, which places the cars) is added by BuildRaceScreen.
 public static partial class Host
 {
@@ -176,6 +178,13 @@ public static partial class Host
 
     // ---- the level ----
 
+    static void RoadEdge(Vector3 point)
+    {
+        GameObject edge = new GameObject("RoadEdge");
+        edge.transform.position = point;
+        edge.AddComponent<BoxCollider>().size = new Vector3(0.01f, 1, 0.01f);
+    }
+
     static void BuildRaceLevel(string scene)
     {
         GameObject camera = new GameObject("Main Camera");
@@ -211,6 +220,23 @@ public static partial class Host
             col.size = new Vector3(side, 60, side);
             col.center = new Vector3(0, 20, 0);
         }
+
+        // The editor's waypoint markers "T0SB_000".. (the race screen's gstr_WPHead), 0.2 under each
+        // waypoint, facing along the road, their right across it from the left edge to the right one;
+        // the road's edges on that line at the waypoint file's widths, for the export's rays to meet.
+        for (int i = 0; i < wps.Count; i++)
+        {
+            Vector3 across = (wps[i].v3Right_Dir * wps[i].fRight_Width - wps[i].v3Left_Dir * wps[i].fLeft_Width).normalized;
+            GameObject marker = new GameObject("T0SB_" + i.ToString("000"));
+            marker.transform.position = wps[i].v3Centre - new Vector3(0, 0.2f, 0);
+            marker.transform.rotation = Quaternion.LookRotation(Vector3.Cross(across, Vector3.up));
+            RoadEdge(wps[i].v3Centre + across * wps[i].fRight_Width);
+            RoadEdge(wps[i].v3Centre - across * wps[i].fLeft_Width);
+        }
+
+        GameObject fan = new GameObject("Fan");
+        fan.AddComponent<Renderer>();
+        fan.AddComponent<Fan_Rot>();
 
         // The grid: two columns, rows 8 apart, behind waypoint 0 and facing waypoint 1.
         if (wps.Count >= 2)

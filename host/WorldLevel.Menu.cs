@@ -2,7 +2,7 @@ using UnityEngine;
 
 // Level 1's menu part, as the scene held it: the world GUI with MainCoreUI, one showroom car per row of
 // xml/tlb_cars tagged S[78]+index (with carSkin, Shoot_Missile and Shoot_Gun parts), the lights, the
-// music source and the two other GUI screens.
+// music source and the online screen.
 public static partial class Host
 {
     static partial void BuildWorldMenu(GameObject root)
@@ -10,8 +10,13 @@ public static partial class Host
         GameObject gui = new GameObject("iGUI_World");
         iGUICode_World world = gui.AddComponent<iGUICode_World>();
         gui.AddComponent<MainCoreUI>();
-        // The new-version notice is hidden until a game init reports a newer version.
-        world.label57.setEnabled(false);
+        Tree(typeof(iGUICode_World), WorldTree);
+        // Hidden until their moment comes: the new-version notice (a game init reports a newer version),
+        // the settings' "Race!" (the track's start checked the lock), the store notice (billing not
+        // ready) and the car detail's panels (the detail opens).
+        foreach (iGUI.iGUIElement e in new iGUI.iGUIElement[] { world.label57, world.button29, world.label125,
+            world.container32, world.container33, world.container35, world.container36 })
+            e.setEnabled(false);
         // The item shop's quantity minus and plus, which the menu hit-tests with touches.
         world.image93.rect = new Rect(10, 10, 20, 20);
         world.image94.rect = new Rect(40, 10, 20, 20);
@@ -36,12 +41,13 @@ public static partial class Host
         light.tag = "Light";
         light.AddComponent<Light>().enabled = false;
 
-        new GameObject("iGUI_ggs").AddComponent<iGUICode_ggs>();
-        // The lobby screen is hidden until the menu hands over to multiplayer (Go2MultiMode).
+        // The online screen (iGUICode_pelsalia, an iGUICode_ggs); its room list and room start hidden.
         new GameObject("iGUI_pelsalia").AddComponent<iGUICode_pelsalia>();
-        iGUICode_pelsalia.root2.setEnabled(false);
         iGUICode_pelsalia.container1.setEnabled(false);
         iGUICode_pelsalia.container3.setEnabled(false);
+        Tree(typeof(iGUICode_pelsalia), "root2: container1 container3 button3",
+            "container1: label1 textfield1 button1 button2",
+            "container3: label2 label3 textfield2 button4 button5 button6 button7");
     }
 
     static void AddPart<T>(GameObject car, string name) where T : Component

@@ -509,8 +509,9 @@ public class CarAI_CKIT : MonoBehaviour
 
 		gcomp_JCtrl.motorInput = fMotor;
 
-		// Online (mode 25) the other players' copies of this car follow what it sends, every third frame.
-		if (g_bPlayerControl && g_nGameMode == 25 && g_nRunStage == 1)
+		// In multiplayer (modes 15, 20, 25) the other players' copies of this car follow what it sends,
+		// every third frame.
+		if (g_bPlayerControl && g_nGameMode >= 15 && g_nRunStage == 1)
 		{
 			g_nSendCount++;
 			if (g_nSendCount >= 3)

@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // The room layer of multiplayer (modes 15, 20 and 25): the room's seats and chat lines, and the room
-// messages each player sends. In mode 25 messages go through PhotonWork (Photon); modes 15 and 20
-// have no transport, so their messages reach no one (a trap is still built locally).
+// messages each player sends, through PhotonWork. Mode 25 is Photon online; modes 15 and 20 run over
+// a local link (Bluetooth, Wi-Fi), a device these machines lack: its stand-in is the same in-process
+// loopback server that stands in for Photon, so the three modes run the same way.
 public static class NetCoreWork
 {
 	// One seat of the room; the index in g_lis_RoomMemeber is the seat number.
@@ -218,10 +219,16 @@ public static class NetCoreWork
 		Send(0, "100", string.Empty, string.Empty, string.Empty);
 	}
 
+	// Modes 15, 20 and 25 have a link to the room.
+	static bool Linked
+	{
+		get { return XML_DB.g_GV_GameMode == 15 || XML_DB.g_GV_GameMode == 20 || XML_DB.g_GV_GameMode == 25; }
+	}
+
 	// A room message: gate 0 to everyone (me too), any other gate to the others.
 	public static void Send(int nGate, string sA, string sB, string sC, string sD)
 	{
-		if (XML_DB.g_GV_GameMode == 25)
+		if (Linked)
 		{
 			PhotonWork.Send(nGate, sA, sB, sC, sD);
 		}
@@ -230,7 +237,7 @@ public static class NetCoreWork
 	// A trap for every player, me too.
 	public static void Send2O_Traps(int nType, Vector3 v3Pos, Quaternion quaRot)
 	{
-		if (XML_DB.g_GV_GameMode == 25)
+		if (Linked)
 		{
 			PhotonWork.Send2O_Traps(nType, v3Pos, quaRot);
 		}
@@ -245,7 +252,7 @@ public static class NetCoreWork
 	// My weapon shot, replayed on my car by the others.
 	public static void Send2O_WeaponShot(int nType, Vector3 v3Pos, Quaternion quaRot, int nP0, int nP1, int nP2)
 	{
-		if (XML_DB.g_GV_GameMode == 25)
+		if (Linked)
 		{
 			PhotonWork.Send2O_WeaponShot(nType, v3Pos, quaRot, nP0, nP1, nP2);
 		}

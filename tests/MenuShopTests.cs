@@ -25,6 +25,17 @@ public class MenuShopTests
         return m.Groups[1].Value.Replace("~", "\n");
     }
 
+    // The sound setting: a menu click sounds (the host prints `sound NAME`) only while it is on.
+    [Fact]
+    public void SoundSetting_MenuClicksSoundOnlyWhileOn()
+    {
+        MainMenu();
+        Assert.Contains("sound ui_click", Printed(() => Click("image295")));
+        Assert.DoesNotContain("sound", Printed(() => Click("button22")));
+        Assert.DoesNotContain("sound", Printed(() => Click("button23")));
+        Assert.Contains("sound ui_click", Printed(() => Click("button22")));
+    }
+
     [Fact]
     public void Settings_EachButtonCyclesItsValue_ShowsAndSavesIt()
     {
@@ -74,9 +85,8 @@ public class MenuShopTests
             Assert.Equal(Text("button57", 0), World.button57.label.text);
             Assert.Equal(Text("DDL_T_1", 17), World.dropDownList1.options[17].text);
         }
-        iGUICode_ggs.g_bReq_LangUpdate = false;
         Click("button61");
-        Assert.True(iGUICode_ggs.g_bReq_LangUpdate);
+        Assert.Equal("Erstellen", GameObject.Find("iGUI_pelsalia").GetComponent<iGUICode_pelsalia>().button1.label.text);
         Assert.Equal("4", World.g_str_Menu_Cur);
         Assert.True(World.container7.enabled);
         Assert.False(World.container25.enabled);
@@ -167,7 +177,7 @@ public class MenuShopTests
         Click("button4");
         Click("button34");
         Assert.False(World.container21.enabled);
-        Click("button35");
+        Assert.StartsWith("click did not reach button35", Host.Click("button35"));
         Assert.Empty(cdo_iap_work.Purchases);
     }
 

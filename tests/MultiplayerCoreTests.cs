@@ -11,7 +11,7 @@ public class MultiplayerCoreTests
     static void Boot()
     {
         TestBoot.Boot();
-        Host.Execute("level 1");
+        TestBoot.Load(1);
         XML_DB.g_GV_GameMode = 25;
         NetCoreWork.Reset();
     }
@@ -257,17 +257,9 @@ public class MultiplayerCoreTests
     }
 
     [Fact]
-    public void Mode15_TrapBuiltFromLocalNetFields_MessagesReachNoOne_TakenRoomNameFails()
+    public void CreateRoom_TakenName_Fails_NoSeat()
     {
         Boot();
-        XML_DB.g_GV_GameMode = 15;
-        NetCoreWork.Send2O_Traps(1, Vector3.one, Quaternion.identity);
-        NetCoreWork.Send(0, "000", "", "Ann", "hi");
-        Assert.Equal(1, CreateTraps.g_Net_nCreateType);
-        Assert.Equal(Vector3.one, CreateTraps.g_Net_v3_Pos);
-        Assert.Equal(string.Empty, NetCoreWork.g_lis_ChatMsg[0].strMsg);
-
-        XML_DB.g_GV_GameMode = 25;
         PhotonLoopback.AddPeer("Bob").CreateRoom("Bob's room");
         PhotonCore.Init();
         Host.Frames(1);

@@ -11,13 +11,10 @@ public class OnlineTests
 {
     const string BobEquip = "2_1_3_0_0_0_0_0_1_1_0_0_0_0_0_1_1";
 
-    // The world menu past its start steps (language picked), its multiplayer buttons ("7") shown.
+    // The main menu of a second run, its multiplayer buttons ("7") shown.
     static void Menu()
     {
-        TestBoot.Boot();
-        Host.Frames(200);
-        Host.Click("button61");
-        Host.Frames(1);
+        MainMenu();
         Assert.Equal("", Host.Click("button144"));
         Host.Frames(1);
     }

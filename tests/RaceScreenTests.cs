@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using iGUI;
 using UnityEngine;
@@ -13,7 +14,7 @@ public class RaceScreenTests
     // The world menu (level 1) past its start steps: the game data loaded, the first save made.
     static void Data()
     {
-        Host.Execute("level 1");
+        TestBoot.Load(1);
         Host.Frames(30);
     }
 
@@ -33,7 +34,7 @@ public class RaceScreenTests
         XML_DB.g_GV_GameMode = mode;
         XML_DB.g_nTrackSel = track;
         if (before != null) before();
-        Host.Execute("level " + XML_DB.g_lis_Scene[track].strLoadScene);
+        TestBoot.Load(XML_DB.g_lis_Scene[track].strLoadScene);
         Host.Frames(1);
         return iGUICode_Scence0.getInstance();
     }
@@ -142,9 +143,9 @@ public class RaceScreenTests
         Race(1, 0);
         Go();
         float lane = Player().g_f_AutoSlip_DrivingRange;
-        Input.SetKey(KeyCode.LeftArrow, true);
+        Host.Execute("key down LeftArrow");
         Host.Frames(15);
-        Input.SetKey(KeyCode.LeftArrow, false);
+        Host.Execute("key up LeftArrow");
         Assert.True(Player().g_f_AutoSlip_DrivingRange < lane - 0.5f, "left arrow");
 
         lane = Player().g_f_AutoSlip_DrivingRange;
@@ -344,6 +345,7 @@ public class RaceScreenTests
         XML_DB.g_b_Hide_Game_IAP = false;
         int bought = cdo_iap_work.Purchases.Count;
         int mines = Player().g_nItem_Mine;
+        Host.Execute("click image5");
         Host.Execute("down button29");
         Host.Execute("click image38");
         Host.Frames(20);
@@ -368,12 +370,12 @@ public class RaceScreenTests
         Assert.Equal(1, Player().g_PlayerControlType);
         Host.Execute("click image29");
         Assert.Equal(0, Player().g_n_AnitSlipOut);
+
+        Host.Execute("click image5");
         Host.Execute("click button20");
         Assert.Equal(1.25f, Player().g_f_Sensitive);
         Host.Execute("click button22");
         Assert.Equal(1, Player().g_nSet_Accelero_Axis_Swap);
-
-        Host.Execute("click image5");
         Host.Execute("click image3");
         Host.Execute("click image37");
         Assert.Equal(11, XML_DB.g_nSet_View);
@@ -491,5 +493,35 @@ public class RaceScreenTests
         Assert.Empty(Engine.Errors);
         NewRun();
         Assert.Equal(played - 1, XML_DB.g_n_Online_Total);
+    }
+
+    // The developer's waypoint export writes the markers' waypoints and road edges over the track's
+    // file; the track then loads the same waypoints from it.
+    [Fact]
+    public void WaypointExport_WritesTheTracksWaypoints_TheTrackLoadsThemAgain()
+    {
+        Race(1, 0);
+        var before = gDat_Battle.lis_WayPoint.Select(w => (w.v3Centre, w.fLeft_Width, w.fRight_Width)).ToList();
+        string file = Application.dataPath + "/Resources/xml/WP_Race_01.XML";
+        try
+        {
+            Assert.Equal("", Host.Click("button7"));
+            Assert.Equal(before.Count, File.ReadAllText(file).Split("<WAYPOINT ").Length - 1);
+            TestBoot.Load("Race_01");
+            Host.Frames(5);
+            Assert.Equal(before.Count, gDat_Battle.lis_WayPoint.Count);
+            for (int i = 0; i < before.Count; i++)
+            {
+                gDat_Battle.clsWayPoint w = gDat_Battle.lis_WayPoint[i];
+                Assert.True(Vector3.Distance(before[i].v3Centre, w.v3Centre) < 0.01f);
+                Assert.True(Math.Abs(before[i].fLeft_Width - w.fLeft_Width) < 0.02f);
+                Assert.True(Math.Abs(before[i].fRight_Width - w.fRight_Width) < 0.02f);
+            }
+            Assert.Empty(Engine.Errors);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
     }
 }

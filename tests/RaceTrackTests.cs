@@ -15,7 +15,7 @@ public class RaceTrackTests
         TestBoot.Boot();
         UnityEngine.Random.seed = 4;
         XML_DB.g_GV_GameMode = mode;
-        Host.Execute("level Race_01");
+        TestBoot.Load("Race_01");
         Host.Frames(1);
         Assert.True(gDat_Battle.g_bLoad_Done);
         Assert.True(XML_DB.g_bLoad_Done);
@@ -121,7 +121,10 @@ public class RaceTrackTests
     public void OnlineTraps_NonePendingAtStart_BuiltOnlyFromTheNetFields()
     {
         LoadRace(15);
-        Host.Frames(3);
+        PhotonCore.Init();
+        Host.Frames(1);
+        PhotonCore.CreateRoom("Ann's room");
+        Host.Frames(2);
         Assert.Empty(GameObject.FindGameObjectsWithTag("Trap"));
         Assert.Empty(gDat_Battle.g_lis_gameobj);
 
@@ -241,6 +244,33 @@ public class RaceTrackTests
         Assert.False(carMine);
         Assert.True(car.g_nLife < 500);
         Assert.True(Engine.Behaviours().OfType<Hit000>().Last().audio.isPlaying);
+        Assert.Empty(Engine.Errors);
+    }
+
+    // The level's fan turns about x at 50 a second keeping its y and z; a gun's shot shows the car's
+    // flame spark for two updates.
+    [Fact]
+    public void Level_FanTurnsAboutX_At50PerSecond_GunShotShowsFlameSparkForTwoUpdates()
+    {
+        LoadRace(1);
+        GameObject fan = GameObject.Find("Fan");
+        fan.transform.rotation = Quaternion.Euler(0, 30, 20);
+        Host.Frames(1);
+        float x0 = fan.transform.eulerAngles.x;
+        Host.Frames(5);
+        Assert.Equal(x0 + 5 * 50 * Time.deltaTime, fan.transform.eulerAngles.x, 2);
+        Assert.Equal(0f, fan.transform.eulerAngles.y, 2);
+
+        CarAI_CKIT car = Car(7, WPs.Count / 2, true);
+        Renderer spark = car.GetComponentInChildren<FlameSpark>().renderer;
+        Host.Frames(1);
+        car.g_nItem_Gun = 1;
+        car.Car_Touch_Ctrl(2);
+        Assert.True(spark.enabled);
+        Host.Frames(2);
+        Assert.True(spark.enabled);
+        Host.Frames(1);
+        Assert.False(spark.enabled);
         Assert.Empty(Engine.Errors);
     }
 }

@@ -39,8 +39,24 @@ public static class TestBoot
     {
         Boot();
         Engine.RegisterScene(-1, "TestLevel", build);
-        Host.Execute("level TestLevel");
+        TestBoot.Load("TestLevel");
     }
+
+    // What the program prints while a runs (the engine's lines, as the host shows them).
+    public static string Printed(Action a)
+    {
+        StringWriter w = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(w);
+        Engine.Quiet = false;
+        try { a(); }
+        finally { Console.SetOut(console); Engine.Quiet = true; }
+        return w.ToString();
+    }
+
+    // Loads a level as the game's code does, then runs its first frame.
+    public static void Load(int level) { Application.LoadLevel(level); Host.Frames(1); }
+    public static void Load(string scene) { Application.LoadLevel(scene); Host.Frames(1); }
 
     public static iGUICode_World World { get { return iGUICode_World.getInstance(); } }
 

@@ -210,7 +210,7 @@ public class TrackSelectTests
         XML_DB.g_n_tmp_Acc_Score_Battle_New = score;
         XML_DB.g_n_WordGUIStatus = 1;
         XML_DB.Q_DataSave();
-        Host.Execute("level 1");
+        TestBoot.Load(1);
         Host.Frames(200);
 
         iGUIContainer container = Field<iGUIContainer>(screen);

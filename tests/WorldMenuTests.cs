@@ -61,14 +61,15 @@ public class WorldMenuTests
     [InlineData("button144", "7", "container6", "button11")]
     [InlineData("image295", "4", "container7", "image328")]
     [InlineData("image296", "5", "container20", "button42")]
-    [InlineData("button153", "12", "container3", "button19")]
-    [InlineData("button154", "13", "container5", "button21")]
+    [InlineData("button153", "12", "container3", "button19", "image294")]
+    [InlineData("button154", "13", "container5", "button21", "image294")]
     [InlineData("button8", "16", "container21", "button40")]
     [InlineData("image293", "2", "container26", "button64")]
-    public void MainMenuButton_OpensItsScreen_AndBackReturns(string open, string state, string screen, string back)
+    public void MainMenuButton_OpensItsScreen_AndBackReturns(string open, string state, string screen, string back, string slideOut = null)
     {
         MainMenu();
         iGUIContainer container = Field<iGUIContainer>(screen);
+        if (slideOut != null) Click(slideOut);
 
         Click(open);
         Assert.Equal(state, World.g_str_Menu_Cur);
@@ -80,10 +81,32 @@ public class WorldMenuTests
         Assert.Empty(Engine.Errors);
     }
 
+    // A click reaches only what its screens show: not the menu under the upgrade dialog, not the
+    // hidden track screen's start from the garage, no "Race!" in the settings.
+    [Fact]
+    public void Clicks_ReachOnlyWhatTheScreensShow()
+    {
+        MainMenu(() => XML_DB.g_str_Version_Status = "upgrade");
+        Assert.True(World.container24.enabled);
+        Assert.Equal("click did not reach button145: container2 passive", Host.Click("button145"));
+
+        MainMenu();
+        Click("button5");
+        Click("image143");
+        Assert.Equal("click did not reach button16: container11 hidden", Host.Click("button16"));
+        Host.Click("image142");
+        Click("button30");
+        Click("image295");
+        Assert.Equal("click did not reach button29: disabled", Host.Click("button29"));
+        Assert.DoesNotContain("button29", Host.Show());
+        Assert.Contains("button22: ", Host.Show());
+    }
+
     [Fact]
     public void Help_TipsButtonTogglesPages()
     {
         MainMenu();
+        Click("image294");
         Click("button153");
         Click("button20");
         Assert.True(World.container23.enabled);
@@ -114,7 +137,8 @@ public class WorldMenuTests
     {
         MainMenu();
         Assert.False(Engine.QuitRequested);
-        Host.Click("image74");
+        Click("image293");
+        Host.Click("button63");
         Assert.True(Engine.QuitRequested);
     }
 

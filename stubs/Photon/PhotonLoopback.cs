@@ -141,6 +141,21 @@ public static class PhotonLoopback
         return true;
     }
 
+    internal static bool LocalLeaveRoom()
+    {
+        if (localRoom == null)
+        {
+            Debug.LogError("LeaveRoom failed: not in a room");
+            return false;
+        }
+        localRoom.players.Remove(localPlayer);
+        if (localRoom.players.Count == 0) rooms.Remove(localRoom);
+        localRoom = null;
+        localPlayer.ID = -1;
+        Arrive(() => Engine.SendMessageToAll("OnLeftRoom"));
+        return true;
+    }
+
     // An RPC of this client reaches every peer in its room.
     internal static void SendToPeers(string method, object[] args)
     {

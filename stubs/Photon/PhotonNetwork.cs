@@ -69,6 +69,12 @@ public static class PhotonNetwork
     {
         return PhotonLoopback.LocalJoinRoom(roomName);
     }
+
+    // Out of the room, back in the lobby: OnLeftRoom on the next frame.
+    public static bool LeaveRoom()
+    {
+        return PhotonLoopback.LocalLeaveRoom();
+    }
 }
 
 public class PhotonView : Photon.MonoBehaviour

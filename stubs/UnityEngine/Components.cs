@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): renderer, material, rigidbody, colliders, light, audio,
-// camera, textures and text assets. No rendering or sound: they only keep their values.
+// camera, textures and text assets. No rendering or sound: they keep their values, and an audio source
+// prints a line when it starts or stops.
 namespace UnityEngine
 {
 	public class Material : Object
@@ -88,8 +89,21 @@ namespace UnityEngine
 		bool playing;
 
 		public bool isPlaying { get { return playing; } }
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
+
+		// A source of the running scene says when it starts or stops: `sound NAME` / `sound NAME stop`.
+		public void Play()
+		{
+			playing = true;
+			if (gameObject.InScene) Engine.Print("sound " + Name);
+		}
+
+		public void Stop()
+		{
+			if (playing && gameObject.InScene) Engine.Print("sound " + Name + " stop");
+			playing = false;
+		}
+
+		string Name { get { return clip != null ? clip.name : gameObject.name; } }
 	}
 
 	public class Camera : Behaviour

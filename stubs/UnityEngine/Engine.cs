@@ -601,7 +601,8 @@ namespace UnityEngine
 				foreach (Component c in g.components)
 				{
 					Collider col = c as Collider;
-					if ((object)col == null || col is WheelCollider) continue;
+					// Triggers are passed over, as with the physics setting queriesHitTriggers off.
+					if ((object)col == null || col is WheelCollider || col.isTrigger) continue;
 					Vector3 min, max;
 					Box(col, out min, out max);
 					float dist;
