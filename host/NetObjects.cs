@@ -19,7 +19,8 @@ public static partial class Host
         work.AddComponent<PhotonWork>();
     }
 
-    static readonly Dictionary<string, LoopbackPeer> peers = new Dictionary<string, LoopbackPeer>();
+    // The peers made with `peer add`, by name.
+    public static readonly Dictionary<string, LoopbackPeer> peers = new Dictionary<string, LoopbackPeer>();
     // How many of each peer's received messages are printed.
     static readonly Dictionary<LoopbackPeer, int> printed = new Dictionary<LoopbackPeer, int>();
 

@@ -43,6 +43,7 @@ public partial class iGUICode_pelsalia : iGUICode_ggs
 		{
 			g_bReq_LangUpdate = false;
 			Lang_Update();
+			NetCoreWork.g_b_ReqUpdate = true;
 		}
 		if (!root2.enabled) return;
 
@@ -93,7 +94,6 @@ public partial class iGUICode_pelsalia : iGUICode_ggs
 		{
 			b.label.text = world.XML_Get_ITEM_Text("ggs_" + b.variableName, 0);
 		}
-		NetCoreWork.g_b_ReqUpdate = true;
 	}
 
 	string Car_Name(int nCar)
@@ -111,6 +111,7 @@ public partial class iGUICode_pelsalia : iGUICode_ggs
 	/// </summary>
 	void Room_Update()
 	{
+		Lang_Update();
 		iGUICode_World world = iGUICode_World.getInstance();
 		string str = string.Empty;
 		bool bAllReady = true;

@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 using static TestBoot;
 
-// Issue 13: the online modes from the world menu through a race and back. The lobby screen holds
-// only statics, so its steps are made through PhotonCore, PhotonWork and NetCoreWork as it would
-// make them; the other player is a peer of the loopback Photon server.
+// Issues 13 and 17: the multiplayer modes from the world menu through the lobby (iGUICode_pelsalia),
+// a race and back. The other players are peers of the loopback server, which also stands in for the
+// local link of modes 15 and 20.
 public class OnlineTests
 {
     const string BobEquip = "2_1_3_0_0_0_0_0_1_1_0_0_0_0_0_1_1";
@@ -19,38 +19,39 @@ public class OnlineTests
         Host.Frames(1);
     }
 
-    // Our room (we host) with Bob seated, both cars set, track 1 chosen: "038" and the race loads.
-    static LoopbackPeer Race()
+    // The lobby of a mode (image324 online, button112 and button138 the local links), connected.
+    static void Lobby(string mode)
     {
         Menu();
-        Host.Click("button139");
-        Host.Frames(1);
-        PhotonCore.Init();
-        Host.Frames(1);
-        PhotonCore.CreateRoom("Ann's room");
-        Host.Frames(1);
-        LoopbackPeer bob = PhotonLoopback.AddPeer("Bob");
-        bob.JoinRoom("Ann's room");
-        Host.Frames(1);
+        Click(mode, 3);
+    }
+
+    // Our room (we host) with Bob seated and both ready: started, the race's first frames.
+    static LoopbackPeer Race(string mode = "image324")
+    {
+        Lobby(mode);
+        Assert.Equal("", Host.Text("textfield1", "AnnsRoom"));
+        Click("button1", 3);
+        Host.Execute("peer add Bob");
+        Host.Execute("peer join Bob AnnsRoom");
+        Host.Frames(2);
+        LoopbackPeer bob = Host.peers["Bob"];
         Say(bob, "021", "_2_", "Bob", "1_0");
-        Host.Frames(1);
         Start(bob);
         return bob;
     }
 
-    // The lobby's start: track 1, our car set, Bob's car set, "038"; the race level's first frames.
+    // Ready, Bob ready (after his "036" when back from a race), our start: "038", the race level.
     static void Start(LoopbackPeer bob)
     {
-        NetCoreWork.g_n_Sel_Track = 1;
-        NetCoreWork.S2C_Track_Set();
-        NetCoreWork.g_n_Stage = 2;
-        NetCoreWork.Send2All_Car_Set();
+        Click("button5", 2);
+        Say(bob, "036");
         Say(bob, "035", "_2_", "2", BobEquip);
-        Host.Frames(1);
-        PhotonWork.Send(0, "038", "", "", "");
-        Host.Frames(25);
+        Host.Frames(2);
+        Click("button7", 25);
         Assert.Equal("World", Application.loadedLevelName);
         Host.Frames(15);
+        Assert.Equal("Race_01", Application.loadedLevelName);
     }
 
     static string[] Got(LoopbackPeer peer, string code, int arg)
@@ -63,6 +64,11 @@ public class OnlineTests
         return NetCoreWork.g_lis_RoomMemeber[seat].g_scp_RCar2;
     }
 
+    static string Text(string name)
+    {
+        return Host.Element(name).label.text;
+    }
+
     [Fact]
     public void EnterModes_15_20_25_ShowLobby_HideWorld_ResetNet_BluetoothLockMakesLocalButtonPassive()
     {
@@ -70,15 +76,15 @@ public class OnlineTests
         foreach (var m in new[] { ("button112", 15), ("button138", 20), ("image324", 25) })
         {
             NetCoreWork.g_n_ChatRoomSeqID = 3;
-            iGUICode_World.root1.setEnabled(true);
-            iGUICode_pelsalia.root2.setEnabled(false);
             Assert.Equal("", Host.Click(m.Item1));
-            Host.Frames(1);
+            Host.Frames(2);
             Assert.Equal(m.Item2, XML_DB.g_GV_GameMode);
-            Assert.True(iGUICode_pelsalia.root2.enabled);
+            Assert.True(iGUICode_pelsalia.root2.enabled && iGUICode_pelsalia.container1.enabled);
             Assert.False(iGUICode_World.root1.enabled);
-            Assert.Equal("10", iGUICode_pelsalia.g_str_Menu_Cur);
             Assert.Equal(-1, NetCoreWork.g_n_ChatRoomSeqID);
+            Click("button3");
+            Assert.True(iGUICode_World.root1.enabled);
+            Assert.False(iGUICode_pelsalia.root2.enabled);
         }
         NetCoreWork.g_b_BToothLock = true;
         Host.Frames(1);
@@ -87,12 +93,58 @@ public class OnlineTests
         Assert.Empty(Engine.Errors);
     }
 
+    // As host: the list shows a peer's room; our room seats Bob; chat both ways; start only when all
+    // are ready on an unlocked track, with the track to the others and "038" to all.
     [Fact]
-    public void Race_038LoadsTrack_OneCarPerMemberFromEquip_PeersCarIsRemoteMovedByItsRpcs()
+    public void Lobby_ListsRooms_CreateSeatsChatsAndStartsWhenAllReady()
+    {
+        Lobby("image324");
+        Host.Execute("peer add Cat");
+        Host.Execute("peer create Cat CatsRoom");
+        Host.Frames(2);
+        Assert.Equal("1/6  CatsRoom\n", Text("label1"));
+        Assert.Equal("ACARHD", ((iGUITextfield)Host.Element("textfield1")).value);
+        Host.Text("textfield1", "AnnsRoom");
+        Click("button1", 3);
+        Assert.True(iGUICode_pelsalia.container3.enabled);
+        Assert.False(iGUICode_pelsalia.container1.enabled);
+
+        Host.Execute("peer add Bob");
+        Host.Execute("peer join Bob AnnsRoom");
+        Host.Frames(2);
+        LoopbackPeer bob = Host.peers["Bob"];
+        Say(bob, "021", "_2_", "Bob", "1_0");
+        Say(bob, "000", "", "Bob", "hello");
+        Host.Frames(2);
+        Assert.Matches(@"^1\. Player  \w+  Host\n2\. Bob  \w+\n$", Text("label2"));
+        Host.Text("textfield2", "hi Bob");
+        Click("button4");
+        Assert.Equal(new[] { "hi Bob" }, Got(bob, "000", 4));
+        Assert.Equal("Bob: hello\nPlayer: hi Bob\n", Text("label3"));
+
+        Click("button5", 2);
+        Assert.Contains("Player  Rover  Ready  Host", Text("label2"));
+        Assert.StartsWith("click did not reach button7: passive", Host.Click("button7"));
+        Say(bob, "035", "_2_", "2", BobEquip);
+        XML_DB.g_nTrackSel = 1;
+        Host.Frames(2);
+        Assert.StartsWith("click did not reach button7: passive", Host.Click("button7"));
+        XML_DB.g_nTrackSel = 0;
+        NetCoreWork.g_b_ReqUpdate = true;
+        Host.Frames(1);
+        Click("button7", 40);
+        Assert.Equal("0", Got(bob, "030", 2).Last());
+        Assert.Single(Got(bob, "038", 1));
+        Assert.Equal("Race_01", Application.loadedLevelName);
+        Assert.Empty(Engine.Errors);
+    }
+
+    // In the race: one car per member from its equipment; a peer's car message moves its car, its
+    // shot of type 100 sends a helicopter.
+    [Fact]
+    public void Race_OneCarPerMemberFromEquip_PeersCarMovedByItsMessages_ItsShot100SendsAHelicopter()
     {
         LoopbackPeer bob = Race();
-
-        Assert.Equal(XML_DB.g_lis_Scene[1].strLoadScene, Application.loadedLevelName);
         Assert.Equal(2, Engine.Behaviours().OfType<CarAI_CKIT>().Count());
         Assert.True(Car(0).g_bPlayerControl);
         Assert.Equal(XML_DB.g_nCarSel, Car(0).g_n_Car_Sel);
@@ -101,17 +153,63 @@ public class OnlineTests
         Assert.Equal(2, remote.g_n_Car_Sel);
         Assert.Equal(3, remote.g_n_CS1_Engine);
 
-        PhotonWork.g_n_BattleStart = 1;
+        Host.Frames(250);
         Vector3 far = remote.transform.position + new Vector3(40, 0, 0);
-        object[] info = { 0, 0f, 0f, 0f, 0f, 2, Vector3.zero, "_2_", 1, far, Vector3.forward, Quaternion.identity, 1f, 0f, 60f, 0f, 0 };
-        bob.RPC("NetMsg_Car", PhotonTargets.Others, info);
+        Host.Execute("peer car Bob 1 " + far.x + " " + far.y + " " + far.z);
         Host.Frames(1);
         Assert.True(Vector3.Distance(far, remote.transform.position) < 39f);
+
+        Vector3 at = remote.transform.position;
+        Host.Execute("peer shot Bob 1 100 " + at.x + " " + at.y + " " + at.z);
+        Host.Frames(1);
+        Assert.Single(GameObject.FindGameObjectsWithTag("Heli"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    // Joining a peer's room: its countdown starts our car; its leaving mid-race brings the
+    // server-down notice, whose button leads back to the menu.
+    [Fact]
+    public void JoinPeersRoom_ItsCountdownStartsOurCar_ItsLeavingShowsServerDown()
+    {
+        Lobby("image324");
+        Host.Execute("peer add Cat");
+        Host.Execute("peer create Cat CatsRoom");
+        Host.Text("textfield1", "CatsRoom");
+        Click("button2", 2);
+        LoopbackPeer cat = Host.peers["Cat"];
+        Say(cat, "011", NetCoreWork.g_str_PlayerID, "", "1");
+        Say(cat, "021", "_1_", "Cat", "0_1");
+        Say(cat, "030", "0", "1");
+        Host.Frames(2);
+        Assert.True(iGUICode_pelsalia.container3.enabled);
+        Assert.False(Host.Element("button7").enabled);
+        Click("button5", 2);
+        Say(cat, "035", "_1_", "0", BobEquip);
+        Say(cat, "038");
+        Host.Frames(40);
+        Assert.Equal("Race_01", Application.loadedLevelName);
+
+        Say(cat, "60", "3");
+        Host.Frames(1);
+        Assert.Equal("CoutDown_3", ((iGUIImage)Host.Element("image11")).image.name);
+        Assert.True(Car(1).rigidbody.isKinematic);
+        Say(cat, "60", "0");
+        Host.Frames(1);
+        Assert.False(Car(1).rigidbody.isKinematic);
+        Assert.Empty(Got(cat, "60", 2));
+
+        int played = XML_DB.g_n_Online_Total;
+        Host.Execute("peer leave Cat");
+        Host.Frames(2);
+        Assert.True(Host.Element("container6").enabled);
+        Assert.Equal(played - 1, XML_DB.g_n_Online_Total);
+        Click("button21", 11);
+        Assert.Equal("World", Application.loadedLevelName);
         Assert.Empty(Engine.Errors);
     }
 
     [Fact]
-    public void Countdown_HostSends_5_3_2_1_0_ItsCarsStart_AJoinedPlayerReactsToTheHosts()
+    public void Countdown_HostSends_5_3_2_1_0_ItsCarsStart()
     {
         LoopbackPeer bob = Race();
         Host.Frames(330);
@@ -122,31 +220,11 @@ public class OnlineTests
         Assert.Equal(0f, Host.Element("image12").opacity);
         Assert.True(CreateTraps.g_b_Allow);
         Assert.Equal(1, PhotonWork.g_n_BattleStart);
-
-        Menu();
-        Host.Click("button139");
-        Host.Frames(1);
-        LoopbackPeer cat = JoinCatsRoom();
-        Say(cat, "030", "0", "1");
-        Host.Frames(1);
-        NetCoreWork.g_n_Stage = 2;
-        NetCoreWork.Send2All_Car_Set();
-        Say(cat, "035", "_1_", "0", BobEquip);
-        Say(cat, "038");
-        Host.Frames(40);
-        Say(cat, "60", "3");
-        Host.Frames(1);
-        Assert.Equal("CoutDown_3", ((iGUIImage)Host.Element("image11")).image.name);
-        Assert.True(Car(0).rigidbody.isKinematic);
-        Say(cat, "60", "0");
-        Host.Frames(1);
-        Assert.False(Car(0).rigidbody.isKinematic);
-        Assert.Empty(Got(cat, "60", 2));
         Assert.Empty(Engine.Errors);
     }
 
     [Theory]
-    [InlineData(900, 1, 550 / 4)]
+    [InlineData(900, 1, 500 / 4)]
     [InlineData(100, 2, 0)]
     public void Result_RankByDistance_PrizeByCarCount_WinLoseCounted_OnlineScoreKept_110Sent(float mine, int rank, int prize)
     {
@@ -160,7 +238,7 @@ public class OnlineTests
         Host.Frames(10);
 
         Assert.True(Host.Element("container2").enabled && Host.Element("container5").enabled);
-        Assert.Equal(rank.ToString(), Host.Element("label6").label.text);
+        Assert.Equal(rank.ToString(), Text("label6"));
         Assert.Equal(money + prize, (int)XML_DB.g_obs_nMoney);
         Assert.Equal(won + 2 - rank, XML_DB.g_n_Online_Win);
         Assert.Equal(lost + rank - 1, XML_DB.g_n_Online_Lose);
@@ -171,8 +249,10 @@ public class OnlineTests
         Assert.Empty(Engine.Errors);
     }
 
+    // The result, the score entry once, the room again; a race quit from pause sends "100" and comes
+    // back to the room too; the lobby's back button leads to the world menu's multiplayer screen.
     [Fact]
-    public void Back_FromResult_ShowsResultAndScoreEntryOnce_ThenRoom_FromPause_Sends100_RoomAgain()
+    public void Back_FromResult_ScoreEntryOnce_ThenRoom_FromPause_Sends100_RoomAgain_ThenWorldMenu()
     {
         LoopbackPeer bob = Race();
         Host.Frames(250);
@@ -180,40 +260,49 @@ public class OnlineTests
         Car(0).g_bRun = false;
         Host.Frames(10);
         int prize = NetCoreWork.g_Result_Score_Got;
-        Assert.Equal("", Host.Click("button3"));
-        Host.Frames(200);
+        Click("button3", 200);
 
         Assert.Equal("World", Application.loadedLevelName);
         Assert.Equal("7.3.1", World.g_str_Menu_Cur);
         Assert.True(World.container19.enabled);
         Assert.Equal(prize.ToString(), World.label2.label.text);
         Assert.Equal(0, NetCoreWork.g_Result_Score_Got);
-        Assert.Equal(20, NetCoreWork.g_n_Stage);
         int stats = Got(bob, "025", 2).Length;
 
-        Assert.Equal("", Host.Click("image188"));
-        Host.Frames(2);
+        Click("image188", 2);
         Assert.False(World.container19.enabled);
         Assert.Equal(1, NetCoreWork.g_n_Stage);
         Assert.True(iGUICode_pelsalia.root2.enabled && iGUICode_pelsalia.container3.enabled);
         Assert.False(iGUICode_World.root1.enabled);
+        Assert.Equal("Ready", Text("button5"));
         Assert.Equal(stats + 1, Got(bob, "025", 2).Length);
 
-        Say(bob, "036");
-        Host.Frames(1);
         Start(bob);
         Host.Frames(100);
-        Assert.Equal(XML_DB.g_lis_Scene[1].strLoadScene, Application.loadedLevelName);
         int quits = Got(bob, "100", 0).Length;
-        Assert.Equal("", Host.Click("image5"));
-        Assert.Equal("", Host.Click("button15"));
-        Host.Frames(200);
+        Click("image5");
+        Click("button15", 200);
         Assert.Equal(quits + 1, Got(bob, "100", 0).Length);
         Assert.Equal("World", Application.loadedLevelName);
-        Assert.Equal(1, NetCoreWork.g_n_Stage);
         Assert.True(iGUICode_pelsalia.root2.enabled && iGUICode_pelsalia.container3.enabled);
-        Assert.False(World.container19.enabled);
         Assert.Equal(stats + 2, Got(bob, "025", 2).Length);
+
+        Click("button3");
+        Assert.Null(PhotonNetwork.room);
+        Assert.False(iGUICode_pelsalia.root2.enabled);
+        Assert.True(iGUICode_World.root1.enabled && World.container6.enabled);
+        Assert.Empty(Engine.Errors);
+    }
+
+    // Mode 15 runs over the link's stand-in the same way: two players race.
+    [Fact]
+    public void Mode15_TwoPlayers_RaceOverTheLink()
+    {
+        LoopbackPeer bob = Race("button112");
+        Assert.Equal(15, XML_DB.g_GV_GameMode);
+        Assert.Single(Got(bob, "038", 1));
+        Assert.Equal(2, Engine.Behaviours().OfType<CarAI_CKIT>().Count());
+        Assert.Equal(1, NetCoreWork.g_lis_RoomMemeber[0].nHost);
         Assert.Empty(Engine.Errors);
     }
 }

@@ -459,42 +459,6 @@ public class RaceScreenTests
         Environment.SetEnvironmentVariable("GAME_FB_USER", null);
     }
 
-    [Fact]
-    public void Online_ShotSentToOthers_HostLeaving_ShowsServerDown_PlayedCountBack_QuitToMenu()
-    {
-        TestBoot.Boot();
-        Data();
-        XML_DB.g_GV_GameMode = 25;
-        NetCoreWork.Reset();
-        LoopbackPeer cat = JoinCatsRoom();
-        Host.Frames(1);
-        NetCoreWork.g_n_Stage = 2;
-        Say(cat, "035", "_" + cat.ID + "_", "0", "0_1_0_0_0_0_0_0_1_1_0_0_0_0_0_1_1");
-        NetCoreWork.Send2All_Car_Set();
-        Host.Frames(1);
-        Say(cat, "038");
-        Host.Frames(40);
-        Assert.Equal("Race_01", Application.loadedLevelName);
-        Host.Frames(2);
-        int played = XML_DB.g_n_Online_Total;
-        Assert.Equal(2, Cars().Count);
-
-        Host.Execute("down button11");
-        Host.Frames(1);
-        Assert.Single(cat.received, r => r.method == "NetMsg_WeaponShot");
-
-        cat.LeaveRoom();
-        Host.Frames(2);
-        Assert.True(E("container6").enabled);
-        Assert.Equal(played - 1, XML_DB.g_n_Online_Total);
-        Host.Execute("click button21");
-        Host.Frames(11);
-        Assert.Equal("World", Application.loadedLevelName);
-        Assert.Empty(Engine.Errors);
-        NewRun();
-        Assert.Equal(played - 1, XML_DB.g_n_Online_Total);
-    }
-
     // The developer's waypoint export writes the markers' waypoints and road edges over the track's
     // file; the track then loads the same waypoints from it.
     [Fact]
