@@ -34,14 +34,6 @@ public static class TestBoot
         Host.Boot();
     }
 
-    // Boots, then loads a level of the test's own objects (built by build) and runs its first frame.
-    public static void Level(Action build)
-    {
-        Boot();
-        Engine.RegisterScene(-1, "TestLevel", build);
-        TestBoot.Load("TestLevel");
-    }
-
     // What the program prints while a runs (the engine's lines, as the host shows them).
     public static string Printed(Action a)
     {
