@@ -13,9 +13,12 @@ public static partial class Host
         Tree(typeof(iGUICode_World), WorldTree);
         // Hidden until their moment comes: the new-version notice (a game init reports a newer version),
         // the settings' "Race!" (the track's start checked the lock), the store notice (billing not
-        // ready) and the car detail's panels (the detail opens).
+        // ready), the car detail's panels (the detail opens) and the track's buy controls and 1-16 notice
+        // (a locked track, or tracks 17 and up).
         foreach (iGUI.iGUIElement e in new iGUI.iGUIElement[] { world.label57, world.button29, world.label125,
-            world.container32, world.container33, world.container35, world.container36 })
+            world.container32, world.container33, world.container35, world.container36, world.label178,
+            world.image114, world.label123, world.button17, world.button18, world.button68, world.button69,
+            world.image313 })
             e.setEnabled(false);
         // The item shop's quantity minus and plus, which the menu hit-tests with touches.
         world.image93.rect = new Rect(10, 10, 20, 20);

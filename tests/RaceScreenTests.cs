@@ -278,7 +278,7 @@ public class RaceScreenTests
     }
 
     [Fact]
-    public void FireItems_EachUsesOneAndShowsCount_RearViewMissileFromTrack17_EmptyOpensShop()
+    public void FireItems_EachUsesOneAndShowsCount_IsHeard_RearViewMissileFromTrack17_EmptyOpensShop()
     {
         Race(1, 16, () =>
         {
@@ -290,12 +290,16 @@ public class RaceScreenTests
         Host.Execute("click image44");
 
         int bullets = Engine.Behaviours().OfType<bullet>().Count();
+        string sounds = "";
         foreach (string button in new[] { "button10", "button11", "button12", "button13", "button23", "button24", "button25", "button26", "button27", "button28" })
         {
             int count = int.Parse(Text(button));
-            Assert.Equal("", Host.Execute("down " + button));
+            sounds += Printed(() => Assert.Equal("", Host.Execute("down " + button)));
             Assert.Equal((count - 1).ToString(), Text(button));
         }
+        // The shots are heard as they appear.
+        Assert.Contains("sound Bullet(Clone)", sounds);
+        Assert.Contains("sound Missile(Clone)", sounds);
         Assert.Equal(2, Player().g_nItem_Gun_S);
         Assert.Equal(2, (int)XML_DB.g_nRec_Item_Gun_S);
         Assert.Equal(bullets + 2, Engine.Behaviours().OfType<bullet>().Count());

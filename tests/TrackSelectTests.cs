@@ -89,9 +89,12 @@ public class TrackSelectTests
     [Theory]
     [InlineData(2, "label29", "label31", "1000M")]
     [InlineData(3, "label35", "label36", ": 40")]
-    public void Browse_DistanceAndDuel_ShowBestAndTargets(int mode, string best, string target, string text)
+    public void Browse_DistanceAndDuel_OwnedTrackHasNoBuyControls_ShowBestAndTargets(int mode, string best, string target, string text)
     {
         TrackSelect(mode == 2 ? "button13" : "button14", 0);
+        // Track 1 is owned: no buy controls, no 1-16 notice.
+        Assert.False(World.label178.enabled || World.label123.enabled || World.button17.enabled
+            || World.button18.enabled || World.button68.enabled || World.button69.enabled);
         XML_DB.lis_SceneData[1].nScore2 = 777;
         XML_DB.lis_SceneData[1].nScore3 = 777;
         Assert.Equal("0", Field<iGUILabel>(best).label.text);

@@ -103,6 +103,12 @@ namespace UnityEngine
 			playing = false;
 		}
 
+		// A clone whose source plays enters the scene playing, as a source that plays on awake.
+		internal void Entered()
+		{
+			if (playing) Engine.Print("sound " + Name);
+		}
+
 		string Name { get { return clip != null ? clip.name : gameObject.name; } }
 	}
 

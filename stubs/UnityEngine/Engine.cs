@@ -316,7 +316,11 @@ namespace UnityEngine
 				if (kv.Key is Component && !(kv.Key is Transform)) CopyFields(kv.Key, kv.Value, map);
 			foreach (GameObject x in Tree(clone))
 				foreach (Component c in x.components.ToArray())
-					if (x.InScene) Awaken(c);
+				{
+					if (!x.InScene) continue;
+					Awaken(c);
+					if (c is AudioSource) ((AudioSource)c).Entered();
+				}
 			return (object)g != null ? clone : map[comp];
 		}
 
