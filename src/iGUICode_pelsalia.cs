@@ -34,7 +34,8 @@ public partial class iGUICode_pelsalia : iGUICode_ggs
 
 	void Update()
 	{
-		if (g_str_Menu_Cur != g_str_Menu_Pre)
+		// Entered again (the world menu reset the link) with the old room view on: Menu_OnOff too.
+		if (g_str_Menu_Cur != g_str_Menu_Pre || (root2.enabled && container3.enabled && NetCoreWork.g_n_Connect2Server == 0))
 		{
 			g_str_Menu_Pre = g_str_Menu_Cur;
 			Menu_OnOff();
@@ -67,8 +68,8 @@ public partial class iGUICode_pelsalia : iGUICode_ggs
 	}
 
 	/// <summary>
-	/// "10", from the world menu: the room view while still in a room (back from a race), else the
-	/// room list, connecting.
+	/// "10", from the world menu: the room view while still seated in a room, else the room list,
+	/// out of a room no longer seated in, connecting.
 	/// </summary>
 	void Menu_OnOff()
 	{
@@ -80,6 +81,7 @@ public partial class iGUICode_pelsalia : iGUICode_ggs
 		if (!bInRoom)
 		{
 			textfield1.value = g_str_OnlineRoom_Header;
+			if (PhotonNetwork.room != null) PhotonNetwork.LeaveRoom();
 			PhotonCore.Init();
 		}
 		NetCoreWork.g_b_ReqUpdate = true;

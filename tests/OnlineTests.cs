@@ -169,7 +169,7 @@ public class OnlineTests
     // Joining a peer's room: its countdown starts our car; its leaving mid-race brings the
     // server-down notice, whose button leads back to the menu.
     [Fact]
-    public void JoinPeersRoom_ItsCountdownStartsOurCar_ItsLeavingShowsServerDown()
+    public void JoinPeersRoom_ItsCountdownStartsOurCar_ItsLeavingShowsServerDown_EnteringAgainListsRooms()
     {
         Lobby("image324");
         Host.Execute("peer add Cat");
@@ -205,6 +205,16 @@ public class OnlineTests
         Assert.Equal(played - 1, XML_DB.g_n_Online_Total);
         Click("button21", 11);
         Assert.Equal("World", Application.loadedLevelName);
+
+        // Entering again: the room list, out of Cat's room, and a room of our own at once.
+        Host.Frames(200);
+        Click("button144", 1);
+        Click("image324", 3);
+        Assert.True(iGUICode_pelsalia.container1.enabled);
+        Assert.False(iGUICode_pelsalia.container3.enabled);
+        Host.Text("textfield1", "E");
+        Click("button1", 3);
+        Assert.EndsWith("Host\n", Text("label2"));
         Assert.Empty(Engine.Errors);
     }
 
