@@ -240,16 +240,14 @@ public class XML_DB : MonoBehaviour {
 				tmp.nColor		=	-1;// if == -1 then mean no choose
 
 				tmp.nL_Gears	=	0;
-				tmp.nL_Engine	=	i;
+				tmp.nL_Engine	=	0;
 				tmp.nL_Wheels	=	0;
-				// Engine levels start at the car's own index rather than 0, so car 3 begins with
-				// nL_Engine 3 and nB_Engine 3. DataReset later sets every car's engine back to 0.
 				tmp.nL_Brake	=	0;
 				tmp.nL_Turbo	=	0;
 				tmp.nL_Susp		=	0;
 				
 				tmp.nB_Gears	=	0;
-				tmp.nB_Engine	=	i;
+				tmp.nB_Engine	=	0;
 				tmp.nB_Wheels	=	0;
 				tmp.nB_Brake	=	0;
 				tmp.nB_Turbo	=	0;
@@ -542,6 +540,12 @@ public class XML_DB : MonoBehaviour {
 		g_nRec_Item_Speed		=	0;
 		g_nRec_Item_Missile_SRAM_G	=	0;
 		g_nRec_Item_Mine		=	0;
+		g_nRec_Item_Missile_SRAM_S	=	0;
+		g_nRec_Item_Missile_LRCM_G	=	0;
+		g_nRec_Item_Missile_LRCM_S	=	0;
+		g_nRec_Item_Missile_AMM_G	=	0;
+		g_nRec_Item_Missile_AMM_S	=	0;
+		g_nRec_Item_Gun_S		=	0;
 		g_obs_nMoney			=	0;
 		g_obs_Now_nFBShare		=	0;
 

@@ -49,7 +49,7 @@ public class GarageTests
         Assert.Equal(1, XML_DB.g_nCarSel);
         Assert.True(Shown(1) && !Shown(0));
         Assert.Equal("Badger", World.label47.label.text);
-        Assert.Contains("200 km/h", World.label41.label.text);
+        Assert.EndsWith(" 120", World.label41.label.text);
         Assert.True(World.image146.enabled && !World.button30.enabled);
 
         Assert.Equal("", Host.Value("intHorizontalSlider2", 4));
