@@ -804,10 +804,10 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 
 
         // Stage 9 ends the sequence. Stage 8 is reached from stage 4 directly, so stages 5 to 7
-        // are never used.
-        if (g_nBattleStart == 0 && g_nBattleStartCountDownStage < 9)
+        // are never used. Stage 8 runs after the start, so steering is held only before it.
+        if (g_nBattleStartCountDownStage < 9)
         {
-            g_nPlayerMoveDir = 0;
+            if (g_nBattleStart == 0) g_nPlayerMoveDir = 0;
 
             // Timeline of sends: 5 at 2–3 s, 3 at 4–5 s, 2 at 5–6 s, 1 at 6–7 s, 0 at 7–8 s, and 8
             // after 10 s. A send happens only inside its window and only if the stage before it

@@ -14,12 +14,13 @@ void CountDown()
 			return;	
 
 		// Stage moves 0 → 1 → 2 → 3 → 8 → 9; each step fires once, guarded by both the timer
-		// window and the current stage, so images and sounds are not repeated each frame.
-		if(g_nBattleStart==0 && g_nBattleStartCountDownStage<9)
+		// window and the current stage, so images and sounds are not repeated each frame. Stage 8
+		// runs after the start, so steering is held only before it.
+		if(g_nBattleStartCountDownStage<9)
 		{
 			g_b_OpenShow_Allow =true;
 			camfollow.g_b_RunAllow =true;
-			g_nPlayerMoveDir =0;
+			if(g_nBattleStart==0) g_nPlayerMoveDir =0;
 
 			g_fBattleStartCountDown+= Time.deltaTime;
 			// Cars are set kinetic and given RunStart(0) at 2 s; they are released with
@@ -108,13 +109,11 @@ void CountDown()
 void SpeedUP_Menu_Effect()
 	{
 		// The flashing effect runs only when the camera FOV is above 51 during the race; image13
-		// shows on counts divisible by 3 and image14 on counts of 3 mod 6.
+		// shows on counts divisible by 6 and image14 on counts of 3 mod 6.
 		if( camfollow.CamFOV>51 && g_nBattleStart==1)
 		{
 			g_nGlobalRunCount++;
-			// Because every third count is already taken by the first test, the 3 mod 6 branch is
-			// never reached, so image14 is never turned on here.
-			if(g_nGlobalRunCount%3==0)
+			if(g_nGlobalRunCount%6==0)
 			{		
 					image13.setEnabled(true);	
 					image14.setEnabled(false);

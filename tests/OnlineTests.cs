@@ -219,15 +219,15 @@ public class OnlineTests
     }
 
     [Fact]
-    public void Countdown_HostSends_5_3_2_1_0_ItsCarsStart()
+    public void Countdown_HostSends_5_3_2_1_0_8_ItsCarsStart()
     {
         LoopbackPeer bob = Race();
         Host.Frames(330);
 
-        Assert.Equal(new[] { "5", "3", "2", "1", "0" }, Got(bob, "60", 2));
-        Assert.Equal(10, NetCoreWork.g_n_CountDown);
+        Assert.Equal(new[] { "5", "3", "2", "1", "0", "8" }, Got(bob, "60", 2));
+        Assert.Equal(18, NetCoreWork.g_n_CountDown);
         Assert.False(Car(0).rigidbody.isKinematic || Car(1).rigidbody.isKinematic);
-        Assert.Equal(0f, Host.Element("image12").opacity);
+        Assert.False(Host.Element("image12").enabled);
         Assert.True(CreateTraps.g_b_Allow);
         Assert.Equal(1, PhotonWork.g_n_BattleStart);
         Assert.Empty(Engine.Errors);

@@ -134,6 +134,8 @@ public class RaceScreenTests
         Assert.True(screen.bgmMusic.isPlaying);
         Host.Frames(15);
         Assert.True(Vector3.Distance(start, Player().transform.position) > 1);
+        Host.Frames(80);
+        Assert.False(E("image12").enabled);
         Assert.Empty(Engine.Errors);
     }
 
