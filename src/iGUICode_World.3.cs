@@ -768,9 +768,8 @@ public partial class iGUICode_World : MonoBehaviour
         g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
         label14.label.text = g_nBuy_Amount.ToString();
 
-        // The buy button is enabled only when the total is strictly below the balance; a total
-        // equal to the balance leaves it disabled.
-        if (g_nBuy_Amount < (int)XML_DB.g_obs_nMoney)
+        // The buy button is enabled only when the balance covers the total.
+        if (g_nBuy_Amount <= (int)XML_DB.g_obs_nMoney)
         {
             button54.setEnabled(true);
         }

@@ -209,6 +209,7 @@ private void sel_track_show_map(){
 				button16.passive=true;
 		} else {
 				button16.setEnabled(true);
+				button16.passive=false;
 		}
 		Update_Label_moeny_now ();
 }
@@ -454,6 +455,7 @@ private void Update_Rank_Input_UI(){
 		label71.setEnabled(false);
 		label53.setEnabled(false);
 		label54.setEnabled(false);
+		label51.setEnabled(false);
 		// Types 0, 15 and 25 use the score label set; every other type uses the before/after pair
 		// label53/label54.
 		if(g_n_Rank_Input_Type==0 || g_n_Rank_Input_Type==15 || g_n_Rank_Input_Type==25){
@@ -599,9 +601,8 @@ private void ShopDetail_ItemQty(){
 				label14.label.text=g_nBuy_Amount.ToString();
 				label13.label.text=g_nBuy_Qty.ToString();
 				
-				// Buying is allowed only when the total is strictly below the player's money, so
-				// an exact match is refused.
-				if (g_nBuy_Amount < (int)XML_DB.g_obs_nMoney){
+				// Buying is allowed only when the player's money covers the total.
+				if (g_nBuy_Amount <= (int)XML_DB.g_obs_nMoney){
 						button54.setEnabled(true);
 				}else{
 						button54.setEnabled(false);
@@ -615,7 +616,7 @@ private void ShopDetail_ItemQty(){
 				label14.label.text=g_nBuy_Amount.ToString();
 				label13.label.text=g_nBuy_Qty.ToString();
 
-				if (g_nBuy_Amount < (int)XML_DB.g_obs_nMoney){
+				if (g_nBuy_Amount <= (int)XML_DB.g_obs_nMoney){
 						button54.setEnabled(true);
 				}else{
 						button54.setEnabled(false);

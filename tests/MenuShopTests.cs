@@ -96,8 +96,8 @@ public class MenuShopTests
         Assert.Equal("Teilen", World.button57.label.text);
     }
 
-    // Shop item 3 (mines) with money equal to one pack's total. Quantity -/+ are touches on image93/image94 (one
-    // step per frame held, minimum 1). Buying takes the total from the money (slip 1).
+    // Shop item 3 (mines) with money equal to one pack's total: it can be bought, one more can't. Quantity -/+ are
+    // touches on image93/image94 (one step per frame held, minimum 1). Buying takes the total from the money (slip 1).
     [Fact]
     public void ItemShop_PackAndTotal_QuantityDownToOne_BuyTakesTotal_Saves()
     {
@@ -108,6 +108,10 @@ public class MenuShopTests
         Click("button53");
         Assert.Equal(qty.ToString(), World.label13.label.text);
         Assert.Contains("label14: " + qty * price, Host.Show());
+        Assert.True(World.button54.enabled);
+        Host.Down("image94");
+        Host.Frames(1);
+        Host.Up("image94");
         Assert.StartsWith("click did not reach button54", Host.Click("button54"));
 
         Host.Down("image93");
@@ -266,7 +270,7 @@ public class MenuShopTests
     public void DailyReward_AddsItemsInRange_SavesShowsCountdown()
     {
         TestBoot.Boot();
-        Host.Frames(200);
+        Host.Frames(290);
         int speed = XML_DB.g_nRec_Item_Speed, mine = XML_DB.g_nRec_Item_Mine;
         int missile = XML_DB.g_nRec_Item_Missile_SRAM_G, gun = XML_DB.g_nRec_Item_Gun_G;
         Click("button61");
