@@ -27,7 +27,7 @@ public class iGUICode_Welcome : MonoBehaviour
 		if(g_fOpacity<1.0f){
 			image1.opacity=g_fOpacity;
 		}
-		g_fOpacity-=0.5f;
+		g_fOpacity-=0.5f*Time.deltaTime;
 		if(g_fOpacity<0)
 		{
 			PreviewLabs.PlayerPrefs.SetInt("WordGUIStatus",555);

@@ -13,9 +13,11 @@ public class SplashTests
         iGUIImage image = (iGUIImage)Host.Element("image1");
         Assert.Equal(1f, image.opacity);
 
-        Host.Frames(10);
+        Host.Frames(45);
+        Assert.InRange(image.opacity, 0.1f, 0.9f);
+        Assert.Equal(0, Application.loadedLevel);
+        Host.Frames(50);
 
-        Assert.True(image.opacity < 1f);
         Assert.Equal(555, PreviewLabs.PlayerPrefs.GetInt("WordGUIStatus"));
         Assert.Equal(10, GlobalParam.g_nWorldGUIStage);
         Assert.Equal(1, Application.loadedLevel);

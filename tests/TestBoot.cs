@@ -65,7 +65,7 @@ public static class TestBoot
     public static void MainMenu(Action set = null)
     {
         Boot();
-        Host.Frames(200);
+        Host.Frames(290);
         XML_DB.g_nLastTime_DailyReward = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
         if (set != null) set();
         XML_DB.Q_DataSave();
@@ -76,7 +76,7 @@ public static class TestBoot
     public static void NewRunToMenu()
     {
         NewRun();
-        Host.Frames(200);
+        Host.Frames(290);
         Assert.Equal("1", World.g_str_Menu_Cur);
     }
 

@@ -37,7 +37,7 @@ public class WorldMenuTests
     public void FirstRun_OpensLanguagePicker_ClosingSavesChoice_AndGoesToMainMenu()
     {
         Boot();
-        Host.Frames(200);
+        Host.Frames(290);
 
         Assert.Equal("17", World.g_str_Menu_Cur);
         Assert.True(World.container25.enabled);
