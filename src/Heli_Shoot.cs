@@ -46,13 +46,14 @@ public class Heli_Shoot : MonoBehaviour
     }
 
     /// <summary>
-    /// Resets the frame count so the next frame fires. Step 3 (finished) is rewound to 0.
+    /// Resets the frame count so the next frame fires. Steps 2 and 3 (finishing, finished) are
+    /// rewound to 0.
     /// </summary>
     public void Fire_Start()
     {
         g_nRunCount = 0;
         g_bFire = true;
-        if( g_nStep == 3 )
+        if( g_nStep >= 2 )
         {
             g_nStep = 0;
         }
@@ -67,7 +68,7 @@ public class Heli_Shoot : MonoBehaviour
 		{
 			g_nRunCount = 0;
 			g_bFire = true;
-			if( g_nStep == 3 )
+			if( g_nStep >= 2 )
 			{
 				g_nStep = 0;
 			}

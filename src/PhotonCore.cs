@@ -82,7 +82,7 @@ public class PhotonCore : Photon.MonoBehaviour
 
     public static void Init()
     {
-        if (!PhotonNetwork.connected && g_n_PhotonInit == 0)  // connect if we are not connected to the server
+        if (!PhotonNetwork.connected && g_n_PhotonInit != 1)  // connect if we are not connected to the server
         {
             PhotonNetwork.ConnectUsingSettings(g_str_GameVersion);
             
@@ -136,6 +136,7 @@ public class PhotonCore : Photon.MonoBehaviour
     public void OnDisconnectedFromPhoton()
     {
         g_str_Msg0 = g_str_Msg0 + "OnDisconnectedFromPhoton\n";
+        g_n_PhotonInit = 0;
         
         print("OnDisconnectedFromPhoton");
     }

@@ -597,7 +597,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
         }
         else if (XML_DB.g_GV_GameMode == 3)
         {
-            label17.label.text = XML_Get_ITEM_Text("LB_T_18", 2);
+            label18.label.text = XML_Get_ITEM_Text("LB_T_18", 2);
         }
         g_n_Facebook_Stage = 0;
         button16.label.text = XML_Get_ITEM_Text("button16", 0);

@@ -137,11 +137,8 @@ public partial class iGUICode_Scence0 : MonoBehaviour
                         //We are limiting the array to 80 so we don't have
                         //to parse the entire html document
                         char[] cs = new char[80];
-                        reader.Read(cs, 0, cs.Length);
-                        foreach (char ch in cs)
-                        {
-                            html += ch;
-                        }
+                        int nRead = reader.Read(cs, 0, cs.Length);
+                        html = new string(cs, 0, nRead);
                     }
                 }
             }
@@ -749,10 +746,10 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 				button5.setEnabled(false);
 				label22.setEnabled(false);
 				Color cColor = new Color();
-				cColor.r = 255;
-				cColor.g = 128;
-				cColor.b = 128;
-				cColor.a = 255;
+				cColor.r = 1f;
+				cColor.g = 0.5f;
+				cColor.b = 0.5f;
+				cColor.a = 1f;
 				label28.label.text = XML_Get_ITEM_Text( "label28", XML_DB.g_GV_GameMode  );
 				label28.setColor(cColor);
 				

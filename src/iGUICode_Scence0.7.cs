@@ -219,8 +219,6 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 		}
 		
 		if(bTmp){
-			Time.timeScale=0.001f;
-			
 			if(XML_DB.g_GV_GameMode != 15 && XML_DB.g_GV_GameMode != 20 && XML_DB.g_GV_GameMode != 25 )
 			{
 				Time.timeScale=0.001f;

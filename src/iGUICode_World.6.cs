@@ -25,7 +25,7 @@ public partial class iGUICode_World : MonoBehaviour
         {
             label61.setEnabled(false);
         }
-        else
+        else if (cdo_adv_work.g_n_BannerPresentScreen != 1)
         {
             label61.setEnabled(true);
         }
