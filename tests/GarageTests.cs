@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static TestBoot;
 
-// Issue 7: the garage: browse and buy cars, car colours, part levels and weapons (jobs J17-J28).
+// The garage: browse and buy cars, car colours, part levels and weapons.
 public class GarageTests
 {
     static int Money { get { return XML_DB.g_obs_nMoney; } }
@@ -119,7 +119,7 @@ public class GarageTests
         Assert.Equal(1, Car(1).nLock);
     }
 
-    // Issue 14 slip 2: the shop's car buy (image8) added the car's price to the money.
+    // The shop's car buy (image8) takes the car's price from the money.
     [Fact]
     public void ShopBuyCar_TakesThePrice()
     {
@@ -222,7 +222,7 @@ public class GarageTests
         Assert.Equal(0, Car(0).nL_Engine);
     }
 
-    // Issue 14 slip 3: buying a part level added its price, and the ad-point button took no ad points.
+    // Buying a part level takes its price, and the ad-point button takes ad points.
     [Fact]
     public void PartLevel_BuyWithCoins_ChargesIt_OwnsAndEquipsIt_AndIsSaved()
     {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static TestBoot;
 
-// Issue 9: the world menu's settings, language, item shop, coin packs, free rewards and dialogs.
+// The world menu's settings, language, item shop, coin packs, free rewards and dialogs.
 public class MenuShopTests
 {
     static int I(int n) { return XML_DB.g_lis_BaseValue_I[n].nValue; }
@@ -97,7 +97,7 @@ public class MenuShopTests
     }
 
     // Shop item 3 (mines) with money equal to one pack's total: it can be bought, one more can't. Quantity -/+ are
-    // touches on image93/image94 (one step per frame held, minimum 1). Buying takes the total from the money (slip 1).
+    // touches on image93/image94 (one step per frame held, minimum 1). Buying takes the total from the money.
     [Fact]
     public void ItemShop_PackAndTotal_QuantityDownToOne_BuyTakesTotal_Saves()
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static TestBoot;
 
-// Issue 5: online play through the game's PhotonCore, PhotonWork and NetCoreWork as level 1 holds
+// Online play through the game's PhotonCore, PhotonWork and NetCoreWork as level 1 holds
 // them, with other players as peers of the loopback Photon server.
 public class MultiplayerCoreTests
 {

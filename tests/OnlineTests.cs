@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static TestBoot;
 
-// Issues 13 and 17: the multiplayer modes from the world menu through the lobby (iGUICode_pelsalia),
+// The multiplayer modes from the world menu through the lobby (iGUICode_pelsalia),
 // a race and back. The other players are peers of the loopback server, which also stands in for the
 // local link of modes 15 and 20.
 public class OnlineTests

@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using static TestBoot;
 
-// Issues 11 and 12 (and slips 4 and 8 of issue 14): the race screen iGUICode_Scence0 in race levels
+// The race screen iGUICode_Scence0 in race levels
 // built by the host.
 public class RaceScreenTests
 {
@@ -195,7 +195,7 @@ public class RaceScreenTests
         Assert.Empty(Engine.Errors);
     }
 
-    // Issue 14 slip 4: the computer cars are sped up, not the player's car.
+    // The computer cars are sped up, not the player's car.
     [Fact]
     public void Hud_Rank1_SpeedsUpTheComputerCars_NotThePlayer()
     {
@@ -246,7 +246,7 @@ public class RaceScreenTests
         Assert.Equal(score, XML_DB.lis_SceneData[0].nScore2);
     }
 
-    // Issue 14 slip 8: the best-score label (label5) shows this race's score when it beats the old best.
+    // The best-score label (label5) shows this race's score when it beats the old best.
     [Fact]
     public void Result_Mode3_Won_ShowsNewBestScore_Prize()
     {

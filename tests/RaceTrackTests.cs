@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 4: the race level the host builds, the car (CarAI_CKIT) and the in-race scripts
+// The race level the host builds, the car (CarAI_CKIT) and the in-race scripts
 // (CreateTraps, Heli, Heli_Shoot, Mine). Other cars may race in the level too (the level's own,
 // or the race screen's); the tests use cars of their own, away from the grid.
 public class RaceTrackTests
@@ -116,7 +116,7 @@ public class RaceTrackTests
         Assert.Empty(Engine.Errors);
     }
 
-    // Issue 14, slip 7: nothing is pending when the program starts.
+    // Nothing is pending when the program starts.
     [Fact]
     public void OnlineTraps_NonePendingAtStart_BuiltOnlyFromTheNetFields()
     {

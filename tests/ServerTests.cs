@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static TestBoot;
 
-// Issue 10: the world menu's game init, daily counters, leaderboards and score entry against the
+// The world menu's game init, daily counters, leaderboards and score entry against the
 // game-server stand-in.
 public class ServerTests
 {
@@ -206,7 +206,7 @@ public class ServerTests
         Assert.Empty(Engine.Errors);
     }
 
-    // Issue 14 slip 10: a rejected name is not kept (nor saved by the next save).
+    // A rejected name is not kept (nor saved by the next save).
     [Theory]
     [InlineData("Al")]
     [InlineData("Abcdefghijklm")]
@@ -229,7 +229,7 @@ public class ServerTests
         Assert.Equal(before, ES2.Load<string>("ACarHDQ.DAT?tag=S0"));
     }
 
-    // Issue 14 slip 5: late in the (UTC) day the countdown to the next daily reset shows 0-23 hours.
+    // Late in the (UTC) day the countdown to the next daily reset shows 0-23 hours.
     [Fact]
     public void ScoreEntry_DailyCountdown_LateInTheDay_ShowsHoursLeft()
     {
@@ -242,7 +242,7 @@ public class ServerTests
         Assert.StartsWith(Field<string>("g_str_dailyTime_0") + "20 \" ", World.label51.label.text);
     }
 
-    // Issue 14 slip 6: "next" steps onto the last ranking type (row 17) before wrapping to row 0.
+    // "Next" steps onto the last ranking type (row 17) before wrapping to row 0.
     [Fact]
     public void Leaderboards_Next_ReachesLastRow_ThenWraps()
     {

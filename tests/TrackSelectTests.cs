@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static TestBoot;
 
-// Issue 8: game modes, track select, buying and unlocking tracks, starting a race and coming back.
+// Game modes, track select, buying and unlocking tracks, starting a race and coming back.
 public class TrackSelectTests
 {
     // Main menu, single player, then the mode's button: track select.

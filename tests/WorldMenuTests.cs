@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static TestBoot;
 
-// Issue 6: the world level boots to the main menu; its buttons open their screens and come back.
+// The world level boots to the main menu; its buttons open their screens and come back.
 public class WorldMenuTests
 {
     static void AssertMainMenu()
