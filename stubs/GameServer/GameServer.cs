@@ -84,8 +84,9 @@ public static class GameServer
 		}
 	}
 
-	// Total and daily ranking key fed by each individual category (ranking types in World.4: 3/5
-	// scenes, 4/8 cars, 6/7 coins, 9/10 ad clicks, 11/12 shares, 13-18 gift, multi, online).
+	// Total and daily ranking key fed by each individual category (ranking types in
+	// iGUICode_World.Selection: 3/5 scenes, 4/8 cars, 6/7 coins, 9/10 ad clicks, 11/12 shares, 13-18 gift,
+	// multi, online).
 	static Dictionary<string, string[]> IndivColumns(string[] S)
 	{
 		return new Dictionary<string, string[]>
