@@ -940,40 +940,40 @@ public class XML_DB : MonoBehaviour {
 				switch( nDataID )
 				{
 				case	0:
-					g_obs_nMoney		=	(int)(int.Parse( strTmp			));
+					g_obs_nMoney		=	int.Parse( strTmp			);
 					break;
 				case	1:
-					g_nRec_Item_Gun_G	=	(int)(int.Parse( strTmp			));
+					g_nRec_Item_Gun_G	=	int.Parse( strTmp			);
 					break;
 				case	2:
-					g_nRec_Item_Speed	=	(int)(int.Parse( strTmp			));
+					g_nRec_Item_Speed	=	int.Parse( strTmp			);
 					break;
 				case	3:
-					g_nRec_Item_Missile_SRAM_G=	(int)(int.Parse( strTmp	));
+					g_nRec_Item_Missile_SRAM_G=	int.Parse( strTmp	);
 					break;
 				case	4:
-					g_nRec_Item_Mine	=	(int)(int.Parse( strTmp			));
+					g_nRec_Item_Mine	=	int.Parse( strTmp			);
 					break;
 				case	5:
-					g_nRec_Item_Mine	=	(int)(int.Parse( strTmp			));
+					g_nRec_Item_Mine	=	int.Parse( strTmp			);
 					break;
 				case	6:
-					g_nRec_Item_Missile_SRAM_S=	(int)(int.Parse( strTmp	));
+					g_nRec_Item_Missile_SRAM_S=	int.Parse( strTmp	);
 					break;
 				case	7:
-					g_nRec_Item_Missile_LRCM_G=	(int)(int.Parse( strTmp	));
+					g_nRec_Item_Missile_LRCM_G=	int.Parse( strTmp	);
 					break;
 				case	8:
-					g_nRec_Item_Missile_LRCM_S=	(int)(int.Parse( strTmp	));
+					g_nRec_Item_Missile_LRCM_S=	int.Parse( strTmp	);
 					break;
 				case	9:
-					g_nRec_Item_Missile_AMM_G=	(int)(int.Parse( strTmp	));
+					g_nRec_Item_Missile_AMM_G=	int.Parse( strTmp	);
 					break;
 				case	10:
-					g_nRec_Item_Missile_AMM_S=	(int)(int.Parse( strTmp	));
+					g_nRec_Item_Missile_AMM_S=	int.Parse( strTmp	);
 					break;
 				case	11:
-					g_nRec_Item_Gun_S	=	(int)(int.Parse( strTmp	));
+					g_nRec_Item_Gun_S	=	int.Parse( strTmp	);
 					break;
 				case	12:
 					g_nSet_View	=	int.Parse( strTmp			);
@@ -1004,20 +1004,20 @@ public class XML_DB : MonoBehaviour {
 					g_nRec_Daily_TimeStart	=	int.Parse( strTmp	);
 					break;
 				case	21:
-					g_nRec_Acc_Score	=	(int)(int.Parse( strTmp		));
+					g_nRec_Acc_Score	=	int.Parse( strTmp		);
 					break;
 				case	22:
-					g_nRec_Acc_MoneyAdd	=	(int)(int.Parse( strTmp		));
+					g_nRec_Acc_MoneyAdd	=	int.Parse( strTmp		);
 					break;
 				case	23:
-					g_nRec_AdvClick		=	(int)(int.Parse( strTmp		));
+					g_nRec_AdvClick		=	int.Parse( strTmp		);
 					break;
 				case	24:
-					g_nRec_FBShare		=	(int)(int.Parse( strTmp		));
+					g_nRec_FBShare		=	int.Parse( strTmp		);
 					break;
 
 				case	25:
-					g_obs_Now_nAdvClick		=	(int)(int.Parse( strTmp		));
+					g_obs_Now_nAdvClick		=	int.Parse( strTmp		);
 					break;
 				case	26:
 					g_nRec_rank_sel_type	=	int.Parse( strTmp		);
@@ -1961,10 +1961,10 @@ public class XML_DB : MonoBehaviour {
 			clsCars tmp = new clsCars();
 			
 			tmp.CarID       	=	int.Parse( lis_Field[0 + 17*i] );
-			tmp.Price       	=	(int)(int.Parse( lis_Field[1 + 17*i] ));
+			tmp.Price       	=	int.Parse( lis_Field[1 + 17*i] );
 			tmp.nColor       	=	int.Parse( lis_Field[2 + 17*i] );
 			tmp.strColor_P       	=		   lis_Field[3 + 17*i];
-			tmp.Speed       	=	(int)(int.Parse( lis_Field[4 + 17*i] ));
+			tmp.Speed       	=	int.Parse( lis_Field[4 + 17*i] );
 			tmp.Acc         	=	int.Parse( lis_Field[5 + 17*i] );
 			tmp.Control     	=	int.Parse( lis_Field[6 + 17*i] );
 			tmp.fHeadPoint  	=	float.Parse(   lis_Field[7 + 17*i] );
@@ -1972,10 +1972,10 @@ public class XML_DB : MonoBehaviour {
 			tmp.nam_eng     	=	lis_Field[9 + 17*i];
 			tmp.nam_big5    	=	lis_Field[10 + 17*i];
 			tmp.nam_gb      	=	lis_Field[11 + 17*i];
-			tmp.PriceT0     	=	(string)(lis_Field[12 + 17*i]);
-			tmp.PriceT1     	=	(string)(lis_Field[13 + 17*i]);
-			tmp.Price_IOS     	=	(string)(lis_Field[14 + 17*i]);
-			tmp.Price_PLAY     	=	(string)(lis_Field[15 + 17*i]);
+			tmp.PriceT0     	=	lis_Field[12 + 17*i];
+			tmp.PriceT1     	=	lis_Field[13 + 17*i];
+			tmp.Price_IOS     	=	lis_Field[14 + 17*i];
+			tmp.Price_PLAY     	=	lis_Field[15 + 17*i];
 			tmp.nArmor      	=	int.Parse( lis_Field[16 + 17*i] );
 			
 			g_lis_Car.Add(tmp);
@@ -2000,7 +2000,7 @@ public class XML_DB : MonoBehaviour {
 		g_lis_Car.Clear();
 		
 		TextAsset ta		=	(TextAsset) Resources.Load("xml/tlb_cars");
-		string strFA = (ta as TextAsset).ToString();
+		string strFA = ta.ToString();
 		XMLInStream fa = new XMLInStream(strFA);
 		
 		fa.List("RECORD", delegate(XMLInStream entryStream) 
@@ -2053,10 +2053,10 @@ public class XML_DB : MonoBehaviour {
 			tmp.nColor 		= n_Color;
 			tmp.strColor_P 	= strColor_P;
 			
-			tmp.PriceT0 	= (string)(PriceT0);
-			tmp.PriceT1 	= (string)(PriceT1);
-			tmp.Price_IOS	= (string)(Price_IOS);
-			tmp.Price_PLAY	= (string)(Price_PLAY);
+			tmp.PriceT0 	= PriceT0;
+			tmp.PriceT1 	= PriceT1;
+			tmp.Price_IOS	= Price_IOS;
+			tmp.Price_PLAY	= Price_PLAY;
 			tmp.nArmor 		= Armor;
 			
 			g_lis_Car.Add(tmp);
@@ -2116,7 +2116,7 @@ public class XML_DB : MonoBehaviour {
 		g_lis_Item.Clear();
 		
 		TextAsset ta		=	(TextAsset) Resources.Load("xml/tlb_items");
-		string strFA = (ta as TextAsset).ToString();
+		string strFA = ta.ToString();
 		XMLInStream fa = new XMLInStream(strFA);
 		
 		fa.List("RECORD", delegate(XMLInStream entryStream) 
@@ -2230,7 +2230,7 @@ public class XML_DB : MonoBehaviour {
 			clsScene tmp = new clsScene();
 			
 			tmp.SceneID       	=	int.Parse( lis_Field[0 + 14*i] );
-			tmp.Price       	=	(int)(int.Parse( lis_Field[1 + 14*i] ));
+			tmp.Price       	=	int.Parse( lis_Field[1 + 14*i] );
 			tmp.NPC_Car       	=		   lis_Field[2 + 14*i];
 			tmp.Car_LineID      =	     lis_Field[3 + 14*i];
 			tmp.PrizeType0      =		   lis_Field[4 + 14*i];
@@ -2239,10 +2239,10 @@ public class XML_DB : MonoBehaviour {
 			tmp.PosMapName      =		   lis_Field[7 + 14*i];
 			tmp.PosMapSize      =	float.Parse( lis_Field[8 + 14*i] );
 			tmp.AntiSODir      =	int.Parse( lis_Field[9 + 14*i] );
-			tmp.PriceT0     	=	(string)(lis_Field[10 + 14*i]);
-			tmp.PriceT1     	=	(string)(lis_Field[11 + 14*i]);
-			tmp.Price_IOS     	=	(string)(lis_Field[12 + 14*i]);
-			tmp.Price_PLAY     	=	(string)(lis_Field[13 + 14*i]);
+			tmp.PriceT0     	=	lis_Field[10 + 14*i];
+			tmp.PriceT1     	=	lis_Field[11 + 14*i];
+			tmp.Price_IOS     	=	lis_Field[12 + 14*i];
+			tmp.Price_PLAY     	=	lis_Field[13 + 14*i];
 
 			
 			g_lis_Scene.Add(tmp);
@@ -2257,7 +2257,7 @@ public class XML_DB : MonoBehaviour {
 		g_lis_Scene.Clear();
 		
 		TextAsset ta		=	(TextAsset) Resources.Load("xml/tlb_scenes");
-		string strFA = (ta as TextAsset).ToString();
+		string strFA = ta.ToString();
 		XMLInStream fa = new XMLInStream(strFA);
 		
 		fa.List("RECORD", delegate(XMLInStream entryStream) 
@@ -2309,10 +2309,10 @@ public class XML_DB : MonoBehaviour {
 			tmp.PosMapName 		= PosMapName;
 			tmp.PosMapSize 		= PosMapSize;
 			tmp.AntiSODir		= AntiSODir;
-			tmp.PriceT0 	= (string)(PriceT0);
-			tmp.PriceT1 	= (string)(PriceT1);
-			tmp.Price_IOS	= (string)(Price_IOS);
-			tmp.Price_PLAY	= (string)(Price_PLAY);
+			tmp.PriceT0 	= PriceT0;
+			tmp.PriceT1 	= PriceT1;
+			tmp.Price_IOS	= Price_IOS;
+			tmp.Price_PLAY	= Price_PLAY;
 									
 			tmp.strLoadScene	= strLoadScene;
 			tmp.sWorldMView		= WorldMView;
@@ -2339,10 +2339,10 @@ public class XML_DB : MonoBehaviour {
 		{
 			clsCarDetail tmp = new clsCarDetail();
 			
-			tmp.nT			=	(int)(int.Parse( lis_Field[0 + 5*i] ));
+			tmp.nT			=	int.Parse( lis_Field[0 + 5*i] );
 			tmp.strType     =	    lis_Field[1 + 5*i];
-			tmp.nLv       	=	(int)(int.Parse( lis_Field[2 + 5*i] ));
-			tmp.nP       	=	(int)(int.Parse( lis_Field[3 + 5*i] ));
+			tmp.nLv       	=	int.Parse( lis_Field[2 + 5*i] );
+			tmp.nP       	=	int.Parse( lis_Field[3 + 5*i] );
 			tmp.strContent  =	    lis_Field[4 + 5*i];
 			
 			g_lis_cardetail.Add(tmp);
@@ -2390,7 +2390,7 @@ public class XML_DB : MonoBehaviour {
 		{
 			clsBaseIntValue tmp = new clsBaseIntValue();
 			
-			tmp.nValue	=	(int)(int.Parse(lis_Field[i]));
+			tmp.nValue	=	int.Parse(lis_Field[i]);
 			g_lis_BaseValue_I.Add(tmp);
 		}
 		
@@ -2401,7 +2401,7 @@ public class XML_DB : MonoBehaviour {
 		{
 			clsBaseStringValue tmp = new clsBaseStringValue();
 			
-			tmp.sValue	=	(string)(lis_FieldS[i]);
+			tmp.sValue	=	lis_FieldS[i];
 			g_lis_BaseValue_S.Add(tmp);
 		}
 
@@ -2441,7 +2441,7 @@ public class XML_DB : MonoBehaviour {
 		g_lis_cardetail.Clear();
 		
 		TextAsset ta		=	(TextAsset) Resources.Load("xml/car_detail");
-		string strFA = (ta as TextAsset).ToString();
+		string strFA = ta.ToString();
 		XMLInStream fa = new XMLInStream(strFA);
 		
 		fa.List("DETAIL", delegate(XMLInStream entryStream) 
@@ -2492,7 +2492,7 @@ public class XML_DB : MonoBehaviour {
 		g_lis_WeaponDetail.Clear();
 		
 		TextAsset ta		=	(TextAsset) Resources.Load("xml/weapon_detail");
-		string strFA = (ta as TextAsset).ToString();
+		string strFA = ta.ToString();
 		XMLInStream fa = new XMLInStream(strFA);
 		
 		fa.List("DETAIL", delegate(XMLInStream entryStream) 

@@ -244,7 +244,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 
         // Counts are cast to int, so a fractional count below 1 is treated as empty and opens the
         // shop.
-        if ((int)g_scpt_PlayerAI.g_nItem_Speed > 0)
+        if (g_scpt_PlayerAI.g_nItem_Speed > 0)
         {
             g_scpt_PlayerAI.Car_Touch_Ctrl(5);
             // The same weapon code and arguments passed to Car_Touch_Ctrl are passed to
@@ -260,7 +260,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 
         // The saved record and label are refreshed from the player's count even when the shop
         // opened instead.
-        XML_DB.g_nRec_Item_Speed = (int)g_scpt_PlayerAI.g_nItem_Speed;
+        XML_DB.g_nRec_Item_Speed = g_scpt_PlayerAI.g_nItem_Speed;
         button10.label.text = XML_DB.g_nRec_Item_Speed.ToString();
 
     }
@@ -284,7 +284,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
     {
         if (g_nPopUpMenuStage == 1) return;
             
-        if ((int)g_scpt_PlayerAI.g_nItem_Gun > 0)
+        if (g_scpt_PlayerAI.g_nItem_Gun > 0)
         {
             g_scpt_PlayerAI.Car_Touch_Ctrl(2);
             SendWeapon2Other(2, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, 0, 0, 0);
@@ -294,7 +294,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
             PopUpShopMenu(2);
         }
 
-        XML_DB.g_nRec_Item_Gun_G = (int)g_scpt_PlayerAI.g_nItem_Gun;
+        XML_DB.g_nRec_Item_Gun_G = g_scpt_PlayerAI.g_nItem_Gun;
 
         button11.label.text = XML_DB.g_nRec_Item_Gun_G.ToString();
 
@@ -305,26 +305,26 @@ public partial class iGUICode_Scence0 : MonoBehaviour
         if (g_nPopUpMenuStage == 1) return;            
 
         // _DirType 0 fires the G gun and 1 fires the S gun. Both open shop entry 2 when empty.
-        if ((int)g_scpt_PlayerAI.g_nItem_Gun > 0 && _DirType == 0)
+        if (g_scpt_PlayerAI.g_nItem_Gun > 0 && _DirType == 0)
         {
             g_scpt_PlayerAI.Car_Touch_Ctrl(2, 0, 0, 0);
             SendWeapon2Other(2, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, 0, 0, 0);
 
-            XML_DB.g_nRec_Item_Gun_G = (int)g_scpt_PlayerAI.g_nItem_Gun;
+            XML_DB.g_nRec_Item_Gun_G = g_scpt_PlayerAI.g_nItem_Gun;
         }
-        else if ((int)g_scpt_PlayerAI.g_nItem_Gun <= 0 && _DirType == 0)
+        else if (g_scpt_PlayerAI.g_nItem_Gun <= 0 && _DirType == 0)
         {
             PopUpShopMenu(2);
         }
 
-        if ((int)g_scpt_PlayerAI.g_nItem_Gun_S > 0 && _DirType == 1)
+        if (g_scpt_PlayerAI.g_nItem_Gun_S > 0 && _DirType == 1)
         {
             g_scpt_PlayerAI.Car_Touch_Ctrl(2, 0, 1, 0);
             SendWeapon2Other(2, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, 0, 1, 0);
 
-            XML_DB.g_nRec_Item_Gun_S = (int)g_scpt_PlayerAI.g_nItem_Gun_S;
+            XML_DB.g_nRec_Item_Gun_S = g_scpt_PlayerAI.g_nItem_Gun_S;
         }
-        else if ((int)g_scpt_PlayerAI.g_nItem_Gun_S <= 0 && _DirType == 1)
+        else if (g_scpt_PlayerAI.g_nItem_Gun_S <= 0 && _DirType == 1)
         {
             PopUpShopMenu(2);
         }
@@ -478,86 +478,86 @@ public partial class iGUICode_Scence0 : MonoBehaviour
         // _Type 0 is G and 1 is S. _MisType 0 is SRAM, 1 is LRCM and 2 is AMM. The six blocks have
         // exclusive conditions, so one call fires or opens the shop at most once. Shop IDs run 3
         // to 8 in block order.
-        if ((int)g_scpt_PlayerAI.g_nItem_Missile > 0 && _MisType == 0 && _Type == 0)
+        if (g_scpt_PlayerAI.g_nItem_Missile > 0 && _MisType == 0 && _Type == 0)
         {
 
             g_scpt_PlayerAI.Car_Touch_Ctrl(3, _Dir_View, _Type, _MisType);
             SendWeapon2Other(3, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, _Dir_View, _Type, _MisType);
 
-            XML_DB.g_nRec_Item_Missile_SRAM_G = (int)g_scpt_PlayerAI.g_nItem_Missile;
+            XML_DB.g_nRec_Item_Missile_SRAM_G = g_scpt_PlayerAI.g_nItem_Missile;
             button12.label.text = XML_DB.g_nRec_Item_Missile_SRAM_G.ToString();
         }
-        else if ((int)g_scpt_PlayerAI.g_nItem_Missile <= 0 && _MisType == 0 && _Type == 0)
+        else if (g_scpt_PlayerAI.g_nItem_Missile <= 0 && _MisType == 0 && _Type == 0)
         {
             PopUpShopMenu(3);
         }
 
-        if ((int)g_scpt_PlayerAI.g_nItem_Missile_SRAM_S > 0 && _MisType == 0 && _Type == 1)
+        if (g_scpt_PlayerAI.g_nItem_Missile_SRAM_S > 0 && _MisType == 0 && _Type == 1)
         {
 
             g_scpt_PlayerAI.Car_Touch_Ctrl(3, _Dir_View, _Type, _MisType);
             SendWeapon2Other(3, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, _Dir_View, _Type, _MisType);
 
-            XML_DB.g_nRec_Item_Missile_SRAM_S = (int)g_scpt_PlayerAI.g_nItem_Missile_SRAM_S;
+            XML_DB.g_nRec_Item_Missile_SRAM_S = g_scpt_PlayerAI.g_nItem_Missile_SRAM_S;
             button24.label.text = XML_DB.g_nRec_Item_Missile_SRAM_S.ToString();
         }
-        else if ((int)g_scpt_PlayerAI.g_nItem_Missile_SRAM_S <= 0 && _MisType == 0 && _Type == 1)
+        else if (g_scpt_PlayerAI.g_nItem_Missile_SRAM_S <= 0 && _MisType == 0 && _Type == 1)
         {
             PopUpShopMenu(4);
         }
 
 
 
-        if ((int)g_scpt_PlayerAI.g_nItem_Missile_LRCM_G > 0 && _MisType == 1 && _Type == 0)
+        if (g_scpt_PlayerAI.g_nItem_Missile_LRCM_G > 0 && _MisType == 1 && _Type == 0)
         {
             g_scpt_PlayerAI.Car_Touch_Ctrl(3, _Dir_View, _Type, _MisType);
             SendWeapon2Other(3, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, _Dir_View, _Type, _MisType);
 
-            XML_DB.g_nRec_Item_Missile_LRCM_G = (int)g_scpt_PlayerAI.g_nItem_Missile_LRCM_G;
+            XML_DB.g_nRec_Item_Missile_LRCM_G = g_scpt_PlayerAI.g_nItem_Missile_LRCM_G;
             button26.label.text = XML_DB.g_nRec_Item_Missile_LRCM_G.ToString();
         }
-        else if ((int)g_scpt_PlayerAI.g_nItem_Missile_LRCM_G <= 0 && _MisType == 1 && _Type == 0)
+        else if (g_scpt_PlayerAI.g_nItem_Missile_LRCM_G <= 0 && _MisType == 1 && _Type == 0)
         {
             PopUpShopMenu(5);
         }
 
-        if ((int)g_scpt_PlayerAI.g_nItem_Missile_LRCM_S > 0 && _MisType == 1 && _Type == 1)
+        if (g_scpt_PlayerAI.g_nItem_Missile_LRCM_S > 0 && _MisType == 1 && _Type == 1)
         {
             g_scpt_PlayerAI.Car_Touch_Ctrl(3, _Dir_View, _Type, _MisType);
             SendWeapon2Other(3, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, _Dir_View, _Type, _MisType);
 
-            XML_DB.g_nRec_Item_Missile_LRCM_S = (int)g_scpt_PlayerAI.g_nItem_Missile_LRCM_S;
+            XML_DB.g_nRec_Item_Missile_LRCM_S = g_scpt_PlayerAI.g_nItem_Missile_LRCM_S;
             button25.label.text = XML_DB.g_nRec_Item_Missile_LRCM_S.ToString();
         }
-        else if ((int)g_scpt_PlayerAI.g_nItem_Missile_LRCM_S <= 0 && _MisType == 1 && _Type == 1)
+        else if (g_scpt_PlayerAI.g_nItem_Missile_LRCM_S <= 0 && _MisType == 1 && _Type == 1)
         {
             PopUpShopMenu(6);
         }
 
 
 
-        if ((int)g_scpt_PlayerAI.g_nItem_Missile_AMM_G > 0 && _MisType == 2 && _Type == 0)
+        if (g_scpt_PlayerAI.g_nItem_Missile_AMM_G > 0 && _MisType == 2 && _Type == 0)
         {
             g_scpt_PlayerAI.Car_Touch_Ctrl(3, _Dir_View, _Type, _MisType);
             SendWeapon2Other(3, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, _Dir_View, _Type, _MisType);
 
-            XML_DB.g_nRec_Item_Missile_AMM_G = (int)g_scpt_PlayerAI.g_nItem_Missile_AMM_G;
+            XML_DB.g_nRec_Item_Missile_AMM_G = g_scpt_PlayerAI.g_nItem_Missile_AMM_G;
             button28.label.text = XML_DB.g_nRec_Item_Missile_AMM_G.ToString();
         }
-        else if ((int)g_scpt_PlayerAI.g_nItem_Missile_AMM_G <= 0 && _MisType == 2 && _Type == 0)
+        else if (g_scpt_PlayerAI.g_nItem_Missile_AMM_G <= 0 && _MisType == 2 && _Type == 0)
         {
             PopUpShopMenu(7);
         }
 
-        if ((int)g_scpt_PlayerAI.g_nItem_Missile_AMM_S > 0 && _MisType == 2 && _Type == 1)
+        if (g_scpt_PlayerAI.g_nItem_Missile_AMM_S > 0 && _MisType == 2 && _Type == 1)
         {
             g_scpt_PlayerAI.Car_Touch_Ctrl(3, _Dir_View, _Type, _MisType);
             SendWeapon2Other(3, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, _Dir_View, _Type, _MisType);
 
-            XML_DB.g_nRec_Item_Missile_AMM_S = (int)g_scpt_PlayerAI.g_nItem_Missile_AMM_S;
+            XML_DB.g_nRec_Item_Missile_AMM_S = g_scpt_PlayerAI.g_nItem_Missile_AMM_S;
             button27.label.text = XML_DB.g_nRec_Item_Missile_AMM_S.ToString();
         }
-        else if ((int)g_scpt_PlayerAI.g_nItem_Missile_AMM_S <= 0 && _MisType == 2 && _Type == 1)
+        else if (g_scpt_PlayerAI.g_nItem_Missile_AMM_S <= 0 && _MisType == 2 && _Type == 1)
         {
             PopUpShopMenu(8);
         }
@@ -584,7 +584,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
     {
         if (g_nPopUpMenuStage == 1) return;
         
-        if ((int)g_scpt_PlayerAI.g_nItem_Mine > 0)
+        if (g_scpt_PlayerAI.g_nItem_Mine > 0)
         {
             g_scpt_PlayerAI.Car_Touch_Ctrl(4);
             SendWeapon2Other(4, g_scpt_PlayerAI.transform.position, g_scpt_PlayerAI.transform.rotation, 0, 0, 0);
@@ -594,7 +594,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
             PopUpShopMenu(1);
         }
 
-        XML_DB.g_nRec_Item_Mine = (int)g_scpt_PlayerAI.g_nItem_Mine;
+        XML_DB.g_nRec_Item_Mine = g_scpt_PlayerAI.g_nItem_Mine;
 
         button13.label.text = XML_DB.g_nRec_Item_Mine.ToString();
 
@@ -661,7 +661,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 
         // The scene ID must index a valid entry in g_lis_Scene, or the lookup throws before the
         // reload.
-        string strTmp_SceneName = XML_DB.g_lis_Scene[(int)gDat_Battle.g_s_nSceneID].strLoadScene;
+        string strTmp_SceneName = XML_DB.g_lis_Scene[gDat_Battle.g_s_nSceneID].strLoadScene;
         Application.LoadLevel(strTmp_SceneName);            
     }
 

@@ -209,7 +209,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
                 }
                 else
                 {
-                    tDeviation = (int)Mathf.FloorToInt(UnityEngine.Random.Range(0, 4));
+                    tDeviation = Mathf.FloorToInt(UnityEngine.Random.Range(0, 4));
                     if (tDeviation >= 4) tDeviation = 3;//遊戲提供顏色
                     cScp.g_n_CS0_Color = tDeviation;
                     int tMin = 0;

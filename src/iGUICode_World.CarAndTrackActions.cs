@@ -14,12 +14,12 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		// Refresh path. It only writes labels and button states and never changes coins, ad views,
 		// shares or the lock.
-		if((string)_actType == XML_DB.g_lis_BaseValue_S[79].sValue)
+		if(_actType == XML_DB.g_lis_BaseValue_S[79].sValue)
 		{
 
 			string _t=XML_Get_ITEM_Text( "button66" , 0);
 			
-			if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
+			if(_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
 			{
 				// PriceT0 holds three '_'-separated counts: coins, ad views and shares. For
 				// example, "500_3_2" shows $500, then the entry 70 text, then 3, then " FBs: 2". A
@@ -29,7 +29,7 @@ public partial class iGUICode_World : MonoBehaviour
 				_p=v.Split('_');
 				button66.label.text=_t+" $"+_p[0]+(string)XML_DB.g_lis_BaseValue_S[70].sValue+_p[1]+" FBs: "+_p[2];
 			}
-			else if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
+			else if(_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
 			{
 				// PriceT1 holds two '_'-separated counts: coins and ad views. For example, "800_5"
 				// needs 800 coins and 5 ad views.
@@ -38,17 +38,17 @@ public partial class iGUICode_World : MonoBehaviour
 				_p=v.Split('_');
 				button67.label.text=_t+" $"+_p[0]+(string)XML_DB.g_lis_BaseValue_S[70].sValue+_p[1];
 			}
-			else if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[183].sValue)
+			else if(_PriceType ==  XML_DB.g_lis_BaseValue_S[183].sValue)
 			{
 				button67.label.text=_t+" $"+XML_DB.g_lis_Car[ XML_DB.g_nCarSel ].Price.ToString();
 			}
-			else if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue)
+			else if(_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue)
 			{
 				// Format "c0" prints a currency amount with no decimals in the current culture.
 				// That makes it differ from the literal "$" used by the other schemes.
 				button66.label.text=_t+" " + XML_DB.g_lis_Car[ XML_DB.g_nCarSel ].Price.ToString("c0");
 			}
-			else if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
+			else if(_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
 			{
 				string[] _p;
 				string v=(string)XML_DB.g_lis_Car[ XML_DB.g_nCarSel ].Price_PLAY;
@@ -107,7 +107,7 @@ public partial class iGUICode_World : MonoBehaviour
 				
 				
 				
-				if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue)
+				if(_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue)
 				{
 					button66.setEnabled(true);
 					// The button is shown but stays passive unless the player can afford it. A
@@ -120,7 +120,7 @@ public partial class iGUICode_World : MonoBehaviour
 					}
 				}
 				
-				if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
+				if(_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
 				{
 					
 					
@@ -158,7 +158,7 @@ public partial class iGUICode_World : MonoBehaviour
 				
 				
 				
-				if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
+				if(_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
 				{
 					button66.setEnabled(true);
 					button66.passive=true;
@@ -182,7 +182,7 @@ public partial class iGUICode_World : MonoBehaviour
 					
 				}
 				
-				if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
+				if(_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
 				{
 					
 					
@@ -227,7 +227,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		// Buy path. It only acts on a car that is still locked, so repeating the call on an owned
 		// car spends nothing.
-		if((string)_actType == XML_DB.g_lis_BaseValue_S[114].sValue)
+		if(_actType == XML_DB.g_lis_BaseValue_S[114].sValue)
 		{
 			
 			if(g_b_Hide_Add_Button == false)
@@ -241,7 +241,7 @@ public partial class iGUICode_World : MonoBehaviour
 						
 						// These conditions must match the refresh path's test for the same scheme
 						// exactly. Otherwise a button could look active and then do nothing.
-						if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue 
+						if(_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue 
 						&& XML_DB.g_obs_nMoney >= XML_DB.g_lis_Car[ XML_DB.g_nCarSel ].Price 
 						&& XML_DB.g_lis_Car[ XML_DB.g_nCarSel ].Price > 0)
 						{
@@ -257,7 +257,7 @@ public partial class iGUICode_World : MonoBehaviour
 							RankInputShow(2);
 						}
 						
-						if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
+						if(_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
 						{
 							
 							
@@ -286,7 +286,7 @@ public partial class iGUICode_World : MonoBehaviour
 								RankInputShow(2);
 							}
 						}
-						if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
+						if(_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
 						{
 							
 							string[] _p;
@@ -311,7 +311,7 @@ public partial class iGUICode_World : MonoBehaviour
 							}
 						}
 						
-						if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
+						if(_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
 						{
 
 							string[] _p;
@@ -363,29 +363,29 @@ public partial class iGUICode_World : MonoBehaviour
 			label286.label.text=(XML_DB.g_nTrackSel+1).ToString("D2");
 			
 
-		if((string)_actType == XML_DB.g_lis_BaseValue_S[79].sValue)
+		if(_actType == XML_DB.g_lis_BaseValue_S[79].sValue)
 		{
 			string _t=XML_Get_ITEM_Text( "button68" , 0);
 			
-			if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
+			if(_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
 			{
 				string[] _p;
 				string v=(string)XML_DB.g_lis_Scene[ XML_DB.g_nTrackSel ].PriceT0;
 				_p=v.Split('_');
 				button68.label.text=_t+" $"+_p[0]+(string)XML_DB.g_lis_BaseValue_S[70].sValue+_p[1]+" FBs: "+_p[2];
 			}
-			else if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
+			else if(_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
 			{
 				string[] _p;
 				string v=(string)XML_DB.g_lis_Scene[ XML_DB.g_nTrackSel ].PriceT1;
 				_p=v.Split('_');
 				button69.label.text=_t+" $"+_p[0]+(string)XML_DB.g_lis_BaseValue_S[70].sValue+_p[1];
 			}
-			else if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue)
+			else if(_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue)
 			{
 				button68.label.text=_t+" " + XML_DB.g_lis_Scene[ XML_DB.g_nTrackSel ].Price.ToString("c0");
 			}
-			else if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
+			else if(_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
 			{
 				string[] _p;
 				string v=(string)XML_DB.g_lis_Scene[ XML_DB.g_nTrackSel ].Price_PLAY;
@@ -467,7 +467,7 @@ public partial class iGUICode_World : MonoBehaviour
 				container14.setEnabled(false);
 				
 				
-				if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue)
+				if(_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue)
 				{
 					button68.setEnabled(true);
 					button68.passive=true;
@@ -478,7 +478,7 @@ public partial class iGUICode_World : MonoBehaviour
 					}
 				}
 				
-				if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
+				if(_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
 				{
 					
 					
@@ -511,7 +511,7 @@ public partial class iGUICode_World : MonoBehaviour
 				
 				
 				
-				if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
+				if(_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
 				{
 					button68.setEnabled(true);
 					button68.passive=true;
@@ -533,7 +533,7 @@ public partial class iGUICode_World : MonoBehaviour
 					
 				}
 				
-				if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
+				if(_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
 				{
 					
 					
@@ -598,11 +598,11 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		// The lock test is part of the outer condition. An owned track skips both the purchase and
 		// the refresh that follows.
-		if((string)_actType == XML_DB.g_lis_BaseValue_S[114].sValue && XML_DB.lis_SceneData[ XML_DB.g_nTrackSel ].nLock == 1)
+		if(_actType == XML_DB.g_lis_BaseValue_S[114].sValue && XML_DB.lis_SceneData[ XML_DB.g_nTrackSel ].nLock == 1)
 		{
 			
 						
-						if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue 
+						if(_PriceType ==  XML_DB.g_lis_BaseValue_S[80].sValue 
 						&& XML_DB.g_obs_nMoney >= XML_DB.g_lis_Scene[ XML_DB.g_nTrackSel ].Price 
 						&& XML_DB.g_lis_Scene[ XML_DB.g_nTrackSel ].Price > 0)
 						{
@@ -619,7 +619,7 @@ public partial class iGUICode_World : MonoBehaviour
 							RankInputShow(1);
 						}
 						
-						if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
+						if(_PriceType ==  XML_DB.g_lis_BaseValue_S[81].sValue)
 						{
 							
 							string[] _p;
@@ -645,7 +645,7 @@ public partial class iGUICode_World : MonoBehaviour
 							RankInputShow(1);
 							}
 						}
-						if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
+						if(_PriceType ==  XML_DB.g_lis_BaseValue_S[181].sValue)
 						{
 							
 							string[] _p;
@@ -674,7 +674,7 @@ public partial class iGUICode_World : MonoBehaviour
 							}
 						}
 						
-						if((string)_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
+						if(_PriceType ==  XML_DB.g_lis_BaseValue_S[182].sValue)
 						{
 
 							string[] _p;

@@ -86,7 +86,7 @@ public partial class iGUICode_World : MonoBehaviour
 			// money, save and flag updates run.
 			nReduceCoins = int.Parse(arr[4]);
 			string strHashReduceCoin = arr[5];
-			string hashLocal = Md5Sum((string)(nReduceCoins).ToString()+g_secretKey).ToLower();
+			string hashLocal = Md5Sum(nReduceCoins.ToString()+g_secretKey).ToLower();
 			// The coin change is applied only when the returned hash matches one computed locally
 			// from the amount. A mismatched reply leaves money untouched but still completes init.
 			if (hashLocal == strHashReduceCoin)
@@ -217,9 +217,9 @@ public partial class iGUICode_World : MonoBehaviour
 			{
 				lis_RankData[i].strName = arr[i*3];
 				string sTT = arr[i*3+1];
-				lis_RankData[i].nScore = int.Parse((string)sTT);
+				lis_RankData[i].nScore = int.Parse(sTT);
 				sTT = arr[i*3+2];
-				lis_RankData[i].nCarPicID = int.Parse((string)sTT);
+				lis_RankData[i].nCarPicID = int.Parse(sTT);
 				lis_RankData[i].bUse = true;
 			}
 			

@@ -946,14 +946,14 @@ private void Fight_Now()
 			this.button41.setEnabled(false);
 			
 			StartCoroutine( PostScoreT3(XML_DB.g_nRec_UID, XML_DB.g_Rec_Name , (int)XML_DB.g_nRec_Acc_Score
-				, (int)XML_DB.g_nRec_Daily_Score, XML_DB.g_nCarSel ) );
+				, XML_DB.g_nRec_Daily_Score, XML_DB.g_nCarSel ) );
 		}
 		else if(g_n_Rank_Input_Type == 1)
 		{
 			int nScore;
 			nScore = Get_Scenes_unlock();
 			StartCoroutine(PostIndiv(XML_DB.g_nRec_UID, XML_DB.g_Rec_Name , XML_DB.g_lis_BaseValue_S[ 116 ].sValue ,
-				nScore , (int)XML_DB.g_nRec_Daily_Scene ) );
+				nScore , XML_DB.g_nRec_Daily_Scene ) );
 		}
 		else if(g_n_Rank_Input_Type == 2)
 		{

@@ -63,7 +63,7 @@ public partial class iGUICode_World:MonoBehaviour
 			container39.passive = false;
 			container2.passive = false;
 			container2.setEnabled(true);			
-			container39.positionTo(new Vector2(0,(float)Screen.height), 0.5f);
+			container39.positionTo(new Vector2(0,Screen.height), 0.5f);
 			container39.fadeTo(0, 0.5f);
 			break;
 			
@@ -290,7 +290,7 @@ public partial class iGUICode_World:MonoBehaviour
 			// left showing when these panels open.
 			container39.setEnabled(true);
 			container39.passive = false;
-			container39.positionTo(new Vector2(0,(float)Screen.height), 0.5f);
+			container39.positionTo(new Vector2(0,Screen.height), 0.5f);
 			container39.fadeTo(0, 0.5f);
 			
 			
@@ -300,7 +300,7 @@ public partial class iGUICode_World:MonoBehaviour
 			container39.setEnabled(true);
 			container39.passive = false;
 			container5.setEnabled(true);
-			container39.positionTo(new Vector2(0,(float)Screen.height), 0.5f);
+			container39.positionTo(new Vector2(0,Screen.height), 0.5f);
 			container39.fadeTo(0, 0.5f);
 			
 			break;				
@@ -405,12 +405,12 @@ public partial class iGUICode_World:MonoBehaviour
 
 		int nMoney = (int)XML_DB.g_obs_nMoney;
 		int nClickAdvCnt = (int)XML_DB.g_obs_Now_nAdvClick;
-		int nFBShareCnt = (int)XML_DB.g_obs_Now_nFBShare;		
+		int nFBShareCnt = XML_DB.g_obs_Now_nFBShare;		
 		
 		// The as-string cast is applied to the whole concatenation, which is already a string, so
 		// the count is appended to the label text.
-		string str_SimuClick =  XML_Get_ITEM_Text("LB_T_18", 5) + nClickAdvCnt as string;
-		string str_FBShare =  XML_Get_ITEM_Text("LB_T_18", 4) + nFBShareCnt as string;
+		string str_SimuClick =  XML_Get_ITEM_Text("LB_T_18", 5) + nClickAdvCnt;
+		string str_FBShare =  XML_Get_ITEM_Text("LB_T_18", 4) + nFBShareCnt;
 		// The "c0" format writes the gold as currency with no decimals, using the current
 		// culture's symbol.
 		string str_Gold =  XML_Get_ITEM_Text("LB_T_18", 6) + nMoney.ToString("c0");
@@ -513,7 +513,7 @@ public partial class iGUICode_World:MonoBehaviour
 	{
 		// Platform IDs 0, 2 and 4 select the Google Play, Apple and Amazon pages. Any other ID
 		// opens nothing.
-		switch((int)XML_DB.g_nSel_PlatformID)
+		switch(XML_DB.g_nSel_PlatformID)
 		{
 		case 0:
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.armoredcar2");
@@ -531,7 +531,7 @@ public partial class iGUICode_World:MonoBehaviour
 
 	public void button149_ClickUp(iGUIButton caller)
 	{
-		switch((int)XML_DB.g_nSel_PlatformID)
+		switch(XML_DB.g_nSel_PlatformID)
 		{
 		case 0:
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.wwt2");
@@ -562,7 +562,7 @@ public partial class iGUICode_World:MonoBehaviour
 
 	public void button150_ClickUp(iGUIButton caller)
 	{
-		switch((int)XML_DB.g_nSel_PlatformID)
+		switch(XML_DB.g_nSel_PlatformID)
 		{
 		case 0:
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.armoredcarhd");
@@ -586,7 +586,7 @@ public partial class iGUICode_World:MonoBehaviour
 
 	public void image299_Click(iGUIImage caller)
 	{
-		switch((int)XML_DB.g_nSel_PlatformID)
+		switch(XML_DB.g_nSel_PlatformID)
 		{
 		case 0:
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.wwt2");			
@@ -604,7 +604,7 @@ public partial class iGUICode_World:MonoBehaviour
 
 	public void image300_Click(iGUIImage caller)
 	{
-		switch((int)XML_DB.g_nSel_PlatformID)
+		switch(XML_DB.g_nSel_PlatformID)
 		{
 		case 0:
 			Application.OpenURL("https://play.google.com/store/apps/developer?id=WellaDor+Limited");
@@ -661,7 +661,7 @@ public partial class iGUICode_World:MonoBehaviour
 		// Padding designed for a 540-pixel-high screen is scaled by the screen height. At 1080 px
 		// the factor is 2.0, so a padding of 6 becomes 12. Casting to int truncates, so at 720 px
 		// the factor is about 1.333 and 7 becomes 9.
-		float fYX = (float)Screen.height/540.0f;
+		float fYX = Screen.height/540.0f;
 		
 		// Each run multiplies the current padding again, so this must run only once per style, or
 		// the padding keeps growing.

@@ -332,27 +332,27 @@ private void Update_Rank_Sel_Type_Image_data(){
 			break;
 	case 13://Send Gift
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79",6);
-			StartCoroutine(GetIndvDailyTotal((string)"D_Gift",(string)"D_GiftTimeInt",(string)XML_DB.g_lis_BaseValue_S[161].sValue ));
+			StartCoroutine(GetIndvDailyTotal("D_Gift","D_GiftTimeInt",(string)XML_DB.g_lis_BaseValue_S[161].sValue ));
 			break;
 	case 14://Send Gift
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79",6);
-			StartCoroutine(GetIndvDailyTotal((string)"TGift",(string)"D_GiftTimeInt",(string)XML_DB.g_lis_BaseValue_S[171].sValue ));
+			StartCoroutine(GetIndvDailyTotal("TGift","D_GiftTimeInt",(string)XML_DB.g_lis_BaseValue_S[171].sValue ));
 			break;
 	case 15://Multipl Play
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79",0);
-			StartCoroutine(GetIndvDailyTotal((string)"D_Multi",(string)"D_MultiTimeInt",(string)XML_DB.g_lis_BaseValue_S[161].sValue ));
+			StartCoroutine(GetIndvDailyTotal("D_Multi","D_MultiTimeInt",(string)XML_DB.g_lis_BaseValue_S[161].sValue ));
 			break;
 	case 16://Multipl Play
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79",0);
-			StartCoroutine(GetIndvDailyTotal((string)"TMulti",(string)"D_MultiTimeInt",(string)XML_DB.g_lis_BaseValue_S[171].sValue ));
+			StartCoroutine(GetIndvDailyTotal("TMulti","D_MultiTimeInt",(string)XML_DB.g_lis_BaseValue_S[171].sValue ));
 			break;
 	case 17://Online Play
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79",0);
-			StartCoroutine(GetIndvDailyTotal((string)"D_MultiOnline","D_MultiOnlineTimeInt",(string)XML_DB.g_lis_BaseValue_S[161].sValue ));
+			StartCoroutine(GetIndvDailyTotal("D_MultiOnline","D_MultiOnlineTimeInt",(string)XML_DB.g_lis_BaseValue_S[161].sValue ));
 			break;
 	case 18://Online Play
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79",0);
-			StartCoroutine(GetIndvDailyTotal((string)"TMultiOnline","D_MultiOnlineTimeInt",(string)XML_DB.g_lis_BaseValue_S[171].sValue ));
+			StartCoroutine(GetIndvDailyTotal("TMultiOnline","D_MultiOnlineTimeInt",(string)XML_DB.g_lis_BaseValue_S[171].sValue ));
 			break;
 	}
 
@@ -526,8 +526,8 @@ private void Update_Rank_Input_UI(){
 				break;
 		case 6:
 				label67.label.text = XML_Get_ITEM_Text("label67",6);
-				label53.label.text = ((int)XML_DB.g_nRec_GIFT_Total-1).ToString();
-				label54.label.text = ((int)XML_DB.g_nRec_GIFT_Total).ToString();
+				label53.label.text = (XML_DB.g_nRec_GIFT_Total-1).ToString();
+				label54.label.text = XML_DB.g_nRec_GIFT_Total.ToString();
 				break;
 		case 15:
 				label67.label.text = XML_Get_ITEM_Text("label67",8);

@@ -79,7 +79,7 @@ public partial class iGUICode_World : MonoBehaviour
 						CoinsAdd_Update((int)XML_DB.g_lis_BaseValue_I[9].nValue);
 					else if(cdo_iap_work.g_itm_sku.Contains("dailysale"))
 					{
-						XML_DB.g_l_Time_DailySale = System.DateTime.Now.Ticks/(long)10000000;
+						XML_DB.g_l_Time_DailySale = System.DateTime.Now.Ticks/10000000;
 						CoinsAdd_Update((int)XML_DB.g_lis_BaseValue_I[5].nValue * 2);
 					}
 					
@@ -221,43 +221,43 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		label157.setEnabled(false);
 		
-		if(XML_DB.WeaponDetail_Buy_Check((int)XML_DB.g_nCarSel, _Top, _Child, _Seq) == true || _Seq == 0)
+		if(XML_DB.WeaponDetail_Buy_Check(XML_DB.g_nCarSel, _Top, _Child, _Seq) == true || _Seq == 0)
 		{
 			//武器裝備
 			if(_Top == 0)
 			{
-				if((int)_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Launcher)
+				if(_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Launcher)
 					button126.setEnabled(true);
 			}
 			else if(_Top == 1)
 			{
 				//飛彈_地空
-				if((int)_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Ground && (int)_Child == 0)
+				if(_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Ground && _Child == 0)
 					button126.setEnabled(true);
 				//飛彈_空空
-				if((int)_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Sky && (int)_Child == 1)
+				if(_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Sky && _Child == 1)
 					button126.setEnabled(true);
 				//飛彈_遠程地空
-				if((int)_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_LRKM_Ground && (int)_Child == 2)
+				if(_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_LRKM_Ground && _Child == 2)
 					button126.setEnabled(true);
 				//飛彈_遠程空空
-				if((int)_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_LRKM_Sky && (int)_Child == 3)
+				if(_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_LRKM_Sky && _Child == 3)
 					button126.setEnabled(true);
 				//飛彈_反裝甲地空
-				if((int)_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_AntiM_Ground && (int)_Child == 4)
+				if(_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_AntiM_Ground && _Child == 4)
 					button126.setEnabled(true);
 				//飛彈_反裝甲空空
-				if((int)_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_AntiM_Sky && (int)_Child == 5)
+				if(_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_AntiM_Sky && _Child == 5)
 					button126.setEnabled(true);
 			}
 			else if(_Top == 2)
 			{
-				if((int)_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Gun)
+				if(_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Gun)
 					button126.setEnabled(true);
 			}
 			else if(_Top == 3)
 			{
-				if((int)_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Mine)
+				if(_Seq != XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Mine)
 					button126.setEnabled(true);
 			}
 		}
@@ -287,13 +287,13 @@ public partial class iGUICode_World : MonoBehaviour
 			}
 		}
 		
-		if ((int)(_Seq) == 0)
+		if (_Seq == 0)
 		{
 			image234.setEnabled(false);
 		}
 		
 		int nList_Size = XML_DB.Get_WeaponDetail_Item_Size(_Top, _Child);
-		if (((int)(_Seq) + 1) >= nList_Size)
+		if ((_Seq + 1) >= nList_Size)
 		{
 			image235.setEnabled(false);
 		}
@@ -349,7 +349,7 @@ public partial class iGUICode_World : MonoBehaviour
 			image239.setEnabled(true);
 			label156.setEnabled(true);
 			
-			Show_WD_Missile_Detail_Info(0, 0, (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Launcher);
+			Show_WD_Missile_Detail_Info(0, 0, XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Launcher);
 			
 			string strMemo = XML_Get_ITEM_Text("label155", 0) + "  " 
 				+ XML_DB.Get_WeaponDetail_Model(_Top, _Child, _Seq) + "\n"
@@ -544,7 +544,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		
 		if(XML_DB.lis_CarData[XML_DB.g_nCarSel].nColor != -1)
-			Change_Car_Skin((int)(XML_DB.lis_CarData[XML_DB.g_nCarSel].nColor));
+			Change_Car_Skin(XML_DB.lis_CarData[XML_DB.g_nCarSel].nColor);
 
 		WeaponDetail_Display(0, 0, 0);
 		
@@ -553,7 +553,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Launcher;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Launcher;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -570,7 +570,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Launcher;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Launcher;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -587,7 +587,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Ground;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Ground;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -604,7 +604,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Gun;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Gun;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -628,7 +628,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Mine;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Mine;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -645,7 +645,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Ground;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Ground;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -662,7 +662,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Sky;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_SRKM_Sky;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -679,7 +679,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_LRKM_Ground;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_LRKM_Ground;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -696,7 +696,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_LRKM_Sky;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_LRKM_Sky;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -713,7 +713,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_AntiM_Ground;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_AntiM_Ground;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
@@ -732,7 +732,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		int _Top = g_n_WeaponDeal_Sel_One;
 		int _Child = g_n_WeaponDeal_Sel_Two;
-		int _Seq = (int)XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_AntiM_Sky;
+		int _Seq = XML_DB.lis_CarData[XML_DB.g_nCarSel].nWD_L_Rocket_AntiM_Sky;
 		
 		WeaponDetail_Display(_Top, _Child, _Seq);
 	}
