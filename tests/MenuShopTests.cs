@@ -237,10 +237,10 @@ public class MenuShopTests
         Click("button57");
         Host.Frames(10);
         Assert.Equal(added, cdo_fb_work.Posts.Count);
-        Assert.Equal(shares + added, (int)XML_DB.g_obs_Now_nFBShare);
+        Assert.Equal(shares + added, XML_DB.g_obs_Now_nFBShare);
         Assert.Equal(added == 1, World.container19.enabled);
         NewRunToMenu();
-        Assert.Equal(shares + added, (int)XML_DB.g_obs_Now_nFBShare);
+        Assert.Equal(shares + added, XML_DB.g_obs_Now_nFBShare);
     }
 
     [Fact]
@@ -255,14 +255,14 @@ public class MenuShopTests
         Click("button76");
         Click("button77");
         Assert.Equal(money + 2 * 20000, (int)XML_DB.g_obs_nMoney);
-        Assert.Equal(1, (int)XML_DB.g_obs_Now_nFBShare);
+        Assert.Equal(1, XML_DB.g_obs_Now_nFBShare);
         Assert.True(World.label136.enabled);
 
         Click("button76");
         Assert.Equal("0", World.label132.label.text);
         Click("button77");
         Assert.Equal(money + 2 * 20000, (int)XML_DB.g_obs_nMoney);
-        Assert.Equal(1, (int)XML_DB.g_obs_Now_nFBShare);
+        Assert.Equal(1, XML_DB.g_obs_Now_nFBShare);
         Assert.False(World.label136.enabled);
     }
 

@@ -164,7 +164,7 @@ public class ServerTests
 
         Assert.Equal("", Host.Execute("text textfield1 Ann"));
         Click("button41");
-        Assert.Equal(2, (int)XML_DB.g_nRec_UID);
+        Assert.Equal(2, XML_DB.g_nRec_UID);
         Assert.Equal("Ann", ES2.Load<string>("ACarHDQ.DAT?tag=S0"));
         Host.Frames(40);
         Assert.Contains("#27_2#", ES2.Load<string>(NN));
@@ -196,7 +196,7 @@ public class ServerTests
 
         Host.Execute("text textfield1 Ann");
         Click("button41");
-        Assert.Equal(1, (int)XML_DB.g_nRec_UID);
+        Assert.Equal(1, XML_DB.g_nRec_UID);
         Assert.False(World.container19.enabled);
 
         Click("image296");
@@ -224,7 +224,7 @@ public class ServerTests
 
         Assert.Empty(GameServer.Posts);
         Assert.True(World.container19.enabled);
-        Assert.Equal(0, (int)XML_DB.g_nRec_UID);
+        Assert.Equal(0, XML_DB.g_nRec_UID);
         Assert.Equal(before, XML_DB.g_Rec_Name);
         Assert.Equal(before, ES2.Load<string>("ACarHDQ.DAT?tag=S0"));
     }

@@ -223,7 +223,7 @@ public class TrackSelectTests
         Assert.Empty(Engine.Errors);
         NewRunToMenu();
         Assert.Equal(1000 + score, (int)XML_DB.g_nRec_Acc_Score);
-        Assert.Equal(100 + score, (int)XML_DB.g_nRec_Daily_Score);
+        Assert.Equal(100 + score, XML_DB.g_nRec_Daily_Score);
         Assert.Equal(0, XML_DB.g_n_tmp_Acc_Score_Battle_New);
     }
 }
