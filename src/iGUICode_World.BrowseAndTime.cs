@@ -513,10 +513,10 @@ public partial class iGUICode_World : MonoBehaviour {
 
         // interstitial close  - coin up
 
-        if (XML_DB.g_nSel_PlatformID == 2)
+        if (XML_DB.g_nSel_PlatformID == SELPID_iOS)
         {
 
-            // On platform 2 a reported screen value of -1 alone counts as the ad having been
+            // On iOS a reported screen value of -1 alone counts as the ad having been
             // shown, and a resume newer than the last pause means the player has returned to the
             // game.
             if (cdo_adv_work.g_n_InterLeaveApp == 1 ||  cdo_adv_work.g_n_InterPresentScreen == -1)
@@ -660,10 +660,10 @@ public partial class iGUICode_World : MonoBehaviour {
         // ADV - Inter Click - 
         bInterAdvDown = false;
 
-        if (XML_DB.g_nSel_PlatformID == 2)
+        if (XML_DB.g_nSel_PlatformID == SELPID_iOS)
         {
             // The ad is treated as finished without a close event once the reload timer reaches 3.
-            // On platform 2 this also needs no resume after the last pause, so it does not overlap
+            // On iOS this also needs no resume after the last pause, so it does not overlap
             // the close branch above.
             if (cdo_adv_work.g_n_InterPresentScreen <= -1 && cdo_adv_work.g_n_InterLeaveApp < 1 && cdo_adv_work.g_f_Time2ReloadInterAdv >= 3)
             {

@@ -527,8 +527,8 @@ public partial class iGUICode_World : MonoBehaviour
         }
         if (g_n_Go2_MultiMode == 25)
         {
-            // The banner is hidden only for mode 25 and only when the platform id is 2.
-            if (XML_DB.g_nSel_PlatformID == 2)
+            // The banner is hidden only for mode 25 and only on iOS.
+            if (XML_DB.g_nSel_PlatformID == SELPID_iOS)
             {
                 cdo_adv_work.Act_Hide_Banner();
             }

@@ -511,17 +511,16 @@ public partial class iGUICode_World:MonoBehaviour
 
 	public void button148_ClickUp(iGUIButton caller)
 	{
-		// Platform IDs 0, 2 and 4 select the Google Play, Apple and Amazon pages. Any other ID
-		// opens nothing.
+		// Google, iOS and Amazon open their store pages. Any other platform opens nothing.
 		switch(XML_DB.g_nSel_PlatformID)
 		{
-		case 0:
+		case SELPID_Google:
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.armoredcar2");
 			break;
-		case 2:
+		case SELPID_iOS:
 			Application.OpenURL("https://itunes.apple.com/us/app/armored-car-2/id989685551?l=zh&ls=1&mt=8");
 			break;
-		case 4:
+		case SELPID_Amazon:
 			Application.OpenURL("https://www.amazon.com/WellaDor-Limited-Armored-Car-2/dp/B00WPW0IF8?ie=UTF8&redirect=true");
 			break;
 		default:
@@ -533,13 +532,13 @@ public partial class iGUICode_World:MonoBehaviour
 	{
 		switch(XML_DB.g_nSel_PlatformID)
 		{
-		case 0:
+		case SELPID_Google:
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.wwt2");
 			break;
-		case 2:
+		case SELPID_iOS:
 			Application.OpenURL("https://itunes.apple.com/us/app/war-world-tank-2/id982822729?l=zh&ls=1&mt=8");
 			break;
-		case 4:
+		case SELPID_Amazon:
 			Application.OpenURL("https://www.amazon.com/WellaDor-Limited-War-World-Tank/dp/B00VOT1C7Q?ie=UTF8&redirect=true");
 			break;
 		default:
@@ -564,14 +563,14 @@ public partial class iGUICode_World:MonoBehaviour
 	{
 		switch(XML_DB.g_nSel_PlatformID)
 		{
-		case 0:
+		case SELPID_Google:
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.armoredcarhd");
 			break;
-		case 2:
-			// Platform 2 opens a Google Play link here, and the link ends in a space.
+		case SELPID_iOS:
+			// iOS opens a Google Play link here, and the link ends in a space.
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.armoredcarhd ");
 			break;
-		case 4:
+		case SELPID_Amazon:
 			Application.OpenURL("http://www.amazon.com/gp/product/B00JIKF6HA");
 			break;
 		default:
@@ -588,13 +587,13 @@ public partial class iGUICode_World:MonoBehaviour
 	{
 		switch(XML_DB.g_nSel_PlatformID)
 		{
-		case 0:
+		case SELPID_Google:
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.wwt2");			
 			break;
-		case 2:
+		case SELPID_iOS:
 			Application.OpenURL("https://itunes.apple.com/us/app/war-world-tank-2/id982822729?l=zh&ls=1&mt=8");			
 			break;
-		case 4:
+		case SELPID_Amazon:
 			Application.OpenURL("https://www.amazon.com/WellaDor-Limited-War-World-Tank/dp/B00VOT1C7Q?ie=UTF8&redirect=true");
 			break;
 		default:
@@ -606,13 +605,13 @@ public partial class iGUICode_World:MonoBehaviour
 	{
 		switch(XML_DB.g_nSel_PlatformID)
 		{
-		case 0:
+		case SELPID_Google:
 			Application.OpenURL("https://play.google.com/store/apps/developer?id=WellaDor+Limited");
 			break;
-		case 2:
+		case SELPID_iOS:
 			Application.OpenURL("https://itunes.apple.com/us/developer/wellador-limited/id463954668");
 			break;
-		case 4:
+		case SELPID_Amazon:
 			Application.OpenURL("https://www.amazon.com/s/ref=bl_sr_mobile-apps?_encoding=UTF8&field-brandtextbin=WellaDor%20Limited&node=2350149011");
 			break;
 		default:

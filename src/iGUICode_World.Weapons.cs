@@ -5,7 +5,7 @@ public partial class iGUICode_World : MonoBehaviour
 {
 	void Check_IAP_IOS_Done()
 	{
-		if(XML_DB.g_nSel_PlatformID == 2 || XML_DB.g_nSel_PlatformID == 4)
+		if(XML_DB.g_nSel_PlatformID == SELPID_iOS || XML_DB.g_nSel_PlatformID == SELPID_Amazon)
 		{
 			if(cdo_iap_work.g_n_complete == 1)
 			{
@@ -37,7 +37,7 @@ public partial class iGUICode_World : MonoBehaviour
 	
 	void Check_IAB_Done()
 	{
-		if(XML_DB.g_nSel_PlatformID != 0)
+		if(XML_DB.g_nSel_PlatformID != SELPID_Google)
 			return;
 		
 		if(cdo_iap_work.g_n_complete == 1)

@@ -651,7 +651,7 @@ public partial class iGUICode_World : MonoBehaviour
 		int _add = 0;
 
 		// _add is computed but not used in the label text.
-		if( XML_DB.g_nSel_PlatformID == 4 )
+		if( XML_DB.g_nSel_PlatformID == SELPID_Amazon )
 			_add = 4;
 
 		label118.label.text = XML_Get_ITEM_Text("label118", 0); // Check your ownership of "3000 coins" !\nPress "purchase" button if you did not.
