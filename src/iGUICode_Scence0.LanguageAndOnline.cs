@@ -818,7 +818,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 	void SendWeapon2Other( int _nType, Vector3 v3Pos, Quaternion quaRot, int nP0, int nP1, int nP2 )
 	{
 		// Weapon shots are sent only in modes 10 and above.
-		if( XML_DB.g_GV_GameMode < 10 ) return;
+		if( XML_DB.g_GV_GameMode < XML_DB.g_n_Multi_Base ) return;
 		NetCoreWork.Send2O_WeaponShot( _nType, v3Pos, quaRot, nP0, nP1, nP2 );
 	} 
 	

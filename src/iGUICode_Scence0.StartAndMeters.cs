@@ -117,7 +117,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
     void MapPos_update()
     {
         // Single-player modes only. Modes 15, 20 and 25 use MapPos_update_Multi.
-        if (XML_DB.g_GV_GameMode >= 10) return;
+        if (XML_DB.g_GV_GameMode >= XML_DB.g_n_Multi_Base) return;
         Rect rc;
         float x, y;
         Vector2 pos;

@@ -372,7 +372,7 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 		g_fMap_Mid_Y_Ratio = rect.height/g_fMapWidth;
 		
 
-		if(XML_DB.g_GV_GameMode <10)
+		if(XML_DB.g_GV_GameMode <XML_DB.g_n_Multi_Base)
 		{
 			// Hides markers for slots from g_nTotalCar up to 6. Only slots 2 to 6 have a case, so
 			// the first two markers always stay on, and with the default of 7 the loop does

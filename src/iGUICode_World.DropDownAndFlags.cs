@@ -604,7 +604,7 @@ public partial class iGUICode_World : MonoBehaviour {
         container29.passive = false;
         // Under 30 seconds since that stored time, the interstitial stage is set to 2.
         if ((DateTime.Now.Ticks / 10000000 - XML_DB.g_l_interstitalAdv) < 30)
-            g_n_InterAdv_Stage = 2;
+            g_n_InterAdv_Stage = INTS_ALREADY_FINISH;
         // A pending gift upload hides the banner and opens rank input 6, moving each sub-menu to
         // its follow-up state; without one, the same sub-menus fall back to their parent menu.
         if (g_n_Gift_UploadReq == 1) {
@@ -865,7 +865,7 @@ public partial class iGUICode_World : MonoBehaviour {
         button71.setEnabled(false);
         // Only stage 1 opens the ad dialog, using mode 2; the button then goes passive so it
         // cannot be started twice.
-        if (g_n_InterAdv_Chartboost_Stage == 1) {
+        if (g_n_InterAdv_Chartboost_Stage == INTS_ADMOB) {
             label126.label.text = XML_Get_ITEM_Text("label126", 0);
             button71.label.text = XML_Get_ITEM_Text("button71", 1);
             button71.setEnabled(true);

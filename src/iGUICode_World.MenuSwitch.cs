@@ -453,7 +453,7 @@ public partial class iGUICode_World:MonoBehaviour
 			{
 				if((ms - XML_DB.g_l_interstitalAdv) < 30)
 				{
-					g_n_InterAdv_Stage = 2;
+					g_n_InterAdv_Stage = INTS_ALREADY_FINISH;
 				}
 				button83.setEnabled(true);			
 			}
@@ -492,7 +492,7 @@ public partial class iGUICode_World:MonoBehaviour
 			{
 				if((ms - XML_DB.g_l_interstitalAdv) < 30)
 				{
-					g_n_InterAdv_Stage = 2;
+					g_n_InterAdv_Stage = INTS_ALREADY_FINISH;
 				}
 				button83.setEnabled(true);			
 			}
