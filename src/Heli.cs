@@ -227,7 +227,7 @@ public class Heli : MonoBehaviour
             ContactPoint contact = collision.contacts[0];
             Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
             Vector3 vExplo = contact.point;
-            GameObject goExplo = Instantiate(gobj_Explo, vExplo, rot) as GameObject;
+            Instantiate(gobj_Explo, vExplo, rot);
         }
     }
 }

@@ -95,8 +95,6 @@ public class Heli_Shoot : MonoBehaviour
                 g_bTargetFound = false;
                 g_nStep = 1;
                 float fDis_Last = 1000;
-                float iLast = 1000;
-                float ii,jj;
                 Vector3 v3Pos = transform.position + (transform.forward * 2);
                 Vector3 v3Angle = new Vector3(0, 0, 0);
                 Quaternion quaRot = Quaternion.Euler(v3Angle);
@@ -113,13 +111,10 @@ public class Heli_Shoot : MonoBehaviour
                     float angle = Vector3.Angle(transform.root.forward, g_lis_cars_in_scene[n].transform.position - v3Pos);
                     float distance = Vector3.Magnitude(g_lis_cars_in_scene[n].transform.position - v3Pos);
 
-                    jj = Vector3.Angle(transform.root.forward, g_lis_cars_in_scene[n].transform.forward);
-
                     if (angle < 45 && distance > 1 && distance < 150)
                     {
                         if (distance < fDis_Last)
                         {
-                            iLast = angle * 2;
                             fDis_Last = distance * 1.5f;
                             g_bTargetFound = true;
                             gobj_Target = g_lis_cars_in_scene[n];
@@ -156,7 +151,6 @@ public class Heli_Shoot : MonoBehaviour
                         Vector3 tar_nml = tar_dir / tar_dir.magnitude;
 
                         tar_destin_pre = (gobj_Target.transform.position + (tar_nml * 1)) - transform.position;
-                        Vector3 tar_nml_des = tar_destin_pre / tar_destin_pre.magnitude;
 
                         goBll.transform.forward = tar_nml;
                         // Speed is 10× the distance, so any range is covered in about 0.1 s. A car

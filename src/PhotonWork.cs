@@ -344,7 +344,6 @@ public class PhotonWork : MonoBehaviour {
             {
                 NetCoreWork.g_n_OtherGameQuit = 0;
                 NetCoreWork.g_n_Stage = 3;
-                String str_Scene = XML_DB.g_lis_Scene[NetCoreWork.g_n_Sel_Track].strLoadScene;
                 XML_DB.g_n_Online_Total++;
                 XML_DB.Q_DataSave();
                 welvitra_adv_work.Act_Hide_Banner();

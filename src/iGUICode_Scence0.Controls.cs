@@ -625,8 +625,6 @@ public partial class iGUICode_Scence0 : MonoBehaviour
                 scpt_Miss.ReqDel();
         }
 
-        int n_tmp_Score = XML_DB.g_n_tmp_Acc_Score_Battle_New;
-
         g_n_Show_FB_Profile_Pic = 0;
         image34.setEnabled(false);
 

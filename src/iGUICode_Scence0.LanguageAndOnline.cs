@@ -299,17 +299,13 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 	{
 		if( XML_DB.g_GV_GameMode != 15 && XML_DB.g_GV_GameMode != 20 && XML_DB.g_GV_GameMode != 25 ) return;
 		GameObject tmpPos;
-		int i, nCount, n, tmp0, tmp1, tmp2;
+		int i;
 		string[] ws;
 		int nScene = gDat_Battle.g_s_nSceneID;
 		int nLocCarSel = 0;
 		
 		
 		int nIndex = 0;
-		int nCarIndex = -1;
-		int nHit = 0;
-		int m = 0;
-		int CNT;
 		
 		// Members at status 1 are promoted to 2 first, so the count and the spawn loop below see
 		// the same set.
@@ -347,7 +343,6 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 				Vector3 v3Start_Pos = tmpPos.transform.position;
 				Vector3 v3Start_Rot = new Vector3(0, tmpPos.transform.eulerAngles.y, 0);
 				Quaternion quaternion = Quaternion.Euler(v3Start_Rot);
-				int nScenID = gDat_Battle.g_s_nSceneID;
 				// Spawns one unit above the marker.
 				v3Start_Pos.y += 1;
 				
@@ -626,7 +621,6 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 		
 		int nCarTotal = g_n_InitTotal;
 		int i;
-		string nRankPrizeType = "ENG";
 		int nNeedRank = 3;
 		// Number of winning places depends on the starting car count: 2–3 cars give 1, 4–5 give 2,
 		// 6 gives 3, and any other count keeps 3.
@@ -656,8 +650,6 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 				{	image54.setEnabled(true);
 					button4.setEnabled(false);
 				}
-				
-				float fTime = g_scpt_PlayerAI.g_faccRaceTime;
 				
 				i = 1;
 				float fDistanceSelf = g_scpt_PlayerAI.g_Race_fAccDistance+g_scpt_PlayerAI.g_Race_fRunLength;
@@ -844,12 +836,10 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 	{
 		// The screenshot must already be saved under persistentDataPath, or ReadAllBytes throws.
 		String fullPath = Application.persistentDataPath + "/" + screenshotFilename;
-		byte[] fileData = File.ReadAllBytes(fullPath);  
-		Texture2D tex = null;
-		byte[] fileData2 = File.ReadAllBytes(fullPath);
+		byte[] fileData = File.ReadAllBytes(fullPath);
 		// LoadImage resizes the 2x2 texture to the file's image size.
-		tex = new Texture2D(2, 2);
-		tex.LoadImage(fileData2);
+		Texture2D tex = new Texture2D(2, 2);
+		tex.LoadImage(fileData);
 		cdo_fb_work.Act_Post_Image("Armored Car HD \nAmazing Racing Game\nPlay: http://links.example/play\nIOS: http://links.example/ios\nAmazon: http://links.example/amazon", tex );
     }
 	void Checking_FB_UserInfo()

@@ -454,7 +454,6 @@ void Result_Mode()
 					button4.setEnabled(false);
 				}						
 
-			float timeX= script.g_faccRaceTime;
 			float dist_indiv=0;
 			float dist_index= 	script.g_Race_fAccDistance + script.g_Race_fRunLength;
 			intRank = g_nTotalCar;			
@@ -729,7 +728,6 @@ public void button5_ClickUp(iGUIButton caller){
 			XML_DB.SndEffect_Play(4);	
 			// Next goes to the following scene only if it exists and is unlocked (nLock 0);
 			// otherwise it returns to the menu.
-			int iables_next3 = gDat_Battle.g_s_nSceneID +3;
 			int iables_next = gDat_Battle.g_s_nSceneID +1;
 
 			// Clamped so reading lisSceneData cannot run past the last scene.

@@ -537,11 +537,9 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 
 
 
-        float tscale1 = Screen.width / 800;
-        float tOffx = (90 * (Screen.width) / 800);
         // The label scale is linear in screen width: 800 px gives 1.0, 1280 gives 1.35, 320 gives
         // 0.65.
-        tscale1 = 1.0f + (0.35f * (Screen.width - 800) / (800 - 320));
+        float tscale1 = 1.0f + (0.35f * (Screen.width - 800) / (800 - 320));
         label1.setScale(tscale1);
         label2.setScale(tscale1);
         label3.setScale(tscale1);

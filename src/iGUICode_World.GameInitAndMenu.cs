@@ -203,7 +203,6 @@ public partial class iGUICode_World : MonoBehaviour
 			// elements give 2 rows.
 			string[] arr = www.text.Split(new Char [] {'\t','\n'});
 			g_rect_ScrollView2 = scrollView2.getAbsoluteRect();
-			Rect rect =scrollView2.getAbsoluteRect();
 			// lis_RankData must hold at least nCount entries, or the loop below throws. Rows left
 			// over from an earlier load are first marked unused so they hide.
 			int nCount = arr.Length/3;
@@ -482,7 +481,6 @@ public partial class iGUICode_World : MonoBehaviour
 		container6.setEnabled(true);
 		Scene_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue,(string)XML_DB.g_lis_BaseValue_S[80].sValue);
 		Scene_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue,(string)XML_DB.g_lis_BaseValue_S[81].sValue);
-		long seconds =0;//at 1.2.5 discard
 		button83.label.text = XML_Get_ITEM_Text("button83",0);
 		button83.setEnabled(true);//at 1.2.5
 		
@@ -541,7 +539,6 @@ public partial class iGUICode_World : MonoBehaviour
 		Car_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue,(string)XML_DB.g_lis_BaseValue_S[80].sValue);
 		Car_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue,(string)XML_DB.g_lis_BaseValue_S[81].sValue);
 		sel_car();
-		long seconds =System.DateTime.Now.Ticks/ TimeSpan.TicksPerSecond;
 		button83.label.text = XML_Get_ITEM_Text("button83",0);
 		button83.setEnabled(true);//at 1.2.5
 		

@@ -398,8 +398,6 @@ public partial class iGUICode_World:MonoBehaviour
 	{
 		XML_DB.SndEffect_Play(0);					
 		
-		string strTXT = XML_Get_ITEM_Text("LB_T_56",0);		
-		
 		label56.label.text = XML_DB.g_Rec_Name;
 		Update_RankShow_Total_Daily_Remain_Text();
 

@@ -546,8 +546,6 @@ public partial class iGUICode_World : MonoBehaviour
         XML_DB.g_nRec_Acc_MoneyAdd = ((int)XML_DB.g_nRec_Acc_MoneyAdd + _nValue);
         XML_DB.g_nRec_Daily_AddCoin += _nValue;
 
-        int nTotalQty = XML_DB.g_obs_nMoney;
-
         Update_Label_moeny_now();
         Update_RankShow_Total_Daily_Remain_Text();
 

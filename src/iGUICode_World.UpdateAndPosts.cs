@@ -645,7 +645,6 @@ public partial class iGUICode_World : MonoBehaviour
     IEnumerator PostOtherT3(int _nUID, string _Name, int _nScenes, int _nCars, int _nCoins, int _Adv, int _FB)
 	{
         image203.setEnabled(false);
-		string _name = name;
 
 		string hash = Md5Sum(_nUID + _Name + _nScenes + _nCars + _nCoins + _Adv + _FB + g_secretKey).ToLower(); 
 
@@ -702,7 +701,6 @@ public partial class iGUICode_World : MonoBehaviour
         print("post indiv " + _Type);
 
         image203.setEnabled(false);
-        string _name = name;
 
         string hash = Md5Sum(_nUID + _Name + _Type + _Total_Value + _Daily_Value + g_secretKey).ToLower();
 

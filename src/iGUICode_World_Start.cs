@@ -228,7 +228,6 @@ public partial class iGUICode_World : MonoBehaviour
 			if( XML_DB.g_obs_nMoney >= _P )
 			{
 				XML_DB.g_obs_nMoney -= _P;
-				int _money = XML_DB.g_obs_nMoney;
 				//XML Save
 				XML_DB.Q_DataSave();
 				Update_Label_moeny_now();
@@ -648,12 +647,6 @@ public partial class iGUICode_World : MonoBehaviour
 
 	void AddCoins_Label_Update()
 	{
-		int _add = 0;
-
-		// _add is computed but not used in the label text.
-		if( XML_DB.g_nSel_PlatformID == SELPID_Amazon )
-			_add = 4;
-
 		label118.label.text = XML_Get_ITEM_Text("label118", 0); // Check your ownership of "3000 coins" !\nPress "purchase" button if you did not.
 	}
 
