@@ -123,7 +123,6 @@ public class Heli_Shoot : MonoBehaviour
                 }
 
 
-                float fArgeTar = 0;
                 if (g_bTargetFound == true)
                 {
                     renderer.enabled = true;
@@ -146,38 +145,13 @@ public class Heli_Shoot : MonoBehaviour
                         goBll.rigidbody.velocity = goBll.transform.forward * 1200;
                         g_blt__AI.g_obj_Target = gobj_Target;
 
-                        Vector3 tar_destin_pre;
                         Vector3 tar_dir = gobj_Target.transform.position - transform.position;
                         Vector3 tar_nml = tar_dir / tar_dir.magnitude;
-
-                        tar_destin_pre = (gobj_Target.transform.position + (tar_nml * 1)) - transform.position;
 
                         goBll.transform.forward = tar_nml;
                         // Speed is 10× the distance, so any range is covered in about 0.1 s. A car
                         // 50 units away is reached at 500 units/s.
                         goBll.rigidbody.velocity = tar_nml * Vector3.Magnitude(tar_dir) * 10;
-
-                        Vector3 v3T1;
-                        v3T1 = Vector3.Normalize(gobj_Target.transform.position - transform.root.position);
-                        v3T1.y = 0;
-                        Vector3 v3Forward = transform.root.forward;
-                        v3Forward.y = 0;
-                        Vector3 v3Right = transform.root.right;
-                        v3Right.y = 0;
-
-                        // Horizontal bearing to the target, made negative when the target is more
-                        // than 90° from the right, that is on the left.
-                        float g_angle = Vector3.Angle(v3Forward, v3T1);
-                        float b_angle = Vector3.Angle(v3Right, v3T1);
-
-                        if (b_angle > 90)
-                        {
-                            fArgeTar = -(g_angle);
-                        }
-                        else
-                        {
-                            fArgeTar = g_angle;
-                        }
                     }
                 }
 

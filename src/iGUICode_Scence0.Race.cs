@@ -728,14 +728,14 @@ public void button5_ClickUp(iGUIButton caller){
 			XML_DB.SndEffect_Play(4);	
 			// Next goes to the following scene only if it exists and is unlocked (nLock 0);
 			// otherwise it returns to the menu.
-			int iables_next = gDat_Battle.g_s_nSceneID +1;
+			int nNextScene = gDat_Battle.g_s_nSceneID +1;
 
 			// Clamped so reading lisSceneData cannot run past the last scene.
-			if(iables_next>= XML_DB.g_lis_Scene.Count)
-				iables_next = XML_DB.g_lis_Scene.Count-1;
+			if(nNextScene>= XML_DB.g_lis_Scene.Count)
+				nNextScene = XML_DB.g_lis_Scene.Count-1;
 
 			Save_Weapon();
-			int tmp_level_N2 = XML_DB.lis_SceneData[iables_next ].nLock;
+			int tmp_level_N2 = XML_DB.lis_SceneData[nNextScene ].nLock;
 				XML_DB.g_nSet_View = g_nPrev_View_Type;		
 			if( gDat_Battle.g_s_nSceneID+1 < XML_DB.g_lis_Scene.Count && tmp_level_N2 ==0 )
 			{

@@ -89,7 +89,7 @@ public partial class iGUICode_World : MonoBehaviour
 			SQL_2_LANG();
 	
 			int i= 0;
-			float ttt;
+			float fFontSize;
 			for(i= 0;i < g_lis_igui_btn.Count;i++)
 			{
 				
@@ -98,8 +98,8 @@ public partial class iGUICode_World : MonoBehaviour
 				if(g_lis_igui_btn[i] && CHK_VAR_Exist(g_lis_igui_btn[i].variableName, 0))
 				{
 					g_lis_igui_btn[i].label.text = Get_VAR_Text(g_lis_igui_btn[i].variableName, 0);
-					ttt = Get_VAR_DFS(g_lis_igui_btn[i].variableName, 0);
-					g_lis_igui_btn[i].setDynamicFontSize(ttt);
+					fFontSize = Get_VAR_DFS(g_lis_igui_btn[i].variableName, 0);
+					g_lis_igui_btn[i].setDynamicFontSize(fFontSize);
 				}
 			}
 			i= 0;
@@ -109,8 +109,8 @@ public partial class iGUICode_World : MonoBehaviour
 				if(g_lis_igui_lbl[i] && CHK_VAR_Exist(g_lis_igui_lbl[i].variableName, 0))
 				{
 					g_lis_igui_lbl[i].label.text = Get_VAR_Text(g_lis_igui_lbl[i].variableName, 0);
-					ttt = Get_VAR_DFS(g_lis_igui_lbl[i].variableName, 0);
-					g_lis_igui_lbl[i].setDynamicFontSize(ttt);
+					fFontSize = Get_VAR_DFS(g_lis_igui_lbl[i].variableName, 0);
+					g_lis_igui_lbl[i].setDynamicFontSize(fFontSize);
 				}
 			}
 			
@@ -137,7 +137,7 @@ public partial class iGUICode_World : MonoBehaviour
 			// Font scale is relative to a 16:9 screen: 1920x1080 gives about 1.0, 2400x1080 gives
 			// about 1.25, 1024x768 gives about 0.75. Every translated font size below is
 			// multiplied by this ratio.
-			float ii = (float)Screen.width / (float)Screen.height / 1.777f;
+			float fAspectScale = (float)Screen.width / (float)Screen.height / 1.777f;
 			
 			for(j = 0; j < g_bank_igui_label.Length ; j++)
 			{
@@ -153,14 +153,14 @@ public partial class iGUICode_World : MonoBehaviour
 						if(g_lis_Lang[i].Name == g_bank_igui_label[j].variableName && g_lis_Lang[i].SEQ == 0)
 						{
 							g_bank_igui_label[j].label.text = g_lis_Lang[i].sTEXT;
-							g_bank_igui_label[j].setDynamicFontSize(g_lis_Lang[i].fDFS * ii);
+							g_bank_igui_label[j].setDynamicFontSize(g_lis_Lang[i].fDFS * fAspectScale);
 						}
 						// This runs even when the Name check above already matched, so an entry
 						// whose Name and VAR both equal the label name sets the font size twice
 						// with the same value.
 						if(g_lis_Lang[i].VAR == g_bank_igui_label[j].variableName && g_lis_Lang[i].SEQ == 0)
 						{
-							g_bank_igui_label[j].setDynamicFontSize(g_lis_Lang[i].fDFS * ii);
+							g_bank_igui_label[j].setDynamicFontSize(g_lis_Lang[i].fDFS * fAspectScale);
 						}
 						
 					}
@@ -173,7 +173,7 @@ public partial class iGUICode_World : MonoBehaviour
 		private void Update_Direct_Button_Change()
 		{
 			int i, j;
-			float ii = (float)Screen.width / (float)Screen.height / 1.777f;
+			float fAspectScale = (float)Screen.width / (float)Screen.height / 1.777f;
 			
 			for(j = 0; j < g_bank_igui_btn.Length ; j++)
 			{
@@ -185,7 +185,7 @@ public partial class iGUICode_World : MonoBehaviour
 						if(g_lis_Lang[i].Name == g_bank_igui_btn[j].variableName && g_lis_Lang[i].SEQ == 0)
 						{
 							g_bank_igui_btn[j].label.text = g_lis_Lang[i].sTEXT;
-							g_bank_igui_btn[j].setDynamicFontSize(g_lis_Lang[i].fDFS * ii);
+							g_bank_igui_btn[j].setDynamicFontSize(g_lis_Lang[i].fDFS * fAspectScale);
 							
 							if(g_bank_igui_btn[j].variableName == "button96")
 							{
@@ -198,7 +198,7 @@ public partial class iGUICode_World : MonoBehaviour
 						}
 						if(g_lis_Lang[i].VAR == g_bank_igui_btn[j].variableName && g_lis_Lang[i].SEQ == 0)
 						{
-							g_bank_igui_btn[j].setDynamicFontSize(g_lis_Lang[i].fDFS * ii);
+							g_bank_igui_btn[j].setDynamicFontSize(g_lis_Lang[i].fDFS * fAspectScale);
 						}
 						
 					}
