@@ -1595,25 +1595,11 @@ public partial class iGUICode_World : MonoBehaviour {
 	[HideInInspector]
 	new public iGUI.iGUIDropDownList dropDownList1;
 	
-	/// <summary>
-	/// Because this field is static, Unity does not serialize it and HideInInspector changes
-	/// nothing here. It must be assigned at runtime. Every instance of this class shares the one
-	/// value, and it outlives the object that set it until something overwrites it.
-	/// </summary>
 	[HideInInspector]
 	public new static iGUI.iGUIRoot root1;
 	
-	/// <summary>
-	/// Stays null, not empty, until assigned. Code that reads it has to handle null, and
-	/// string.IsNullOrEmpty covers both cases.
-	/// </summary>
 	private string _userId = null;
 	
-	/// <summary>
-	/// Private, non-serialized state. Every field from here down is reset to its initializer
-	/// whenever the component is created, and none of it persists between runs unless code saves it
-	/// elsewhere.
-	/// </summary>
 	private bool g_b_Adv_Click_Done = false;
 	private bool g_b_InterAdvDone = false;
 	int g_n_Container40_Dir = 0;
@@ -1637,56 +1623,29 @@ public partial class iGUICode_World : MonoBehaviour {
 	private int g_nCheck_Run = 0;
 	private int g_nLang = 0;
 	
-	/// <summary>
-	/// The Inspector assigns this reference. If nothing is dragged in, it stays null, and any call
-	/// on it throws.
-	/// </summary>
 	public AudioSource bgmMusic;
-	/// <summary>
-	/// Declared without an initializer. As an int field, it starts at 0.
-	/// </summary>
 	int g_n_InterAdv_Stage;
 	int g_n_InterAdv_Chartboost_Stage;
 	// Interstitial stages: 1 = an ad may be shown, 2 = one was shown too recently.
 	const int INTS_ADMOB = 1;
 	const int INTS_ALREADY_FINISH = 2;
 	
-	/// <summary>
-	/// No initializer, so this starts at 0 like the other int fields.
-	/// </summary>
 	int g_n_ForceClose;
 	
 	int g_n_Req_GPGS_Save = 0;
 	int g_n_Req_GPGS_Load = 0;
 	int g_n_Gift_UploadReq = 0;
 	
-	/// <summary>
-	/// Static, so there is one slot per process, not one per component. A second iGUICode_World in
-	/// a scene shares this slot with the first. The slot starts as null until code assigns it.
-	/// </summary>
 	private static iGUICode_World instance;
 	private int g_n_InterAdType = 0;
 	
-	/// <summary>
-	/// A long, so it can hold values beyond the int range. Storing it into an int truncates it.
-	/// </summary>
-	private
-	long g_l_purchasedTimeLocal;
-	string
-	g_str_purchasedProductID;
+	private long g_l_purchasedTimeLocal;
+	string g_str_purchasedProductID;
 	
 	bool g_b_BillReady = false;
 	
-	/// <summary>
-	/// Null until assigned at runtime. Private fields are not serialized, so no scene value fills
-	/// it in.
-	/// </summary>
 	GameObject 	gobjs_Car;
 	
-	/// <summary>
-	/// Selection and purchase counters start at 0 and are per-instance, so a new component begins
-	/// with no selection and zero quantities.
-	/// </summary>
 	int g_nSel = 0;
 	int g_nSet_Disp = 0;
 	int g_nBuy_Qty = 0;
@@ -1702,21 +1661,10 @@ public partial class iGUICode_World : MonoBehaviour {
 	string g_str_LB_T_17_2;
 	string g_str_dailyTime_0;
 	string g_str_dailyTime_1;
-	/// <summary>
-	/// Starts as an empty string rather than null, so it can be concatenated or measured before the
-	/// first update. The other string fields here start as null.
-	/// </summary>
 	string g_str_Daily_Remain_Time = "";
 	
-	/// <summary>
-	/// Same as above: the default is a zero-sized Rect at the origin until it is assigned.
-	/// </summary>
 	Rect g_rect_ScrollView2;
 	bool g_b_DynamCreate = false;
-	/// <summary>
-	/// These public flags are serialized and editable in the Inspector. A value saved in the scene
-	/// wins over the false written here, so check the scene before relying on the default.
-	/// </summary>
 	public bool g_b_Hide_Add_Button = false;
 	public bool g_b_Hide_ADC_Button = false;
 	public bool g_b_Hide_FB_Button = false;
@@ -1724,11 +1672,6 @@ public partial class iGUICode_World : MonoBehaviour {
 	public bool g_b_Hide_Game_FB = false;
 		
 	public bool g_b_Disable_Coins = false;
-	/// <summary>
-	/// Unlike the hidden fields, this field and the public bool and int fields around it are
-	/// visible in the Inspector. When a scene or prefab stores a value for them, that stored value
-	/// replaces the initializer written here when the object is loaded.
-	/// </summary>
 	public int g_n_PlatformID = 0;
 	// Platform ids (XML_DB.g_nSel_PlatformID): store links and billing exist for 0, 2 and 4.
 	const int SELPID_Google = 0;
@@ -1739,9 +1682,6 @@ public partial class iGUICode_World : MonoBehaviour {
 	const int SELPID_Samsung = 5;
 	public int g_n_NetVersion = 0;
 	
-	/// <summary>
-	/// All three counters start at 0 and are per-instance.
-	/// </summary>
 	int g_n_OneByFrame_Start = 0;
 	int g_n_UI_CreateCount = 0;
 	int g_n_UI_CreateTypeCount = 0;
@@ -1750,12 +1690,6 @@ public partial class iGUICode_World : MonoBehaviour {
 	
 	int g_n_DeviceID_TimeCount = 0;
 	
-	/// <summary>
-	/// These four arrays are parallel. One index selects the number, name, value and image of the
-	/// same row. Each array has 10 elements, so valid indexes are 0 to 9, and any row count above
-	/// 10 must be clamped before indexing. The elements start as null until each slot is filled
-	/// with a widget.
-	/// </summary>
 	iGUILabel[] g_rank_iGUI_Num = new iGUILabel[10];
 	iGUILabel[] g_rank_iGUI_Name = new iGUILabel[10];
 	iGUILabel[] g_rank_iGUI_Value = new iGUILabel[10];
@@ -1765,64 +1699,30 @@ public partial class iGUICode_World : MonoBehaviour {
 	bool g_b_AddValueNow = false;
 	
 	int 	g_CMobile_nStage = 0;
-	/// <summary>
-	/// This countdown-style value starts at 3.0 seconds, while its companion stage counter starts
-	/// at 0.
-	/// </summary>
 	float 	g_CMobile_fTime = 3.0f;
 	
 	int 	g_nCreateCount = 0;
 	
 	bool g_b_Adv_Click_Down = false;
 	
-	/// <summary>
-	/// Null until a texture is assigned. Being private and unserialized, it also starts as null
-	/// each time the component is created.
-	/// </summary>
 	Texture2D Texx2D;
 	
-	/// <summary>
-	/// These two arrays are parallel, each with 32 slots, so valid indexes are 0 to 31. Every
-	/// element is null until assigned, so unfilled slots must be checked before use.
-	/// </summary>
 	iGUILabel[] g_bank_igui_label = new iGUILabel[32];
 	iGUIButton[] g_bank_igui_btn = new iGUIButton[32];
 
-	/// <summary>
-	/// The lists start empty, never null, so Count is 0 and a foreach does nothing before any
-	/// widgets are added. Adding the same widget twice stores it twice, because List does not
-	/// remove duplicates.
-	/// </summary>
 	List<iGUILabel> g_lis_igui_lbl = new List<iGUILabel>();
 	List<iGUIButton> g_lis_igui_btn = new List<iGUIButton>();
 	List<iGUIContainer> g_lis_igui_container = new List<iGUIContainer>();
 
-	/// <summary>
-	/// Both start at 0, so index 0 must be a valid choice or be treated as "none" by the code that
-	/// reads them.
-	/// </summary>
 	int g_n_WeaponDeal_Sel_One = 0;
 	int g_n_WeaponDeal_Sel_Two = 0;
 	
 	int g_n_Go2_MultiMode = 0;
 	
-	/// <summary>
-	/// Starts as an empty list, so code that reads rank rows sees Count 0 until data is added.
-	/// </summary>
 	List<clsRankData> lis_RankData = new List<clsRankData>();
 	
-	/// <summary>
-	/// Starts as an empty list, separate from the static tables below. Because it is an instance
-	/// field, each component gets its own list.
-	/// </summary>
 	List<clsLang> g_lis_Lang = new List<clsLang>();
 
-	/// <summary>
-	/// These six lookup tables are static and start as null. Each one has to be built before its
-	/// first read, or the read throws NullReferenceException. After that they persist across scene
-	/// loads and are shared by every instance. Reading a key that is not present with the indexer
-	/// throws KeyNotFoundException, while TryGetValue returns false instead.
-	/// </summary>
 	private static Dictionary<string, int> g_dic_Lang_0;
 	private static Dictionary<string, int> g_dic_Lang_1;
 	private static Dictionary<string, int> g_dic_Lang_2;
