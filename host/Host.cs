@@ -174,7 +174,7 @@ public static partial class Host
     // left) and `up` lifts it.
     static void Touch(string name, bool pressed)
     {
-        Entry e = Reachable(name, out string miss);
+        Entry e = Reachable(name, out _);
         if (e == null || e.element.rect.width <= 0) return;
         Rect r = e.element.rect;
         Input.SetTouch(name.GetHashCode() & 0xffff, new Vector2(r.x + r.width / 2, Screen.height - (r.y + r.height / 2)), pressed);

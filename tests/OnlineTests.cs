@@ -144,7 +144,7 @@ public class OnlineTests
     [Fact]
     public void Race_OneCarPerMemberFromEquip_PeersCarMovedByItsMessages_ItsShot100SendsAHelicopter()
     {
-        LoopbackPeer bob = Race();
+        Race();
         Assert.Equal(2, Engine.Behaviours().OfType<CarAI_CKIT>().Count());
         Assert.True(Car(0).g_bPlayerControl);
         Assert.Equal(XML_DB.g_nCarSel, Car(0).g_n_Car_Sel);

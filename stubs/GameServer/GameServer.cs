@@ -67,8 +67,7 @@ public static class GameServer
 		}
 		case 4:
 		{
-			bool known;
-			Player p = Sign(F(93), F(95), out known);
+			Player p = Sign(F(93), F(95), out _);
 			string[] columns;
 			if (IndivColumns(S).TryGetValue(F(132), out columns))
 				Put(p, columns[0], F(144), columns[1], F(145));
