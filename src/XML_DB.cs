@@ -1247,8 +1247,6 @@ public class XML_DB : MonoBehaviour {
 		
 		strTmp			=	g_strOnlineRoomName;
 		ES2.Save( strTmp, "ACarHDQ.DAT?tag=S8");
-
-		g_GV_GameMode = g_GV_GameMode;
 	}
 	
 	/// <summary>

@@ -437,7 +437,6 @@ public partial class iGUICode_Scence0 : MonoBehaviour
 
         print("game mode   " + XML_DB.g_GV_GameMode);
 
-        XML_DB.g_nSet_Ctrl = XML_DB.g_nSet_Ctrl;
         if (XML_DB.g_nSet_Ctrl == 1)
         {
             image37.image = Resources.Load("game/zhongli") as Texture;

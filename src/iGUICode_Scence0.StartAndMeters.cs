@@ -511,7 +511,6 @@ public partial class iGUICode_Scence0 : MonoBehaviour
             {
                 Touch_Disp_Update();
             }
-            XML_DB.g_GV_GameMode = XML_DB.g_GV_GameMode;
         }
     }
     void Arrow_Anim()
